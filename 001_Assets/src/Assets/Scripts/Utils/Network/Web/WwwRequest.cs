@@ -1,0 +1,124 @@
+using System;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+namespace Assets.Scripts.Utils.Network.Web
+{
+    /// <summary>
+    /// Web request handler.
+    /// </summary>
+    public class WwwRequest
+    {
+        private const int DefaultTimeout = 10; // seconds
+
+        /// <summary>
+        /// Ten seconds, counted against accumulated frame time rather than wall clock.
+        /// </summary>
+        private readonly int timeout = DefaultTimeout;
+
+        private float requestTime;
+        private string result = string.Empty;
+        private WWW www;
+
+        /// <summary>
+        /// Empty delegates let Invoke be called with no subscriber attached.
+        /// </summary>
+        public event EndWwwRequestHandler OnRequestDone = delegate { };
+
+        public event EndWwwRequestHandler OnRequestError = delegate { };
+
+        public WwwRequest(WebRequestData webRequestData)
+        {
+            result = string.Empty;
+            timeout = webRequestData.TimeoutSeconds;
+            if (webRequestData.EndWebRequestHandler != null)
+            {
+                OnRequestDone += webRequestData.EndWebRequestHandler;
+                OnRequestError += webRequestData.EndWebRequestHandler;
+            }
+
+            // A non-empty PostData is sent as UTF-8 bytes, which makes the WWW request a POST.
+            www = string.IsNullOrEmpty(webRequestData.PostData) ? new WWW(webRequestData.Url) : new WWW(webRequestData.Url, Encoding.UTF8.GetBytes(webRequestData.PostData));
+        }
+
+        public WwwRequest(string url, int timeout = DefaultTimeout)
+        {
+            result = string.Empty;
+            this.timeout = timeout;
+            www = new WWW(url);
+        }
+
+        public WwwRequest(string url, byte[] postData, int timeout = DefaultTimeout)
+        {
+            result = string.Empty;
+            this.timeout = timeout;
+            www = new WWW(url, postData);
+        }
+
+        private bool IsDone
+        {
+            get { return (www != null) && www.isDone; }
+        }
+
+        /// <summary>
+        /// Checks request status.
+        /// </summary>
+        public void CheckProgress()
+        {
+            // The time only grows while CheckProgress is called, so a request that is not being
+            // updated never times out.
+            requestTime += Time.deltaTime;
+
+            if (IsDone)
+            {
+                try
+                {
+                    if (string.IsNullOrEmpty(www.error))
+                    {
+                        result = www.text;
+                        OnRequestDone.Invoke(this, result);
+                    }
+                    else
+                    {
+                        result = www.error;
+                        OnRequestError.Invoke(this, result);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    result = ex.GetBaseException().Message;
+                    OnRequestError.Invoke(this, result);
+                }
+                finally
+                {
+                    // Clearing www makes IsDone false, so later calls can only reach the timeout
+                    // branch.
+                    www = null;
+                }
+            }
+            else if (requestTime > timeout)
+            {
+                www = null;
+                result = "Web request timeout.";
+                OnRequestError.Invoke(this, result);
+            }
+        }
+
+        /// <summary>
+        /// Waits for the result.
+        /// </summary>
+        /// <returns>Request result.</returns>
+        public string WaitResult()
+        {
+            // Polls from the calling thread until result is filled in; this only ends if another
+            // thread calls CheckProgress, and it never ends if the response body is empty.
+            while (string.IsNullOrEmpty(result))
+            {
+                Thread.Sleep(100);
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+/// <summary>
+/// Eighteen dialogs, valued 0 to 17 in declaration order.
+/// </summary>
+public enum GameDialog
+{
+    MainMenu,
+    Profile,
+    Training,
+    Multiplayer,
+    Game,
+    Info,
+    Settings,
+    Helicopter,
+    Shop, 
+    NewServer,
+    Map,
+    LocalOnline,
+    ChooseMission,
+    Purchase,
+    TopScores,
+    UpgradeBonus,
+    GameCenter,
+    SetNews
+}

@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Plugins.GameCenter.Web
+{
+    public static class WebRequestManager
+    {
+        static readonly List<WebRequestData> WwwQueuedRequests = new List<WebRequestData>();
+        static readonly List<WwwRequest> WwwRequests = new List<WwwRequest>();
+
+        public static void AddWebRequest(string url, string postData, int timeoutSeconds, EndWwwRequestHandler endWebRequestHandler)
+        {
+            lock (WwwQueuedRequests)
+            {
+                WwwQueuedRequests.Add(new WebRequestData(url, postData, timeoutSeconds, endWebRequestHandler));
+            }
+        }
+
+        public static void AddWebRequest(string url, int timeoutSeconds, EndWwwRequestHandler endWebRequestHandler)
+        {
+            lock (WwwQueuedRequests)
+            {
+                WwwQueuedRequests.Add(new WebRequestData(url, timeoutSeconds, endWebRequestHandler));
+            }
+        }
+
+        public static void Update()
+        {
+            AddQueuedRequests();
+            UpdateRequests();
+        }
+
+        static void AddQueuedRequests()
+        {
+            lock (WwwQueuedRequests)
+            {
+                if (WwwQueuedRequests.Count > 0)
+                {
+                    foreach (WebRequestData queuedRequest in WwwQueuedRequests)
+                    {
+                        lock (WwwRequests)
+                        {
+                            var wwwRequest = new WwwRequest(queuedRequest);
+                            wwwRequest.OnRequestDone += RequestDone;
+                            wwwRequest.OnRequestError += RequestDone;
+                            WwwRequests.Add(wwwRequest);
+                        }
+                    }
+                    WwwQueuedRequests.Clear();
+                }
+            }
+        }
+
+        static void RequestDone(WwwRequest request, string result)
+        {
+            lock (WwwRequests)
+            {
+                WwwRequests.Remove(request);
+            }
+        }
+
+        static void UpdateRequests()
+        {
+            lock (WwwRequests)
+            {
+                if (WwwRequests.Count > 0)
+                {
+                    foreach (WwwRequest request in WwwRequests.ToArray())
+                    {
+                        request.CheckProgress();
+                    }
+                }
+            }
+        }
+    }
+}
