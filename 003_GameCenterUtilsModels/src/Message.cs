@@ -54,8 +54,8 @@ namespace GameCenterUtils.Models
                 {
                     message.Id = Parser.To(parts[0],0);
                     message.SentUserId = Parser.To(parts[1], 0);
-                    // The type is written as its integer value, so "2" reads back as Text.
-                    message.MessageType = Parser.To(parts[2], MessageType.Text);
+                    // The type is written as its integer value, so it is read as a number first.
+                    message.MessageType = Parser.To(Parser.To(parts[2], 0), MessageType.Text);
                     message.Title = Parser.To(parts[3], "");
                     message.Text = Parser.To(parts[4], "");
                     // The date is written with the current culture's format, so parsing can fall

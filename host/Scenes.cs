@@ -1,0 +1,24 @@
+using UnityEngine;
+
+namespace Host
+{
+    /// <summary>
+    /// The scenes the engine would load from its files: each builder makes the objects the scene holds.
+    /// </summary>
+    public static class Scenes
+    {
+        public const string Boot = "Boot";
+
+        public static void Register()
+        {
+            Engine.RegisterScene(Boot, BuildBoot);
+        }
+
+        /// <summary>The game's first objects; until the game's starter compiles, those that do.</summary>
+        private static void BuildBoot()
+        {
+            new GameObject("Level").AddComponent<LevelController>();
+            new GameObject("Keeper").AddComponent<TestDontDestroyOnLoad>();
+        }
+    }
+}

@@ -1,0 +1,142 @@
+// Stand-in for the engine's assets: textures, text, audio clips, shaders and materials are plain
+// named objects (nothing is rendered or heard); art with no file is a blank placeholder.
+using System.Text;
+
+namespace UnityEngine
+{
+    public enum TextureFormat
+    {
+        Alpha8 = 1,
+        RGB24 = 3,
+        RGBA32 = 4,
+        ARGB32 = 5
+    }
+
+    public enum FilterMode
+    {
+        Point,
+        Bilinear,
+        Trilinear
+    }
+
+    public enum TextureWrapMode
+    {
+        Repeat,
+        Clamp
+    }
+
+    public class Texture : Object
+    {
+        public virtual int width { get; set; }
+
+        public virtual int height { get; set; }
+
+        public FilterMode filterMode { get; set; }
+
+        public TextureWrapMode wrapMode { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        private Color[] pixels;
+
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+            pixels = new Color[width * height];
+        }
+
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height)
+        {
+            this.format = format;
+        }
+
+        public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
+
+        public void SetPixel(int x, int y, Color color)
+        {
+            if (x >= 0 && y >= 0 && x < width && y < height)
+            {
+                pixels[y * width + x] = color;
+            }
+        }
+
+        public Color GetPixel(int x, int y)
+        {
+            return x >= 0 && y >= 0 && x < width && y < height ? pixels[y * width + x] : Color.clear;
+        }
+
+        public void SetPixels(Color[] colors)
+        {
+            pixels = (Color[])colors.Clone();
+        }
+
+        public Color[] GetPixels()
+        {
+            return (Color[])pixels.Clone();
+        }
+
+        public void Apply()
+        {
+        }
+
+        public bool LoadImage(byte[] data)
+        {
+            return data != null && data.Length > 0;
+        }
+
+        public byte[] EncodeToPNG()
+        {
+            return new byte[0];
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        internal TextAsset(string name, byte[] bytes)
+        {
+            this.name = name;
+            this.bytes = bytes;
+        }
+
+        public byte[] bytes { get; }
+
+        public string text
+        {
+            get { return Encoding.UTF8.GetString(bytes); }
+        }
+
+        public override string ToString()
+        {
+            return text;
+        }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name)
+        {
+            return new Shader { name = name };
+        }
+    }
+
+    public class Material : Object
+    {
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+        }
+
+        public Shader shader { get; set; }
+
+        public Color color { get; set; } = Color.white;
+
+        public Texture mainTexture { get; set; }
+    }
+}

@@ -1,0 +1,76 @@
+// Stand-in for the engine's audio: nothing is heard; AudioSource.Play, PlayOneShot and Stop write the
+// clip's name to the log (Engine.TakeLog), so sound events can be seen.
+namespace UnityEngine
+{
+    public enum AudioRolloffMode
+    {
+        Logarithmic,
+        Linear,
+        Custom
+    }
+
+    public class AudioListener : Behaviour
+    {
+        public static float volume { get; set; } = 1f;
+
+        public static bool pause { get; set; }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+
+        public float volume { get; set; } = 1f;
+
+        public float pitch { get; set; } = 1f;
+
+        public bool loop { get; set; }
+
+        public bool mute { get; set; }
+
+        public bool playOnAwake { get; set; } = true;
+
+        public float minDistance { get; set; } = 1f;
+
+        public float maxDistance { get; set; } = 500f;
+
+        public AudioRolloffMode rolloffMode { get; set; }
+
+        public bool isPlaying { get; private set; }
+
+        public void Play()
+        {
+            isPlaying = true;
+            Engine.Log("Audio: Play" + (loop ? " loop " : " ") + ClipName(clip));
+        }
+
+        public void PlayOneShot(AudioClip oneShot)
+        {
+            Engine.Log("Audio: PlayOneShot " + ClipName(oneShot));
+        }
+
+        public void PlayOneShot(AudioClip oneShot, float volumeScale)
+        {
+            PlayOneShot(oneShot);
+        }
+
+        public void Stop()
+        {
+            if (isPlaying)
+            {
+                isPlaying = false;
+                Engine.Log("Audio: Stop " + ClipName(clip));
+            }
+        }
+
+        public void Pause()
+        {
+            isPlaying = false;
+        }
+
+        private static string ClipName(AudioClip audioClip)
+        {
+            return audioClip == null ? "(none)" : audioClip.name;
+        }
+    }
+}

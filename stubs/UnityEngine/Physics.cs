@@ -1,0 +1,24 @@
+// Stand-in for the engine's physics: colliders and bodies are plain components; there is no physics
+// world, so a ray or sphere cast finds nothing.
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+
+        public bool isTrigger { get; set; }
+    }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity { get; set; }
+
+        public Vector3 angularVelocity { get; set; }
+
+        public float mass { get; set; } = 1f;
+
+        public bool isKinematic { get; set; }
+
+        public bool useGravity { get; set; } = true;
+    }
+}

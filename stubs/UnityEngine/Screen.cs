@@ -1,0 +1,19 @@
+// Stand-in for the engine's Screen: a fixed-size window that the host may resize.
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width { get; set; } = 1024;
+
+        public static int height { get; set; } = 768;
+
+        public static float dpi
+        {
+            get { return 96f; }
+        }
+
+        public static bool fullScreen { get; set; }
+
+        public static int sleepTimeout { get; set; }
+    }
+}

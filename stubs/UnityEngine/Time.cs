@@ -1,0 +1,43 @@
+// Stand-in for the engine's Time: the game clock that the frame loop advances by a fixed step.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        private static readonly System.Diagnostics.Stopwatch Clock = System.Diagnostics.Stopwatch.StartNew();
+
+        public static float time { get; private set; }
+
+        public static float deltaTime { get; private set; }
+
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+
+        public static float timeScale { get; set; } = 1f;
+
+        public static int frameCount { get; private set; }
+
+        public static float timeSinceLevelLoad
+        {
+            get { return time; }
+        }
+
+        public static float realtimeSinceStartup
+        {
+            get { return (float)Clock.Elapsed.TotalSeconds; }
+        }
+
+        internal static void Advance(float step)
+        {
+            deltaTime = step * timeScale;
+            time += deltaTime;
+            frameCount++;
+        }
+
+        internal static void Reset()
+        {
+            time = 0f;
+            deltaTime = 0f;
+            frameCount = 0;
+            timeScale = 1f;
+        }
+    }
+}
