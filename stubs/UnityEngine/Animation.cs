@@ -1,7 +1,7 @@
 // Stand-in for the engine's Animation component: it remembers the clip asked for; nothing moves.
 namespace UnityEngine
 {
-    public class Animation : Behaviour
+    public partial class Animation : Behaviour
     {
         public string CurrentClip { get; private set; }
 

@@ -16,7 +16,7 @@ namespace UnityEngine
         LinuxPlayer = 13
     }
 
-    public static class Application
+    public static partial class Application
     {
         public static RuntimePlatform platform
         {

@@ -25,7 +25,7 @@ namespace UnityEngine
         Clamp
     }
 
-    public class Texture : Object
+    public partial class Texture : Object
     {
         public virtual int width { get; set; }
 
@@ -36,7 +36,7 @@ namespace UnityEngine
         public TextureWrapMode wrapMode { get; set; }
     }
 
-    public class Texture2D : Texture
+    public partial class Texture2D : Texture
     {
         private Color[] pixels;
 
@@ -92,7 +92,7 @@ namespace UnityEngine
         }
     }
 
-    public class TextAsset : Object
+    public partial class TextAsset : Object
     {
         internal TextAsset(string name, byte[] bytes)
         {
@@ -113,12 +113,12 @@ namespace UnityEngine
         }
     }
 
-    public class AudioClip : Object
+    public partial class AudioClip : Object
     {
         public float length { get; set; }
     }
 
-    public class Shader : Object
+    public partial class Shader : Object
     {
         public static Shader Find(string name)
         {
@@ -126,7 +126,7 @@ namespace UnityEngine
         }
     }
 
-    public class Material : Object
+    public partial class Material : Object
     {
         public Material(Shader shader)
         {

@@ -4,7 +4,7 @@ using System;
 namespace UnityEngine
 {
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
+    public sealed partial class RequireComponent : Attribute
     {
         public RequireComponent(Type type)
         {
@@ -12,7 +12,7 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute
+    public sealed partial class AddComponentMenu : Attribute
     {
         public AddComponentMenu(string menuName)
         {
@@ -20,7 +20,7 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute
+    public sealed partial class ExecuteInEditMode : Attribute
     {
     }
 }

@@ -9,14 +9,14 @@ namespace UnityEngine
         Custom
     }
 
-    public class AudioListener : Behaviour
+    public partial class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
 
         public static bool pause { get; set; }
     }
 
-    public class AudioSource : Behaviour
+    public partial class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
 

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Component : Object
+    public partial class Component : Object
     {
         private GameObject owner;
 
@@ -78,7 +78,7 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
+    public partial class Behaviour : Component
     {
         private bool enabledFlag = true;
 
@@ -136,7 +136,7 @@ namespace UnityEngine
         }
     }
 
-    public class MonoBehaviour : Behaviour
+    public partial class MonoBehaviour : Behaviour
     {
         public bool useGUILayout { get; set; } = true;
 

@@ -5,11 +5,11 @@ using System.Collections;
 
 namespace UnityEngine
 {
-    public class YieldInstruction
+    public partial class YieldInstruction
     {
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed partial class WaitForSeconds : YieldInstruction
     {
         public WaitForSeconds(float seconds)
         {
@@ -19,15 +19,15 @@ namespace UnityEngine
         internal float Seconds { get; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
+    public sealed partial class WaitForEndOfFrame : YieldInstruction
     {
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction
+    public sealed partial class WaitForFixedUpdate : YieldInstruction
     {
     }
 
-    public class AsyncOperation : YieldInstruction
+    public partial class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; private set; }
 
@@ -44,7 +44,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed partial class Coroutine : YieldInstruction
     {
         private readonly IEnumerator routine;
         private object waitingFor;

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public static class Engine
+    public static partial class Engine
     {
         private static readonly List<GameObject> Objects = new List<GameObject>();
         private static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();

@@ -9,7 +9,7 @@ using System.Linq;
 namespace UnityEngine
 {
     /// <summary>One GUI draw call of a frame: its kind, its rect on the screen, and its text or texture name.</summary>
-    public sealed class GuiEntry
+    public sealed partial class GuiEntry
     {
         public GuiEntry(string kind, Rect rect, string text)
         {
@@ -37,7 +37,7 @@ namespace UnityEngine
         ScaleToFit
     }
 
-    public static class GUI
+    public static partial class GUI
     {
         private static readonly Stack<Vector2> Offsets = new Stack<Vector2>();
         private static readonly Dictionary<string, string> Typed = new Dictionary<string, string>();
@@ -361,7 +361,7 @@ namespace UnityEngine
         }
     }
 
-    public static class GUILayout
+    public static partial class GUILayout
     {
         private static Rect area;
         private static float cursor;
@@ -397,7 +397,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class GUILayoutOption
+    public sealed partial class GUILayoutOption
     {
     }
 
@@ -413,7 +413,7 @@ namespace UnityEngine
         Used = 12
     }
 
-    public sealed class Event
+    public sealed partial class Event
     {
         internal Event(Vector2? click)
         {

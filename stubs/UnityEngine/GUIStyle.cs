@@ -33,7 +33,7 @@ namespace UnityEngine
         TextOnly
     }
 
-    public class Font : Object
+    public partial class Font : Object
     {
         public Font()
         {
@@ -45,7 +45,7 @@ namespace UnityEngine
         }
     }
 
-    public class GUIContent
+    public partial class GUIContent
     {
         public GUIContent()
         {
@@ -82,14 +82,14 @@ namespace UnityEngine
         public string tooltip { get; set; }
     }
 
-    public class GUIStyleState
+    public partial class GUIStyleState
     {
         public Color textColor { get; set; } = Color.black;
 
         public Texture2D background { get; set; }
     }
 
-    public class RectOffset
+    public partial class RectOffset
     {
         public RectOffset()
         {
@@ -122,7 +122,7 @@ namespace UnityEngine
         }
     }
 
-    public class GUIStyle
+    public partial class GUIStyle
     {
         public GUIStyle()
         {
@@ -242,7 +242,7 @@ namespace UnityEngine
         }
     }
 
-    public class GUISkin : Object
+    public partial class GUISkin : Object
     {
         public Font font { get; set; }
 

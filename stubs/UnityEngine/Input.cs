@@ -15,7 +15,7 @@ namespace UnityEngine
         Canceled
     }
 
-    public struct Touch
+    public partial struct Touch
     {
         public int fingerId { get; set; }
 
@@ -50,7 +50,7 @@ namespace UnityEngine
         Joystick1Button5 = 355
     }
 
-    public static class Input
+    public static partial class Input
     {
         private static readonly Queue<FrameInput> Pending = new Queue<FrameInput>();
         private static FrameInput current = new FrameInput();

@@ -2,14 +2,14 @@
 // world, so a ray or sphere cast finds nothing.
 namespace UnityEngine
 {
-    public class Collider : Component
+    public partial class Collider : Component
     {
         public bool enabled { get; set; } = true;
 
         public bool isTrigger { get; set; }
     }
 
-    public class Rigidbody : Component
+    public partial class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
 

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 
 namespace UnityEngine
 {
-    public static class PlayerPrefs
+    public static partial class PlayerPrefs
     {
         private static Dictionary<string, object> values;
         private static string loadedFrom;

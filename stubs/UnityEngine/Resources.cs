@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public static class Resources
+    public static partial class Resources
     {
         private static readonly Dictionary<(string, Type), Object> Placeholders = new Dictionary<(string, Type), Object>();
 
@@ -98,7 +98,7 @@ namespace UnityEngine
         }
     }
 
-    public class ScriptableObject : Object
+    public partial class ScriptableObject : Object
     {
     }
 }

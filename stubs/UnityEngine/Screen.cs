@@ -1,7 +1,7 @@
 // Stand-in for the engine's Screen: a fixed-size window that the host may resize.
 namespace UnityEngine
 {
-    public static class Screen
+    public static partial class Screen
     {
         public static int width { get; set; } = 1024;
 

@@ -1,7 +1,7 @@
 // Stand-in for the engine's Time: the game clock that the frame loop advances by a fixed step.
 namespace UnityEngine
 {
-    public static class Time
+    public static partial class Time
     {
         private static readonly System.Diagnostics.Stopwatch Clock = System.Diagnostics.Stopwatch.StartNew();
 

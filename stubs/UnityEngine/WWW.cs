@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public sealed class WWW : IDisposable
+    public sealed partial class WWW : IDisposable
     {
         private static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         private readonly Task task;
@@ -121,7 +121,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WWWForm
+    public sealed partial class WWWForm
     {
         private readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 

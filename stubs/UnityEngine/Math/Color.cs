@@ -1,7 +1,7 @@
 // Stand-in for the engine's Color: an RGBA colour with float channels r, g, b, a, normally in 0..1.
 namespace UnityEngine
 {
-    public struct Color
+    public partial struct Color
     {
         public float r;
         public float g;

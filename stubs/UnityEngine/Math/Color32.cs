@@ -1,7 +1,7 @@
 // Stand-in for the engine's Color32: an RGBA colour with byte channels r, g, b, a in 0..255.
 namespace UnityEngine
 {
-    public struct Color32
+    public partial struct Color32
     {
         public byte r;
         public byte g;

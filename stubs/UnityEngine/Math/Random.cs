@@ -1,7 +1,7 @@
 // Stand-in for the engine's Random: static pseudo-random numbers for game logic (ranges, 0..1 values, points in the unit sphere).
 namespace UnityEngine
 {
-    public static class Random
+    public static partial class Random
     {
         // 2^24: the number of evenly spaced float steps in 0..1 that a float holds exactly.
         private const int FloatSteps = 1 << 24;

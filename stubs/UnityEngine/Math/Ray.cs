@@ -1,7 +1,7 @@
 // Stand-in for the engine's Ray: a half-line from an origin along a unit-length direction, as passed to ray casts.
 namespace UnityEngine
 {
-    public struct Ray
+    public partial struct Ray
     {
         private Vector3 rayOrigin;
         private Vector3 rayDirection;

@@ -1,7 +1,7 @@
 // Stand-in for the engine's RaycastHit: what a ray or sphere cast hit (where, how far along the ray, and which collider and transform).
 namespace UnityEngine
 {
-    public struct RaycastHit
+    public partial struct RaycastHit
     {
         // Point in world space where the cast touched the collider.
         public Vector3 point { get; set; }

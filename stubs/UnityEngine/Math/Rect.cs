@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public struct Rect : IEquatable<Rect>
+    public partial struct Rect : IEquatable<Rect>
     {
         public float x;
         public float y;
