@@ -1,0 +1,7 @@
+/// <summary>
+/// The profile's own settings, shared by all pilots.
+/// </summary>
+public class ProfileData
+{
+	public Language Language { get; set; }
+}
