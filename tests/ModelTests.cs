@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Models;
+using UnityUtils;
 using Xunit;
 using Central = GameCenterUtils.Models;
 

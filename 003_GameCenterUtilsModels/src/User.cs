@@ -159,6 +159,16 @@ namespace GameCenterUtils.Models
         Sent = 1,
         Rejected = 2,
         Accepted = 3,
-        Delivered = 4
+        Delivered = 4,
+
+        /// <summary>
+        /// Friends: the request was accepted.
+        /// </summary>
+        Approved = Accepted,
+
+        /// <summary>
+        /// Requests of mine that the other player has not answered yet.
+        /// </summary>
+        Waiting = Sent
     }
 }

@@ -15,6 +15,11 @@ namespace Plugins.GameCenter
         private const int StartCheckForNewMessagesInterval = 7;
         private const int UserInfoObsoleteSeconds = 60;
 
+        /// <summary>
+        /// Set by the first ping reply that starts the game center, so that it starts once.
+        /// </summary>
+        public static bool isGameCenterWasInitialized;
+
         private static float lastCheckedForPrivateMessagesTime;
         private static float lastLoadedUserInfoTime;
         private static int timeToCheckForNewPrivateMessages = StartCheckForNewMessagesInterval;
@@ -86,7 +91,7 @@ namespace Plugins.GameCenter
                 });
         }
 
-        public static void AddToFrends(int userId, string message)
+        public static void AddToFrends(int userId, string message = "")
         {
             if (MineUser != null)
                 GameCenterRequests.SendAddToFrendsRequest(MineUser.Id, userId, message, OnAddToFrendsSent);
@@ -138,6 +143,14 @@ namespace Plugins.GameCenter
         {
             Debug.Log(string.Format("Initializing game center for user: '{0}'...", profileGameCenterUserName));
             GameCenterRequests.InitializeUser(profileGameCenterUserName, description, OnUserLoaded);
+        }
+
+        /// <summary>
+        /// The user's description carries the profile's id, pilots, device, push token, language and application.
+        /// </summary>
+        public static void Initialize(string profileGameCenterUserName, int userId, string pilotNames, string device, string pushToken, int language, string applicationName)
+        {
+            Initialize(profileGameCenterUserName, string.Join("|", new[] { userId.ToString(CultureInfo.InvariantCulture), pilotNames, device, pushToken, language.ToString(CultureInfo.InvariantCulture), applicationName }));
         }
 
         public static bool IsFrendOfMine(int userId)

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Threading;
 using UnityEngine;
 
 namespace Plugins.GameCenter.Web
@@ -22,6 +24,28 @@ namespace Plugins.GameCenter.Web
             {
                 WwwQueuedRequests.Add(new WebRequestData(url, timeoutSeconds, endWebRequestHandler));
             }
+        }
+
+        /// <summary>
+        /// Runs work on a worker thread, then thenOnMainThread (may be null) on the main thread at the next frame.
+        /// </summary>
+        public static void InvokeInBackgroundThread(Action work, Action thenOnMainThread)
+        {
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                try
+                {
+                    work();
+                }
+                catch (Exception e)
+                {
+                    // As the engine does with a worker thread's exception: logged, the game goes on.
+                    Debug.LogException(e);
+                    return;
+                }
+                if (thenOnMainThread != null)
+                    Engine.RunOnMainThread(thenOnMainThread);
+            });
         }
 
         public static void Update()

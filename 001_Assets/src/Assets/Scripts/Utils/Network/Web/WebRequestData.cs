@@ -1,4 +1,4 @@
-namespace Assets.Scripts.Utils.Network.Web
+namespace Plugins.GameCenter.Web
 {
     /// <summary>
     /// Contains web request data.

@@ -3,7 +3,7 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 
-namespace Assets.Scripts.Utils.Network.Web
+namespace Plugins.GameCenter.Web
 {
     /// <summary>
     /// Web request handler.
@@ -56,6 +56,16 @@ namespace Assets.Scripts.Utils.Network.Web
             www = new WWW(url, postData);
         }
 
+        /// <summary>
+        /// The error text of a request that failed or timed out; null while it runs or after success.
+        /// </summary>
+        public string Error { get; private set; }
+
+        public bool HasError
+        {
+            get { return !string.IsNullOrEmpty(Error); }
+        }
+
         private bool IsDone
         {
             get { return (www != null) && www.isDone; }
@@ -82,12 +92,14 @@ namespace Assets.Scripts.Utils.Network.Web
                     else
                     {
                         result = www.error;
+                        Error = result;
                         OnRequestError.Invoke(this, result);
                     }
                 }
                 catch (Exception ex)
                 {
                     result = ex.GetBaseException().Message;
+                    Error = result;
                     OnRequestError.Invoke(this, result);
                 }
                 finally
@@ -101,6 +113,7 @@ namespace Assets.Scripts.Utils.Network.Web
             {
                 www = null;
                 result = "Web request timeout.";
+                Error = result;
                 OnRequestError.Invoke(this, result);
             }
         }
