@@ -17,6 +17,16 @@ namespace Host
 
         public static int Main()
         {
+            // The game's web services answer from the stand-in server unless GAME_SERVICES_URL names others.
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVICES_URL")))
+            {
+                using (var services = Services.GameServices.Start())
+                {
+                    Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
+                    return Run(Console.In, Console.Out);
+                }
+            }
+
             return Run(Console.In, Console.Out);
         }
 

@@ -1,0 +1,133 @@
+using System;
+using System.Linq;
+using System.Threading;
+using GameCenterUtils.Models;
+using Plugins.GameCenter;
+using Plugins.GameCenter.Web;
+using Services;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The web-service clients over real HTTP to the stand-in server (stubs/Services).</summary>
+    public class ServicesTests : GameTest
+    {
+        private readonly GameServices services = GameServices.Start();
+
+        public ServicesTests()
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
+            // Does NetworkManager.Update's part (NetworkManager.cs:637) until NetworkManager comes in.
+            new GameObject("Web", typeof(WebPump));
+        }
+
+        public override void Dispose()
+        {
+            services.Dispose();
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
+            base.Dispose();
+        }
+
+        [Fact]
+        public void GameCenterMakesFriendsAndDeliversAPrivateMessage()
+        {
+            LorroBexCenterManager.Initialize("Ace", 11, "Ace,Bee", "Other", string.Empty, 0, "game");
+            Run();
+            User ace = LorroBexCenterManager.MineUser;
+            Assert.Equal("Ace", ace.Name);
+
+            SwitchTo("Bolt");
+            int bolt = LorroBexCenterManager.MineUser.Id;
+            LorroBexCenterManager.AddToFrends(ace.Id);
+            Run();
+            Assert.True(LorroBexCenterManager.IsFrendRequestSent(ace.Id));
+
+            SwitchTo("Ace");
+            Assert.True(LorroBexCenterManager.IsFrendRequestSentToMe(bolt));
+            LorroBexCenterManager.AcceptFrend(bolt);
+            Run();
+            Assert.True(LorroBexCenterManager.IsFrendOfMine(bolt));
+
+            SwitchTo("Bolt");
+            Assert.True(LorroBexCenterManager.IsFrendOfMine(ace.Id));
+            LorroBexCenterManager.SendMessage(new Message { SentUserId = bolt, ToUserId = ace.Id, Title = "Hi", Text = "Fly with me" });
+            Run();
+
+            SwitchTo("Ace");
+            Assert.Equal(1, LorroBexCenterManager.MineUser.UnreadMessagesCount);
+            LorroBexCenterManager.LoadPrivateMessages();
+            Run();
+            Message received = LorroBexCenterManager.UserMessages.Single();
+            Assert.Equal("Fly with me", received.Text);
+            Assert.Equal(bolt, received.SentUserId);
+
+            LorroBexCenterManager.MarkMessagesAsDelivered(LorroBexCenterManager.UserMessages);
+            Run();
+            Assert.Equal(0, LorroBexCenterManager.MineUser.UnreadMessagesCount);
+            LorroBexCenterManager.LoadPrivateMessages();
+            Run();
+            Assert.Empty(LorroBexCenterManager.UserMessages);
+        }
+
+        [Fact]
+        public void ARefusedRequestReachesLastError()
+        {
+            SwitchTo("Ace");
+            LorroBexCenterManager.AcceptFrend(LorroBexCenterManager.MineUser.Id + 100);
+            Run();
+
+            Assert.StartsWith("No friend request from user", LorroBexCenterManager.LastError);
+        }
+
+        [Fact]
+        public void WithNoServerTheClientsTakeTheirErrorPathsAndTheGameRuns()
+        {
+            services.Dispose();
+            WwwRequest failed = null;
+            WebRequestManager.AddWebRequest("http://api.example/UserService.svc/User/InitializeUser", 60, (sender, result) => failed = sender);
+            LorroBexCenterManager.Initialize("Ace", string.Empty);
+            Run(() => failed != null);
+
+            Assert.True(failed.HasError);
+            Assert.StartsWith("User parse error:", LorroBexCenterManager.LastError);
+            int frame = Time.frameCount;
+            Engine.Frames(3);
+            Assert.Equal(frame + 3, Time.frameCount);
+        }
+
+        /// <summary>Plays as another player: the user is initialized and his friends and requests loaded.</summary>
+        private static void SwitchTo(string name)
+        {
+            LorroBexCenterManager.Initialize(name, string.Empty);
+            Run();
+            LorroBexCenterManager.LoadFrends();
+            Run();
+        }
+
+        /// <summary>Runs frames until the game center's requests have all been answered.</summary>
+        private static void Run(Func<bool> alsoDone = null)
+        {
+            for (int i = 0; i < 500; i++)
+            {
+                Engine.Frame();
+                if (!LorroBexCenterManager.IsLoading && (alsoDone == null || alsoDone()))
+                {
+                    return;
+                }
+
+                Thread.Sleep(10);
+            }
+
+            Assert.Fail("no reply from the game center");
+        }
+
+        private sealed class WebPump : MonoBehaviour
+        {
+            private void Update()
+            {
+                WebRequestManager.Update();
+            }
+        }
+    }
+}
