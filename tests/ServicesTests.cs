@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading;
+using Assets.Scripts.Utils.Price;
 using GameCenterUtils.Models;
 using Plugins.GameCenter;
 using Plugins.GameCenter.Web;
@@ -94,6 +95,18 @@ namespace Tests
             int frame = Time.frameCount;
             Engine.Frames(3);
             Assert.Equal(frame + 3, Time.frameCount);
+        }
+
+        [Fact]
+        public void PricesGiveTheServerSettingsUntilAReloadIsQueued()
+        {
+            PriceManager.SetPrices("190,250,0,0,0|372,3,0,0,0|300,100,1,0.99,10");
+
+            Assert.True(PriceManager.IsPricesSettedUp);
+            Assert.Equal(250, PriceManager.GetBadPing());
+            Assert.Equal(3, PriceManager.GetHangarObjectVersion());
+            PriceManager.QueuePricesReloading();
+            Assert.False(PriceManager.IsPricesSettedUp);
         }
 
         /// <summary>Plays as another player: the user is initialized and his friends and requests loaded.</summary>
