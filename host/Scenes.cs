@@ -19,6 +19,11 @@ namespace Host
         {
             new GameObject("Level").AddComponent<LevelController>();
             new GameObject("Keeper").AddComponent<TestDontDestroyOnLoad>();
+
+            var common = new GameObject("CommonGameObject");
+            common.AddComponent<AudioListener>();
+            common.AddComponent<CommonGameObject>().AudioListenerObject = common;
+            new GameObject("AudioSources").AddComponent<AudioSources>();
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the engine's audio: nothing is heard; AudioSource.Play, PlayOneShot and Stop write the
-// clip's name to the log (Engine.TakeLog), so sound events can be seen.
+// clip's name to the log (Engine.TakeLog), so sound events can be seen. A clip that does not loop ends
+// once its length has passed; a source that is disabled or destroyed while it plays stops.
 namespace UnityEngine
 {
     public enum AudioRolloffMode
@@ -36,11 +37,19 @@ namespace UnityEngine
 
         public AudioRolloffMode rolloffMode { get; set; }
 
-        public bool isPlaying { get; private set; }
+        private bool playing;
+
+        private float playStartTime;
+
+        public bool isPlaying
+        {
+            get { return playing && (loop || (clip != null && Time.time - playStartTime < clip.length)); }
+        }
 
         public void Play()
         {
-            isPlaying = true;
+            playing = true;
+            playStartTime = Time.time;
             Engine.Log("Audio: Play" + (loop ? " loop " : " ") + ClipName(clip));
         }
 
@@ -58,14 +67,19 @@ namespace UnityEngine
         {
             if (isPlaying)
             {
-                isPlaying = false;
+                playing = false;
                 Engine.Log("Audio: Stop " + ClipName(clip));
             }
         }
 
         public void Pause()
         {
-            isPlaying = false;
+            playing = false;
+        }
+
+        private void OnDisable()
+        {
+            Stop();
         }
 
         private static string ClipName(AudioClip audioClip)

@@ -5,15 +5,6 @@ namespace Assets.Scripts.Localization
     public static partial class LocalizationManager
     {
         /// <summary>
-        /// Maps each LocalizationKey to its nine-language text. Dictionary.Add throws
-        /// ArgumentException on a key that is already present. Each key may therefore be added by
-        /// only one Initialize method, and each Initialize method may run only once for the
-        /// lifetime of this static field. Reading a key that was never added throws
-        /// KeyNotFoundException through the indexer.
-        /// </summary>
-        private static readonly Dictionary<LocalizationKey, LocalizedString> Dictionary;
-
-        /// <summary>
         /// Adds the shop, armament, boost and auto-renewal texts. Every LocalizedString below takes
         /// nine positional strings in the order English, Korean, Russian, French, German, Spanish,
         /// Chinese, Japanese, Turkish. A missing, extra or swapped argument shifts every later

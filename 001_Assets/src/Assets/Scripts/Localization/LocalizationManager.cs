@@ -10,6 +10,22 @@ namespace Assets.Scripts.Localization
 
     public static partial class LocalizationManager
     {
+		private static bool isInitialized;
+
+		/// <summary>
+		/// The text of the key in the profile's language. The first call fills the dictionary.
+		/// </summary>
+		public static string ToLocalizedString(LocalizationKey key)
+		{
+			if (!isInitialized)
+			{
+				Initialize();
+				isInitialized = true;
+			}
+
+			return Dictionary[key].ToString(Profile.ProfileData.Language);
+		}
+
 		/// <summary>
 		/// Fills the dictionary with the localized strings.
 		/// </summary>

@@ -46,7 +46,7 @@ namespace Irrelevant.Assets.Scripts.Utils
         {
             lock (loadSynkObject)
             {
-                value = Resources.Load(path) as T;
+                value = UnityEngine.Resources.Load(path, typeof(T)) as T;
                 isLoaded = true;
             }
         }
