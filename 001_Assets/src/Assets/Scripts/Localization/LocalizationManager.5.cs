@@ -3,30 +3,28 @@ namespace Assets.Scripts.Localization
 	public static partial class LocalizationManager
 	{
 		/// <summary>
-		/// The top-score texts. No key of this group is read today outside the snapshot texts that
-		/// InitializeTopScoresSnapshots adds.
+		/// The top-score texts. No key of this group is read today.
 		/// </summary>
 		private static void InitializeTopScores()
 		{
 		}
 
 		/// <summary>
-		/// The reward texts. The reward names and descriptions that the code reads are added by the
-		/// general entries of Initialize.
+		/// The reward texts. No key of this group is read today.
 		/// </summary>
 		private static void InitializeRewards()
 		{
 		}
 
 		/// <summary>
-		/// The settings texts (water reflection, vibration, light). None of them is read today.
+		/// The settings texts. No key of this group is read today.
 		/// </summary>
 		private static void InitializeSettings()
 		{
 		}
 
 		/// <summary>
-		/// The free-bonus texts (HD, tomorrow, flight, frags, wins). None of them is read today.
+		/// The free-bonus texts. No key of this group is read today.
 		/// </summary>
 		private static void InitializeFreeBonuses()
 		{
