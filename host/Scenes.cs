@@ -20,9 +20,9 @@ namespace Host
             new GameObject("Level").AddComponent<LevelController>();
             new GameObject("Keeper").AddComponent<TestDontDestroyOnLoad>();
 
-            var common = new GameObject("CommonGameObject");
-            common.AddComponent<AudioListener>();
-            common.AddComponent<CommonGameObject>().AudioListenerObject = common;
+            var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
+            mainCamera.AddComponent<Camera>();
+            mainCamera.AddComponent<AudioListener>();
             new GameObject("AudioSources").AddComponent<AudioSources>();
         }
     }
