@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The driver of a running game (a mission or an online round); it exists only in the game scenes.
 /// While the game is paused no new sounds start.
