@@ -19,6 +19,11 @@ namespace Host
         {
             new GameObject("Level").AddComponent<LevelController>();
             new GameObject("Keeper").AddComponent<TestDontDestroyOnLoad>();
+
+            var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
+            mainCamera.AddComponent<Camera>();
+            mainCamera.AddComponent<AudioListener>();
+            new GameObject("AudioSources").AddComponent<AudioSources>();
         }
     }
 }
