@@ -1,3 +1,5 @@
+using System;
+using Assets.Scripts.Utils.Price;
 using Irrelevant.Assets.Resources.Objects.Helicopters.Scripts;
 using UnityEngine;
 
@@ -96,6 +98,18 @@ public abstract class HelicopterModelTypeDataBase
     public abstract int MaxRocketCount { get; }
 
     public abstract int MaxSpeed { get; }
+
+    /// <summary>
+    /// The store product that sells this model: Helicopter followed by the model's name. A model
+    /// the store does not sell has none, and reading it throws.
+    /// </summary>
+    public virtual Product Product
+    {
+        get
+        {
+            return (Product)Enum.Parse(typeof(Product), "Helicopter" + this.HelicopterModelType);
+        }
+    }
 
     public string ShortName
     {

@@ -1,9 +1,36 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using UnityEngine;
+using PilotData = Assets.Scripts.World.Players.PilotData.PilotData;
+
 /// <summary>
 /// The player's profile: the settings and data of the whole game and its pilots.
+/// The roster is kept in the PlayerPrefs keys PilotsNames (names joined by ',') and
+/// IndexOfSelectedPilot (-1 for none) that Player reads and writes too, so a pilot created,
+/// selected or deleted through either is seen through both; the pilots' own data is kept as XML
+/// under the key Profile.
 /// </summary>
 public static class Profile
 {
+	private const string KeyIndexOfSelectedPilot = "IndexOfSelectedPilot";
+	private const string KeyPilotsNames = "PilotsNames";
+	private const string KeyProfile = "Profile";
+	private const string PilotsNamesSeparator = ",";
+	private const int IndexIfNoPilotIsSelected = -1;
+	private const string TagPilot = "pilot";
+	private const string TagProfile = "profile";
+
 	private static readonly ProfileData profileData = new ProfileData();
+
+	private static List<PilotData> pilots;
+	private static PilotData pilot;
+
+	/// <summary>
+	/// The roster as last read or written, to see when Player has changed it.
+	/// </summary>
+	private static string knownPilotsNames;
+	private static int knownIndexOfSelectedPilot;
 
 	public static ProfileData ProfileData
 	{
@@ -11,4 +38,116 @@ public static class Profile
 	}
 
 	public static int UserId { get; set; }
+
+	/// <summary>
+	/// The pilots in the order of PilotsNames; the newest is inserted first.
+	/// </summary>
+	public static List<PilotData> Pilots
+	{
+		get
+		{
+			Refresh();
+			return pilots;
+		}
+	}
+
+	/// <summary>
+	/// The selected pilot, or null when there is none. As in Player, when pilots exist and none is
+	/// selected, the first one is selected.
+	/// </summary>
+	public static PilotData Pilot
+	{
+		get
+		{
+			Refresh();
+			return pilot;
+		}
+		set
+		{
+			Refresh();
+			pilot = value;
+		}
+	}
+
+	/// <summary>
+	/// Writes the roster and every pilot's data; immediately also flushes PlayerPrefs to disk.
+	/// </summary>
+	public static void SynchronizeWithPlayerPrefs(bool immediately = false)
+	{
+		Refresh();
+
+		var document = new System.Text.StringBuilder();
+		document.AppendFormat("<{0}>", TagProfile);
+		foreach (PilotData pilotData in pilots)
+		{
+			document.Append(pilotData.Serialize());
+		}
+		document.AppendFormat("</{0}>", TagProfile);
+		PlayerPrefsHelper.SetString(KeyProfile, document.ToString());
+
+		knownPilotsNames = string.Join(PilotsNamesSeparator, pilots.Select(p => p.Name).ToArray());
+		knownIndexOfSelectedPilot = pilot == null ? IndexIfNoPilotIsSelected : pilots.IndexOf(pilot);
+		PlayerPrefsHelper.SetString(KeyPilotsNames, knownPilotsNames);
+		PlayerPrefsHelper.SetInt(KeyIndexOfSelectedPilot, knownIndexOfSelectedPilot);
+
+		if (immediately)
+		{
+			PlayerPrefs.Save();
+		}
+	}
+
+	/// <summary>
+	/// Loads the profile on first use, and follows the roster keys when Player has changed them:
+	/// pilots Player added get a PilotData, pilots Player deleted are dropped.
+	/// </summary>
+	private static void Refresh()
+	{
+		if (pilots == null)
+		{
+			pilots = Load();
+			knownPilotsNames = null;
+		}
+
+		string pilotsNames = PlayerPrefsHelper.GetString(KeyPilotsNames);
+		if (pilotsNames != knownPilotsNames)
+		{
+			var byName = pilots.ToDictionary(p => p.Name);
+			pilots.Clear();
+			foreach (string name in pilotsNames.Split(PilotsNamesSeparator.ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries))
+			{
+				PilotData pilotData;
+				pilots.Add(byName.TryGetValue(name, out pilotData) ? pilotData : new PilotData(name));
+			}
+			knownPilotsNames = pilotsNames;
+			knownIndexOfSelectedPilot = int.MinValue;
+		}
+
+		int index = PlayerPrefsHelper.GetInt(KeyIndexOfSelectedPilot, IndexIfNoPilotIsSelected);
+		if (index != knownIndexOfSelectedPilot)
+		{
+			if (index == IndexIfNoPilotIsSelected && pilots.Count != 0)
+			{
+				index = 0;
+				PlayerPrefsHelper.SetInt(KeyIndexOfSelectedPilot, index);
+			}
+			pilot = index >= 0 && index < pilots.Count ? pilots[index] : null;
+			knownIndexOfSelectedPilot = index;
+		}
+	}
+
+	private static List<PilotData> Load()
+	{
+		var result = new List<PilotData>();
+		string text = PlayerPrefsHelper.GetString(KeyProfile);
+		if (text != string.Empty)
+		{
+			var document = new XmlDocument();
+			document.LoadXml(text);
+			foreach (XmlElement element in document.DocumentElement.SelectNodes(TagPilot))
+			{
+				result.Add(PilotData.Deserialize(element));
+			}
+		}
+		return result;
+	}
 }

@@ -1,3 +1,7 @@
+// The one HelicopterInfo: the global files name it bare, and the alias joins that name to this
+// copy (the root HelicopterInfo.cs stays out of the build).
+global using HelicopterInfo = Assets.Resources.Objects.Helicopters.Scripts.Info.HelicopterInfo;
+
 namespace Assets.Resources.Objects.Helicopters.Scripts.Info {
     using UnityEngine;
     using UnityUtils.Secure;

@@ -1,3 +1,7 @@
+// The one factory of helicopter data: the global files name it bare, and the alias joins that
+// name to this copy (the root HelicopterModelTypeDataFactory.cs stays out of the build).
+global using HelicopterModelTypeDataFactory = Assets.Resources.Objects.Helicopters.Scripts.Info.HelicopterModelTypeDataFactory;
+
 using Assets.Resources.Objects.Helicopters.Scripts.Info.Data;
 
 namespace Assets.Resources.Objects.Helicopters.Scripts.Info

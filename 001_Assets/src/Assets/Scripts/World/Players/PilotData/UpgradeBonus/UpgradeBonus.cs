@@ -1,3 +1,6 @@
+// The global files name the kind bare: the alias joins that name to this one enum.
+global using UpgradeBonus = Assets.Scripts.World.Players.PilotData.UpgradeBonus.UpgradeBonus;
+
 namespace Assets.Scripts.World.Players.PilotData.UpgradeBonus
 {
     /// <summary>

@@ -14,6 +14,10 @@ namespace Assets.Resources.Objects.Helicopters.Scripts.Info.Data {
 		private readonly SecureInt32 autoAimingRocketDamage = new SecureInt32(65);
 		private readonly SecureInt32 bulletDamage = new SecureInt32(5);
 		/// <summary>
+		/// Bought with silver: Cost gives this number as it is.
+		/// </summary>
+		private readonly SecureInt32 costInSilver = new SecureInt32(350000);
+		/// <summary>
 		/// Zero bonus, so experience from this model is never raised by the model itself.
 		/// </summary>
 		private readonly SecureInt32 experienceBonusInPercentage = new SecureInt32(0);
@@ -42,6 +46,10 @@ namespace Assets.Resources.Objects.Helicopters.Scripts.Info.Data {
 			get { return CommonGameObject.Instance.EngineMd500; }
 		}
 
+		public override int CostInSilver {
+			get { return this.costInSilver.Value; }
+		}
+
 		public override int ExperienceBonusInPercentage {
 			get { return this.experienceBonusInPercentage.Value; }
 		}
@@ -49,6 +57,10 @@ namespace Assets.Resources.Objects.Helicopters.Scripts.Info.Data {
 		public override HelicopterModelType HelicopterModelType {
 			// Must match Product below, or lookups by model type and by purchase will disagree.
 			get { return HelicopterModelType.W3A; }
+		}
+
+		public override bool IsGold {
+			get { return false; }
 		}
 
 		public override int MaxAutoAimingRocketCount {

@@ -1,0 +1,120 @@
+namespace Assets.Resources.Objects.Helicopters.Scripts.Info.Data {
+	using Assets.Scripts.Utils.Price;
+	using UnityEngine;
+	using UnityUtils.Secure;
+	
+	/// <summary>
+	/// Stat sheet for the CH-14 heavy transport, read through the overrides of HelicopterModelTypeDataBase.
+	/// </summary>
+	public class Ch14Data : HelicopterModelTypeDataBase {
+		/// <summary>
+		/// Each value sits in a readonly SecureInt32 and is unwrapped through Value on every read.
+		/// </summary>
+		private readonly SecureInt32 autoAimingRocketDamage = new SecureInt32(70);
+		private readonly SecureInt32 bulletDamage = new SecureInt32(6);
+		/// <summary>
+		/// Bought with silver: Cost gives this number as it is.
+		/// </summary>
+		private readonly SecureInt32 costInSilver = new SecureInt32(3100000);
+		private readonly SecureInt32 experienceBonusInPercentage = new SecureInt32(0);
+		private readonly SecureInt32 maxAutoAimingRocketCount = new SecureInt32(3);
+		private readonly SecureInt32 maxBulletCount = new SecureInt32(260);
+		private readonly SecureInt32 maxHitPoints = new SecureInt32(240);
+		private readonly SecureInt32 maxRocketCount = new SecureInt32(40);
+		private readonly SecureInt32 maxSpeed = new SecureInt32(200);
+		private readonly SecureInt32 moneyBonusInPercentage = new SecureInt32(5);
+		private readonly SecureInt32 rocketDamage = new SecureInt32(24);
+
+		public override int AutoAimingRocketDamage {
+			get { return this.autoAimingRocketDamage.Value; }
+		}
+
+		public override int BulletDamage {
+			get { return this.bulletDamage.Value; }
+		}
+		
+		public override AudioClip EngineSound {
+			get { return CommonGameObject.Instance.EngineMi8; }
+		}
+
+		public override int CostInSilver {
+			get { return this.costInSilver.Value; }
+		}
+
+		public override int ExperienceBonusInPercentage {
+			get { return this.experienceBonusInPercentage.Value; }
+		}
+
+		public override HelicopterModelType HelicopterModelType {
+			get { return HelicopterModelType.Ch14; }
+		}
+
+		public override bool IsGold {
+			get { return false; }
+		}
+
+		public override int MaxAutoAimingRocketCount {
+			get { return this.maxAutoAimingRocketCount.Value; }
+		}
+
+		public override int MaxBulletCount {
+			get { return this.maxBulletCount.Value; }
+		}
+
+		public override int MaxHitPoints {
+			get { return this.maxHitPoints.Value; }
+		}
+
+		public override int MaxRocketCount {
+			get { return this.maxRocketCount.Value; }
+		}
+
+		public override int MaxSpeed {
+			get { return this.maxSpeed.Value; }
+		}
+
+		public override int MoneyBonusInPercentage {
+			get { return this.moneyBonusInPercentage.Value; }
+		}
+
+		public override Product Product {
+			get { return Product.HelicopterCh14; }
+		}
+
+		public override int RocketDamage {
+			get { return this.rocketDamage.Value; }
+		}
+
+		protected override string DescriptionEng {
+			get {
+				return
+					@"
+CH-14 - a heavy twin-rotor transport helicopter. It carries a large crew and cargo, and is armed for self-defence.";
+			}
+		}
+
+		protected override string DescriptionRus {
+			get {
+				return
+					@"
+CH-14 - тяжелый транспортный вертолет двухвинтовой схемы. Перевозит большой экипаж и груз, вооружен для самообороны.";
+			}
+		}
+
+		protected override string FullNameEng {
+			get { return "CH-14 Heavy Lifter"; }
+		}
+
+		protected override string FullNameRus {
+			get { return "CH-14 Тяжеловоз"; }
+		}
+
+		protected override string ShortNameEng {
+			get { return "CH-14"; }
+		}
+
+		protected override string ShortNameRus {
+			get { return "CH-14"; }
+		}
+	}
+}

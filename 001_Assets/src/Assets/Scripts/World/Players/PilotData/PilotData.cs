@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using Assets.Scripts.World.Players.Rewards;
+
+namespace Assets.Scripts.World.Players.PilotData
+{
+    /// <summary>
+    /// One pilot of the profile. Money, experience, frags and the helicopters the pilot owns live in
+    /// the same per-pilot PlayerPrefs keys that Player uses, so both see one pilot; gold, medals and
+    /// the rest are kept in the profile's own record (Serialize / Deserialize).
+    /// </summary>
+    public partial class PilotData
+    {
+        private const string AttributeGold = "gold";
+        private const string AttributeName = "name";
+        private const string AttributeRewardDegree = "degree";
+        private const string AttributeRewardKey = "key";
+        private const string AttributeType = "type";
+        private const string AttributeWear = "wear";
+
+        private const string TagHelicopter = "helicopter";
+        private const string TagHelicopters = "helicopters";
+        private const string TagPilot = "pilot";
+        private const string TagReward = "reward";
+        private const string TagRewards = "rewards";
+
+        /// <summary>
+        /// The keys and defaults Player uses for the same values.
+        /// </summary>
+        private const string KeyCurrentHelicopter = "CurrentHelicopterForPilot_";
+        private const string KeyExperience = "ExperienceForPilot_";
+        private const string KeyFrags = "FragForPilot_";
+        private const string KeyHelicopters = "HelicoptersForPilot_";
+        private const string KeyMoney = "MoneyForPilot_";
+        private const string HelicoptersSeparator = ",";
+        private const int DefaultMoney = 100000;
+
+        private readonly Dictionary<HelicopterModelType, HelicopterData> helicopters = new Dictionary<HelicopterModelType, HelicopterData>();
+
+        public PilotData(string name)
+        {
+            Name = name;
+            Rewards = new List<RewardData>();
+        }
+
+        public string Name { get; private set; }
+
+        public int Money
+        {
+            get { return PlayerPrefsHelper.GetInt(KeyMoney + Name, DefaultMoney); }
+            set { PlayerPrefsHelper.SetInt(KeyMoney + Name, Math.Max(0, value)); }
+        }
+
+        public int Experience
+        {
+            get { return PlayerPrefsHelper.GetInt(KeyExperience + Name, 0); }
+            set { PlayerPrefsHelper.SetInt(KeyExperience + Name, Math.Min(value, RankHelper.GetMinExperienceForRank(RankHelper.MaxRank))); }
+        }
+
+        public Rank Rank
+        {
+            get { return RankHelper.GetRankByExperience(Experience); }
+        }
+
+        public int Frags
+        {
+            get { return PlayerPrefsHelper.GetInt(KeyFrags + Name, 0); }
+            set { PlayerPrefsHelper.SetInt(KeyFrags + Name, value); }
+        }
+
+        public int Gold { get; set; }
+
+        public List<RewardData> Rewards { get; private set; }
+
+        /// <summary>
+        /// The models the pilot owns, in the order they were got.
+        /// </summary>
+        public HelicopterModelType[] HelicopterModelTypes
+        {
+            get
+            {
+                var result = new List<HelicopterModelType>();
+                foreach (string item in PlayerPrefsHelper.GetString(KeyHelicopters + Name).Split(HelicoptersSeparator.ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int value;
+                    if (int.TryParse(item, out value))
+                    {
+                        result.Add((HelicopterModelType)value);
+                    }
+                }
+                return result.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// The model the pilot flies; only an owned model can be chosen, any other is ignored.
+        /// </summary>
+        public HelicopterModelType HelicopterModelType
+        {
+            get { return (HelicopterModelType)PlayerPrefsHelper.GetInt(KeyCurrentHelicopter + Name, -1); }
+            set
+            {
+                if (HelicopterModelTypes.Contains(value))
+                {
+                    PlayerPrefsHelper.SetInt(KeyCurrentHelicopter + Name, (int)value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The data of the helicopter the pilot flies.
+        /// </summary>
+        public HelicopterData Helicopter
+        {
+            get { return GetHelicopter(HelicopterModelType); }
+        }
+
+        /// <summary>
+        /// Money after the boosts the pilot has running.
+        /// </summary>
+        public void AddMoneyWithBoost(int money)
+        {
+            ApplyMoneyBoost(ref money);
+            Money += money;
+        }
+
+        public void AddExperience(int experience)
+        {
+            ApplyExperienceBoost(ref experience);
+            Experience += experience;
+        }
+
+        public HelicopterData GetHelicopter(HelicopterModelType helicopterModelType)
+        {
+            HelicopterData helicopter;
+            if (!helicopters.TryGetValue(helicopterModelType, out helicopter))
+            {
+                helicopter = new HelicopterData(Name, helicopterModelType);
+                helicopters.Add(helicopterModelType, helicopter);
+            }
+            return helicopter;
+        }
+
+        /// <summary>
+        /// Writes the upgrade levels to their keys and returns the rest as one pilot element.
+        /// </summary>
+        public string Serialize()
+        {
+            var builder = new StringBuilder(200);
+            builder.AppendFormat("<{0} {1}=\"{2}\" {3}=\"{4}\">", TagPilot, AttributeName, SecurityElementEscape(Name), AttributeGold, Gold);
+
+            builder.AppendFormat("<{0}>", TagRewards);
+            foreach (RewardData reward in Rewards)
+            {
+                builder.AppendFormat("<{0} {1}=\"{2}\" {3}=\"{4}\"></{0}>", TagReward, AttributeRewardKey, SecurityElementEscape(reward.RewardKey), AttributeRewardDegree, (int)reward.RewardDegree);
+            }
+            builder.AppendFormat("</{0}>", TagRewards);
+
+            builder.AppendFormat("<{0}>", TagHelicopters);
+            foreach (HelicopterData helicopter in helicopters.Values)
+            {
+                helicopter.WriteUpgrades();
+                builder.AppendFormat("<{0} {1}=\"{2}\" {3}=\"{4}\"></{0}>", TagHelicopter, AttributeType, (int)helicopter.HelicopterModelType, AttributeWear, helicopter.Wear.ToString(CultureInfo.InvariantCulture));
+            }
+            builder.AppendFormat("</{0}>", TagHelicopters);
+
+            WriteUpgradeBonuses(builder);
+
+            builder.AppendFormat("</{0}>", TagPilot);
+            return builder.ToString();
+        }
+
+        /// <summary>
+        /// Reads a pilot element written by Serialize; attributes that are missing or do not parse
+        /// keep their defaults.
+        /// </summary>
+        public static PilotData Deserialize(XmlElement pilot)
+        {
+            var pilotData = new PilotData(pilot.GetAttribute(AttributeName));
+
+            int gold;
+            if (int.TryParse(pilot.GetAttribute(AttributeGold), out gold))
+            {
+                pilotData.Gold = gold;
+            }
+
+            foreach (XmlElement reward in pilot.SelectNodes(string.Format("{0}/{1}", TagRewards, TagReward)))
+            {
+                int degree;
+                int.TryParse(reward.GetAttribute(AttributeRewardDegree), out degree);
+                pilotData.Rewards.Add(new RewardData(reward.GetAttribute(AttributeRewardKey), (RewardDegree)degree));
+            }
+
+            foreach (XmlElement helicopter in pilot.SelectNodes(string.Format("{0}/{1}", TagHelicopters, TagHelicopter)))
+            {
+                int type;
+                float wear;
+                if (int.TryParse(helicopter.GetAttribute(AttributeType), out type) &&
+                    float.TryParse(helicopter.GetAttribute(AttributeWear), NumberStyles.Float, CultureInfo.InvariantCulture, out wear))
+                {
+                    pilotData.GetHelicopter((HelicopterModelType)type).Wear = wear;
+                }
+            }
+
+            pilotData.ReadUpgradeBonuses(pilot);
+
+            return pilotData;
+        }
+
+        private static string SecurityElementEscape(string text)
+        {
+            return System.Security.SecurityElement.Escape(text);
+        }
+
+        /// <summary>
+        /// The boosts (timed upgrades) live in PilotData.UpgradeBonuses.cs; without them money and
+        /// experience are added as they are and no boosts are saved.
+        /// </summary>
+        partial void ApplyMoneyBoost(ref int money);
+
+        partial void ApplyExperienceBoost(ref int experience);
+
+        partial void WriteUpgradeBonuses(StringBuilder builder);
+
+        partial void ReadUpgradeBonuses(XmlElement pilot);
+    }
+}

@@ -1,0 +1,29 @@
+/// <summary>
+/// Settings of the game being played, set by the menu and by the master of a network game.
+/// </summary>
+public static class Options
+{
+    /// <summary>
+    /// Free memory, in the unit StoreKitBinding.GetFreeMemory gives, below which a level is not loaded.
+    /// </summary>
+    public const int MinMemoryToLoadLevel = 20;
+
+    public static GameType GameType { get; set; }
+
+    public static Level SelectedLevel { get; set; }
+
+    /// <summary>
+    /// The stake of a multiplayer round: the rating that one hit moves.
+    /// </summary>
+    public static int RoundStake { get; set; }
+
+    /// <summary>
+    /// Length of a round, in seconds.
+    /// </summary>
+    public static int GameTime { get; set; }
+
+    /// <summary>
+    /// Network time when the round started.
+    /// </summary>
+    public static double StartTime { get; set; }
+}

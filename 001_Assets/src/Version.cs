@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// The platform the game runs on. This is the game's own Version: in the game's files the name no
+/// longer means System.Version.
+/// </summary>
+public static class Version
+{
+    public static bool IsIOs
+    {
+        get { return Application.platform == RuntimePlatform.IPhonePlayer; }
+    }
+
+    public static bool IsAndroid
+    {
+        get { return Application.platform == RuntimePlatform.Android; }
+    }
+
+    public static bool IsMobileOs
+    {
+        get { return IsIOs || IsAndroid; }
+    }
+
+    /// <summary>
+    /// The game runs on the platforms it is built for; any other gets the NotSupportedDevice scene.
+    /// </summary>
+    public static bool CanRunGame
+    {
+        get
+        {
+            switch (Application.platform)
+            {
+                case RuntimePlatform.IPhonePlayer:
+                case RuntimePlatform.Android:
+                case RuntimePlatform.OSXPlayer:
+                case RuntimePlatform.OSXEditor:
+                case RuntimePlatform.WindowsPlayer:
+                case RuntimePlatform.WindowsEditor:
+                case RuntimePlatform.LinuxPlayer:
+                    return true;
+            }
+            return false;
+        }
+    }
+}
