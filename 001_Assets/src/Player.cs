@@ -1031,9 +1031,7 @@ public class Player
 			// Duplicates are never added, but the model still becomes current either way.
 			if(!ContainsHelicopterModelForPilot(helicopterModelType, pilotName))
 			{
-				// Reads with a null default. If that read returns null, the Split call on the next
-				// line throws.
-				var helicopterModels = PlayerPrefsHelper.GetString(GetKeyForHelicoptersForPilot(pilotName), null);
+				var helicopterModels = PlayerPrefsHelper.GetString(GetKeyForHelicoptersForPilot(pilotName));
 				var helicopterModelsList = helicopterModels.Split(Keys.HelicoptersSeparator.ToCharArray(),StringSplitOptions.RemoveEmptyEntries).ToList();
 				helicopterModelsList.Add(((int)helicopterModelType).ToString());
 				

@@ -104,6 +104,30 @@ public enum Skin
     Rah66Knight,
     Rah66Dargon,
 
+    /// <summary>
+    /// Colour schemes sold in the store (SkinHelper gives their texture paths).
+    /// </summary>
+    Ah1WSilver,
+    Ah1WBrown,
+    As332OrangeGreen,
+    As332BlueYellow,
+    Ah64Sand,
+    Ka50Dark,
+    Ka50Orange,
+    X2DarkArt,
+    X2Dark,
+    X2Grey,
+    Uh60Grey,
+    Uh60Dark,
+    Rah66Brown,
+    Rah66Grey,
+    Ka58Grey,
+    Ka58Military,
+    At99DarkArt,
+    At99MilitaryArt,
+    At99Grey,
+    At99Military,
+
     //==================================
     // SPECIAL POWERUPS
 

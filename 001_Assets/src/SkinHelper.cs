@@ -135,6 +135,23 @@ public static class SkinHelper
         return skinPath;
     }
 
+    /// <summary>
+    /// The Ka85 changes its whole material for a skin: Objects/Helicopters/Materials/Ka85 followed by
+    /// the skin's name.
+    /// </summary>
+    public static string GetPathForKa85Material(Skin skin)
+    {
+        return "Objects/Helicopters/Materials/Ka85" + skin;
+    }
+
+    /// <summary>
+    /// The material of a helicopter bought in the store, which its skin texture is then set on.
+    /// </summary>
+    public static string GetDefaultStoreMaterialPath()
+    {
+        return "Objects/Helicopters/Materials/DefaultStore";
+    }
+
     private static string GetDefaultSkinTexturePath(HelicopterModelType helicopterModelType)
     {
         string skinName = string.Empty;

@@ -315,7 +315,7 @@ namespace Assets.Scripts.World.Players
                 // values are 5 and 0.
                 float firstPlayerRating = Mathf.Abs(ratingTable[ratingTable.Count - 1].Value.Rating);
                 float roundExperience = roundExperienceBase - (roundExperienceBase - minRoundExperience) *
-                                        Mathf.Pow(1 + 1 / Options.RoundStake, -allHits);
+                                        Mathf.Pow(1 + 1f / Options.RoundStake, -allHits);
                 var mineHelicopter = PlayerFactory.GetMineHelicopter();
                 if (mineHelicopter != null)
                 {
@@ -388,7 +388,7 @@ namespace Assets.Scripts.World.Players
                 OnUserCrashed(helicopter);
                 if (helicopter.IsMine)
                 {
-                    RoundRewards.AddDeath();
+                    RoundRewards.AddDeath(null);
                 }
             }
             UpdateRatingTable();
