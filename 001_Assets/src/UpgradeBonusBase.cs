@@ -16,11 +16,20 @@ public abstract class UpgradeBonusBase
     private const string AttributeTimeInstalled = "c";
     private const string AttributeUpgradeBonus = "b";
     private const string AttributeDegree = "d";
+    private const string AttributePeriodInDays = "p";
     private const string TagUpgradeBonus = "ub";
     private const string TagUpgradeBonuses = "ubs";
 
     public abstract UpgradeBonus UpgradeBonus { get; }
     public abstract int DurationInSeconds { get; }
+
+    /// <summary>
+    /// Days a boost bought by period lasts (UpgradeBonusBoost); 0 for the kinds with degrees.
+    /// </summary>
+    public virtual int PeriodInDays
+    {
+        get { return 0; }
+    }
 
     // has to be localized string
     public abstract string Name { get; }
@@ -95,7 +104,7 @@ public abstract class UpgradeBonusBase
 
     /// <summary>
     /// Throws for any UpgradeBonus value without a case here. A new kind must be added to both
-    /// overloads.
+    /// overloads. The kinds without degrees are boosts sold by period, here for one day.
     /// </summary>
     public static UpgradeBonusBase GetInstance(UpgradeBonus upgradeBonus, UpgradeBonusDegree upgradeBonusDegree)
     {
@@ -105,6 +114,11 @@ public abstract class UpgradeBonusBase
                 return new UpgradeBonusXp(upgradeBonusDegree);
             case UpgradeBonus.Repair:
                 return new UpgradeBonusRepair(upgradeBonusDegree);
+            case UpgradeBonus.Shield:
+            case UpgradeBonus.Gesture:
+            case UpgradeBonus.Silver:
+            case UpgradeBonus.Radar:
+                return new UpgradeBonusBoost(upgradeBonus, 1);
         }
 
         throw new NotImplementedException("no class for UpgradeBonus " + upgradeBonus);
@@ -118,6 +132,11 @@ public abstract class UpgradeBonusBase
                 return new UpgradeBonusXp(upgradeBonusDegree, utcTimeInstalled);
             case UpgradeBonus.Repair:
                 return new UpgradeBonusRepair(upgradeBonusDegree, utcTimeInstalled);
+            case UpgradeBonus.Shield:
+            case UpgradeBonus.Gesture:
+            case UpgradeBonus.Silver:
+            case UpgradeBonus.Radar:
+                return new UpgradeBonusBoost(upgradeBonus, 1, utcTimeInstalled);
         }
 
         throw new NotImplementedException("no class for UpgradeBonus " + upgradeBonus);
@@ -165,7 +184,16 @@ public abstract class UpgradeBonusBase
                                 }
                             }
 
-                            upgradeBonuses.Add(GetInstance(upgradeBonus, upgradeBonusDegree, utcTimeInstalled));
+                            // A boost bought by period has its days and no degree.
+                            int periodInDays = 0;
+                            if (node.Attributes[AttributePeriodInDays] != null)
+                            {
+                                int.TryParse(node.Attributes[AttributePeriodInDays].Value, out periodInDays);
+                            }
+
+                            upgradeBonuses.Add(periodInDays > 0
+                                ? new UpgradeBonusBoost(upgradeBonus, periodInDays, utcTimeInstalled)
+                                : GetInstance(upgradeBonus, upgradeBonusDegree, utcTimeInstalled));
                         }
                     }
                 }
@@ -188,14 +216,16 @@ public abstract class UpgradeBonusBase
         foreach (UpgradeBonusBase upgradeBonus in upgradeBonuses)
         {
             builder.Append(
-                string.Format("<{0} {1}=\"{2}\" {3}=\"{4}\" {5}=\"{6}\"></{0}>", 
+                string.Format("<{0} {1}=\"{2}\" {3}=\"{4}\" {5}=\"{6}\" {7}=\"{8}\"></{0}>", 
                 TagUpgradeBonus,
                 AttributeUpgradeBonus,
                 (int)upgradeBonus.UpgradeBonus,
                 AttributeTimeInstalled,
                 DateTimeHelper.DateTimeToString(upgradeBonus.UtcTimeInstalled),
                 AttributeDegree,
-                (int)upgradeBonus.Degree));
+                (int)upgradeBonus.Degree,
+                AttributePeriodInDays,
+                upgradeBonus.PeriodInDays));
         }
 
         builder.Append(

@@ -14,6 +14,18 @@ public static class UpgradeBonusHelper
     /// </summary>
     private static List<UpgradeBonusBase> allPossibleUpgradeBonuses = null;
 
+    /// <summary>
+    /// The periods a boost is sold for, in days.
+    /// </summary>
+    private const int OneDay = 1;
+    private const int OneWeek = 7;
+    private const int OneMonth = 30;
+
+    /// <summary>
+    /// Per pilot and kind: the days bought again when the boost runs out; missing or 0 is off.
+    /// </summary>
+    private const string KeyAutoBuyPeriod = "UpgradeBonusAutoBuyPeriod_";
+
     public static List<UpgradeBonusBase> AllPossibleUpgradeBonuses
     {
         get
@@ -157,7 +169,8 @@ public static class UpgradeBonusHelper
     }
 
     /// <summary>
-    /// Returns the first entry of the kind, whatever its degree or expiry.
+    /// Returns the first entry of the kind, whatever its degree or expiry; one that has run out
+    /// with auto-buy on is bought again first.
     /// </summary>
     private static UpgradeBonusBase GetUpgradeBonus(UpgradeBonus upgradeBonus)
     {
@@ -169,6 +182,12 @@ public static class UpgradeBonusHelper
                 result = bonus;
                 break;
             }
+        }
+
+        if (result != null && !result.IsInstalled)
+        {
+            RenewIfAutoBuy(result);
+            result = Profile.Pilot.UpgradeBonuses.Find(bonus => bonus.UpgradeBonus == upgradeBonus);
         }
         return result;
     }
@@ -291,8 +310,8 @@ public static class UpgradeBonusHelper
     }
 
     /// <summary>
-    /// Throws for unlisted kinds. Both current kinds have tiers, so GetAllPossibleUpgradeBonuses
-    /// never takes its None branch.
+    /// Throws for unlisted kinds. Xp and Repair have tiers; the kinds sold only by period
+    /// (UpgradeBonusBoost) have none.
     /// </summary>
     public static bool CanHaveDegree(UpgradeBonus upgradeBonus)
     {
@@ -302,6 +321,11 @@ public static class UpgradeBonusHelper
                 return true;
             case UpgradeBonus.Repair:
                 return true;
+            case UpgradeBonus.Shield:
+            case UpgradeBonus.Gesture:
+            case UpgradeBonus.Silver:
+            case UpgradeBonus.Radar:
+                return false;
         }
 
         throw new NotImplementedException("CanHaveDegree has no " + upgradeBonus);
@@ -322,5 +346,93 @@ public static class UpgradeBonusHelper
         UpgradeBonusDegree currentDegree = GetDegreeForUpgradeBonus(upgradeBonus);
 
         return upgradeBonusDegree >= currentDegree;
+    }
+
+    public static string GetNameForUpgradeBonus(UpgradeBonus upgradeBonus)
+    {
+        return new UpgradeBonusBoost(upgradeBonus, OneDay).Name;
+    }
+
+    public static string GetDescriptionForUpgradeBonus(UpgradeBonus upgradeBonus)
+    {
+        return new UpgradeBonusBoost(upgradeBonus, OneDay).Description;
+    }
+
+    public static UnityEngine.Texture GetIconForUpgradeBonus(UpgradeBonus upgradeBonus)
+    {
+        return new UpgradeBonusBoost(upgradeBonus, OneDay).Texture;
+    }
+
+    public static int GetPriceInGoldForUpgradeBonusForOneDay(UpgradeBonus upgradeBonus)
+    {
+        return new UpgradeBonusBoost(upgradeBonus, OneDay).PriceInGold;
+    }
+
+    public static int GetPriceInGoldForUpgradeBonusForOneWeek(UpgradeBonus upgradeBonus)
+    {
+        return new UpgradeBonusBoost(upgradeBonus, OneWeek).PriceInGold;
+    }
+
+    public static int GetPriceInGoldForUpgradeBonusForOneMonth(UpgradeBonus upgradeBonus)
+    {
+        return new UpgradeBonusBoost(upgradeBonus, OneMonth).PriceInGold;
+    }
+
+    public static void BuyUpgradeBonusForOneDay(UpgradeBonus upgradeBonus, bool autoBuy)
+    {
+        BuyUpgradeBonusForPeriod(upgradeBonus, OneDay, autoBuy);
+    }
+
+    public static void BuyUpgradeBonusForOneWeek(UpgradeBonus upgradeBonus, bool autoBuy)
+    {
+        BuyUpgradeBonusForPeriod(upgradeBonus, OneWeek, autoBuy);
+    }
+
+    public static void BuyUpgradeBonusForOneMonth(UpgradeBonus upgradeBonus, bool autoBuy)
+    {
+        BuyUpgradeBonusForPeriod(upgradeBonus, OneMonth, autoBuy);
+    }
+
+    /// <summary>
+    /// The days bought again each time the boost runs out; 0 when auto-buy is off.
+    /// </summary>
+    public static int GetAutoBuyPeriod(UpgradeBonus upgradeBonus)
+    {
+        return PlayerPrefsHelper.GetInt(GetKeyForAutoBuyPeriod(upgradeBonus), 0);
+    }
+
+    /// <summary>
+    /// Does nothing when gold is short. The boost replaces any entry of its kind and runs the whole
+    /// period from now; with autoBuy the same period is bought again when it runs out, else
+    /// auto-buy of the kind is turned off.
+    /// </summary>
+    private static void BuyUpgradeBonusForPeriod(UpgradeBonus upgradeBonus, int periodInDays, bool autoBuy)
+    {
+        var boost = new UpgradeBonusBoost(upgradeBonus, periodInDays, DateTime.UtcNow);
+        if (Profile.Pilot.Gold >= boost.PriceInGold)
+        {
+            Profile.Pilot.UpgradeBonuses.RemoveAll(bonus => bonus.UpgradeBonus == upgradeBonus);
+            Profile.Pilot.UpgradeBonuses.Add(boost);
+            Profile.Pilot.Gold -= boost.PriceInGold;
+            PlayerPrefsHelper.SetInt(GetKeyForAutoBuyPeriod(upgradeBonus), autoBuy ? periodInDays : 0);
+            Profile.SynchronizeWithPlayerPrefs();
+        }
+    }
+
+    /// <summary>
+    /// A boost that has run out is bought again for its auto-buy period, as long as the gold lasts.
+    /// </summary>
+    private static void RenewIfAutoBuy(UpgradeBonusBase upgradeBonus)
+    {
+        int periodInDays = GetAutoBuyPeriod(upgradeBonus.UpgradeBonus);
+        if (!upgradeBonus.IsInstalled && periodInDays > 0)
+        {
+            BuyUpgradeBonusForPeriod(upgradeBonus.UpgradeBonus, periodInDays, true);
+        }
+    }
+
+    private static string GetKeyForAutoBuyPeriod(UpgradeBonus upgradeBonus)
+    {
+        return KeyAutoBuyPeriod + Profile.Pilot.Name + "_" + (int)upgradeBonus;
     }
 }

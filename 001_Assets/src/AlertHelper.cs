@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Messages to the player. A notification is a short text that the menus show for a while; here
+/// it is kept in Notifications in the order given, for the screen that shows them. Only the
+/// members the economy calls are here yet.
+/// </summary>
+public static class AlertHelper
+{
+    private static readonly List<string> notifications = new List<string>();
+
+    public static List<string> Notifications
+    {
+        get { return notifications; }
+    }
+
+    public static void AddNotification(string text)
+    {
+        notifications.Add(text);
+    }
+}
