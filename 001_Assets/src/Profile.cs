@@ -32,6 +32,12 @@ public static class Profile
 	private static string knownPilotsNames;
 	private static int knownIndexOfSelectedPilot;
 
+	/// <summary>
+	/// While set, SynchronizeWithPlayerPrefs writes nothing; the whole profile is written on
+	/// demand (SynchronizeWithPlayerPrefsImmediately, or a call with immediately).
+	/// </summary>
+	private static bool onDemandOnly;
+
 	public static ProfileData ProfileData
 	{
 		get { return profileData; }
@@ -69,11 +75,52 @@ public static class Profile
 		}
 	}
 
+	public static bool NoPilots
+	{
+		get { return Pilots.Count == 0; }
+	}
+
+	public static int PilotsCount
+	{
+		get { return Pilots.Count; }
+	}
+
 	/// <summary>
-	/// Writes the roster and every pilot's data; immediately also flushes PlayerPrefs to disk.
+	/// Index of the selected pilot in Pilots; -1 when there is none.
+	/// </summary>
+	public static int IndexOfPilot
+	{
+		get { return Pilots.IndexOf(Pilot); }
+	}
+
+	/// <summary>
+	/// Writes what is pending now, and from then on every synchronization at once.
+	/// </summary>
+	public static void SynchronizeWithPlayerPrefsImmediately()
+	{
+		onDemandOnly = false;
+		SynchronizeWithPlayerPrefs(true);
+	}
+
+	/// <summary>
+	/// From now on the profile is written only on demand.
+	/// </summary>
+	public static void SynchronizeWithPlayerPrefsOnDemandOnly()
+	{
+		onDemandOnly = true;
+	}
+
+	/// <summary>
+	/// Writes the roster and every pilot's data, unless the profile is written on demand only;
+	/// immediately writes in any case and flushes PlayerPrefs to disk.
 	/// </summary>
 	public static void SynchronizeWithPlayerPrefs(bool immediately = false)
 	{
+		if (onDemandOnly && !immediately)
+		{
+			return;
+		}
+
 		Refresh();
 
 		var document = new System.Text.StringBuilder();

@@ -30,6 +30,12 @@ namespace Assets.Scripts.World.Players.PilotData
         /// </summary>
         public float Wear { get; set; }
 
+        public int FragsInSingleplayer { get; set; }
+
+        public int FragsInMultiplayer { get; set; }
+
+        public int FragsInTournament { get; set; }
+
         /// <summary>
         /// The stored levels replace the entries of their type on every read; entries added since
         /// the last save are written by WriteUpgrades.

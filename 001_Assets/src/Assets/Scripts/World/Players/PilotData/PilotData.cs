@@ -15,6 +15,14 @@ namespace Assets.Scripts.World.Players.PilotData
     /// </summary>
     public partial class PilotData
     {
+        private const string AttributeCrashes = "crashes";
+        private const string AttributeDeathMatchLost = "dmLost";
+        private const string AttributeDeathMatchWonNotOnlyBot = "dmWon";
+        private const string AttributeDeaths = "deaths";
+        private const string AttributeFreeBonusesState = "freeBonuses";
+        private const string AttributeFragsInMultiplayer = "fragsMp";
+        private const string AttributeFragsInSingleplayer = "fragsSp";
+        private const string AttributeFragsInTournament = "fragsT";
         private const string AttributeGold = "gold";
         private const string AttributeName = "name";
         private const string AttributeRewardDegree = "degree";
@@ -45,6 +53,7 @@ namespace Assets.Scripts.World.Players.PilotData
         {
             Name = name;
             Rewards = new List<RewardData>();
+            FreeBonusesState = string.Empty;
         }
 
         public string Name { get; private set; }
@@ -75,6 +84,22 @@ namespace Assets.Scripts.World.Players.PilotData
         public int Gold { get; set; }
 
         public List<RewardData> Rewards { get; private set; }
+
+        public int Crashes { get; set; }
+
+        public int Deaths { get; set; }
+
+        /// <summary>
+        /// Death matches the pilot won, and lost, against at least one player other than bots.
+        /// </summary>
+        public int DeathMatchWonNotOnlyBot { get; set; }
+
+        public int DeathMatchLost { get; set; }
+
+        /// <summary>
+        /// The completed stages of each free bonus, each count followed by ';' (FreeBonusBase).
+        /// </summary>
+        public string FreeBonusesState { get; set; }
 
         /// <summary>
         /// The models the pilot owns, in the order they were got.
@@ -151,7 +176,10 @@ namespace Assets.Scripts.World.Players.PilotData
         public string Serialize()
         {
             var builder = new StringBuilder(200);
-            builder.AppendFormat("<{0} {1}=\"{2}\" {3}=\"{4}\">", TagPilot, AttributeName, SecurityElementEscape(Name), AttributeGold, Gold);
+            builder.AppendFormat("<{0} {1}=\"{2}\" {3}=\"{4}\"", TagPilot, AttributeName, SecurityElementEscape(Name), AttributeGold, Gold);
+            builder.AppendFormat(" {0}=\"{1}\" {2}=\"{3}\"", AttributeCrashes, Crashes, AttributeDeaths, Deaths);
+            builder.AppendFormat(" {0}=\"{1}\" {2}=\"{3}\"", AttributeDeathMatchWonNotOnlyBot, DeathMatchWonNotOnlyBot, AttributeDeathMatchLost, DeathMatchLost);
+            builder.AppendFormat(" {0}=\"{1}\">", AttributeFreeBonusesState, SecurityElementEscape(FreeBonusesState));
 
             builder.AppendFormat("<{0}>", TagRewards);
             foreach (RewardData reward in Rewards)
@@ -164,7 +192,8 @@ namespace Assets.Scripts.World.Players.PilotData
             foreach (HelicopterData helicopter in helicopters.Values)
             {
                 helicopter.WriteUpgrades();
-                builder.AppendFormat("<{0} {1}=\"{2}\" {3}=\"{4}\"></{0}>", TagHelicopter, AttributeType, (int)helicopter.HelicopterModelType, AttributeWear, helicopter.Wear.ToString(CultureInfo.InvariantCulture));
+                builder.AppendFormat("<{0} {1}=\"{2}\" {3}=\"{4}\" {5}=\"{6}\" {7}=\"{8}\" {9}=\"{10}\"></{0}>", TagHelicopter, AttributeType, (int)helicopter.HelicopterModelType, AttributeWear, helicopter.Wear.ToString(CultureInfo.InvariantCulture),
+                    AttributeFragsInSingleplayer, helicopter.FragsInSingleplayer, AttributeFragsInMultiplayer, helicopter.FragsInMultiplayer, AttributeFragsInTournament, helicopter.FragsInTournament);
             }
             builder.AppendFormat("</{0}>", TagHelicopters);
 
@@ -182,11 +211,12 @@ namespace Assets.Scripts.World.Players.PilotData
         {
             var pilotData = new PilotData(pilot.GetAttribute(AttributeName));
 
-            int gold;
-            if (int.TryParse(pilot.GetAttribute(AttributeGold), out gold))
-            {
-                pilotData.Gold = gold;
-            }
+            pilotData.Gold = ReadInt(pilot, AttributeGold);
+            pilotData.Crashes = ReadInt(pilot, AttributeCrashes);
+            pilotData.Deaths = ReadInt(pilot, AttributeDeaths);
+            pilotData.DeathMatchWonNotOnlyBot = ReadInt(pilot, AttributeDeathMatchWonNotOnlyBot);
+            pilotData.DeathMatchLost = ReadInt(pilot, AttributeDeathMatchLost);
+            pilotData.FreeBonusesState = pilot.GetAttribute(AttributeFreeBonusesState);
 
             foreach (XmlElement reward in pilot.SelectNodes(string.Format("{0}/{1}", TagRewards, TagReward)))
             {
@@ -202,13 +232,27 @@ namespace Assets.Scripts.World.Players.PilotData
                 if (int.TryParse(helicopter.GetAttribute(AttributeType), out type) &&
                     float.TryParse(helicopter.GetAttribute(AttributeWear), NumberStyles.Float, CultureInfo.InvariantCulture, out wear))
                 {
-                    pilotData.GetHelicopter((HelicopterModelType)type).Wear = wear;
+                    HelicopterData helicopterData = pilotData.GetHelicopter((HelicopterModelType)type);
+                    helicopterData.Wear = wear;
+                    helicopterData.FragsInSingleplayer = ReadInt(helicopter, AttributeFragsInSingleplayer);
+                    helicopterData.FragsInMultiplayer = ReadInt(helicopter, AttributeFragsInMultiplayer);
+                    helicopterData.FragsInTournament = ReadInt(helicopter, AttributeFragsInTournament);
                 }
             }
 
             pilotData.ReadUpgradeBonuses(pilot);
 
             return pilotData;
+        }
+
+        /// <summary>
+        /// A missing or unreadable attribute reads as 0.
+        /// </summary>
+        private static int ReadInt(XmlElement element, string attribute)
+        {
+            int value;
+            int.TryParse(element.GetAttribute(attribute), out value);
+            return value;
         }
 
         private static string SecurityElementEscape(string text)
