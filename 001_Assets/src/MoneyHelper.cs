@@ -1,8 +1,15 @@
+using System.Globalization;
+
 /// <summary>
-/// Prices of upgrades and what a sale gives back.
+/// Prices of upgrades, what a sale gives back, the exchange of gold and silver, and money as text.
 /// </summary>
 public static class MoneyHelper
 {
+    /// <summary>
+    /// Silver for one gold, as the prices of the gold helicopters are kept (Cost).
+    /// </summary>
+    private const int SilverForOneGold = 10000;
+
     /// <summary>
     /// Share of the price paid back when a helicopter or an upgrade is sold.
     /// </summary>
@@ -30,5 +37,27 @@ public static class MoneyHelper
             cost += GetCostOfUpgrade(Profile.Pilot.HelicopterModelType, helicopterUpgradeType, level);
         }
         return cost;
+    }
+
+    public static int GoldToSilverExchange(int gold)
+    {
+        return gold * SilverForOneGold;
+    }
+
+    /// <summary>
+    /// Whole gold only: the remainder of silver is dropped.
+    /// </summary>
+    public static int SilverToGoldExchange(int silver)
+    {
+        return silver / SilverForOneGold;
+    }
+
+    /// <summary>
+    /// Thousands separated by spaces: 1234567 gives "1 234 567".
+    /// </summary>
+    public static string GetFormattedMoneyString(int money)
+    {
+        var format = new NumberFormatInfo { NumberGroupSeparator = " ", NumberDecimalDigits = 0 };
+        return money.ToString("N", format);
     }
 }

@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
+
 /// <summary>
-/// Ranks by experience, and the rank each helicopter model needs.
+/// Ranks by experience, the rank each helicopter model needs, and the bonus each model gives.
 /// </summary>
 public static class RankHelper
 {
@@ -81,5 +84,46 @@ public static class RankHelper
     public static bool CanThatRankHaveHelicopter(Rank rank, HelicopterModelType helicopterModelType)
     {
         return rank >= GetMinRankForHelicopter(helicopterModelType);
+    }
+
+    /// <summary>
+    /// The rank after this one; the top rank stays.
+    /// </summary>
+    public static Rank GetNextRank(Rank rank)
+    {
+        return rank < MaxRank ? rank + 1 : MaxRank;
+    }
+
+    /// <summary>
+    /// The models a pilot promoted from oldRank to newRank can now have.
+    /// </summary>
+    public static HelicopterModelType[] GetNewHelicoptersForRank(Rank oldRank, Rank newRank)
+    {
+        var result = new List<HelicopterModelType>();
+        foreach (HelicopterModelType helicopterModelType in Enum.GetValues(typeof(HelicopterModelType)))
+        {
+            Rank minRank = GetMinRankForHelicopter(helicopterModelType);
+            if (minRank > oldRank && minRank <= newRank)
+            {
+                result.Add(helicopterModelType);
+            }
+        }
+        return result.ToArray();
+    }
+
+    /// <summary>
+    /// The experience a round gives is multiplied by this: 1 plus the model's experience bonus.
+    /// </summary>
+    public static float GetHelicopterExperienceMultiplier(HelicopterModelType helicopterModelType)
+    {
+        return 1 + HelicopterModelTypeDataFactory.GetHelicopterModelTypeData(helicopterModelType).ExperienceBonusInPercentage / 100f;
+    }
+
+    /// <summary>
+    /// The money a round gives is multiplied by this: 1 plus the model's money bonus.
+    /// </summary>
+    public static float GetHelicopterMoneyMultiplier(HelicopterModelType helicopterModelType)
+    {
+        return 1 + HelicopterModelTypeDataFactory.GetHelicopterModelTypeData(helicopterModelType).MoneyBonusInPercentage / 100f;
     }
 }
