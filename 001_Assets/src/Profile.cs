@@ -33,8 +33,8 @@ public static class Profile
 	private static int knownIndexOfSelectedPilot;
 
 	/// <summary>
-	/// While set, SynchronizeWithPlayerPrefs writes nothing; the whole profile is written on
-	/// demand (SynchronizeWithPlayerPrefsImmediately, or a call with immediately).
+	/// While set, SynchronizeWithPlayerPrefs writes only the roster, which Player reads; the pilots'
+	/// data is written on demand (SynchronizeWithPlayerPrefsImmediately, or a call with immediately).
 	/// </summary>
 	private static bool onDemandOnly;
 
@@ -111,26 +111,24 @@ public static class Profile
 	}
 
 	/// <summary>
-	/// Writes the roster and every pilot's data, unless the profile is written on demand only;
-	/// immediately writes in any case and flushes PlayerPrefs to disk.
+	/// Writes the roster, and every pilot's data unless the profile is written on demand only;
+	/// immediately writes all of it in any case and flushes PlayerPrefs to disk.
 	/// </summary>
 	public static void SynchronizeWithPlayerPrefs(bool immediately = false)
 	{
-		if (onDemandOnly && !immediately)
-		{
-			return;
-		}
-
 		Refresh();
 
-		var document = new System.Text.StringBuilder();
-		document.AppendFormat("<{0}>", TagProfile);
-		foreach (PilotData pilotData in pilots)
+		if (!onDemandOnly || immediately)
 		{
-			document.Append(pilotData.Serialize());
+			var document = new System.Text.StringBuilder();
+			document.AppendFormat("<{0}>", TagProfile);
+			foreach (PilotData pilotData in pilots)
+			{
+				document.Append(pilotData.Serialize());
+			}
+			document.AppendFormat("</{0}>", TagProfile);
+			PlayerPrefsHelper.SetString(KeyProfile, document.ToString());
 		}
-		document.AppendFormat("</{0}>", TagProfile);
-		PlayerPrefsHelper.SetString(KeyProfile, document.ToString());
 
 		knownPilotsNames = string.Join(PilotsNamesSeparator, pilots.Select(p => p.Name).ToArray());
 		knownIndexOfSelectedPilot = pilot == null ? IndexIfNoPilotIsSelected : pilots.IndexOf(pilot);
