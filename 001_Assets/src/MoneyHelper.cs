@@ -1,0 +1,63 @@
+using System.Globalization;
+
+/// <summary>
+/// Prices of upgrades, what a sale gives back, the exchange of gold and silver, and money as text.
+/// </summary>
+public static class MoneyHelper
+{
+    /// <summary>
+    /// Silver for one gold, as the prices of the gold helicopters are kept (Cost).
+    /// </summary>
+    private const int SilverForOneGold = 10000;
+
+    /// <summary>
+    /// Share of the price paid back when a helicopter or an upgrade is sold.
+    /// </summary>
+    public const float MoneyBackPercentage = 0.5f;
+
+    /// <summary>
+    /// Each upgrade level costs a share of the model's price in silver: 10% for the first level,
+    /// 20% for the second and 30% for the third; WithoutUpgrade costs nothing.
+    /// </summary>
+    public static int GetCostOfUpgrade(HelicopterModelType helicopterModelType, HelicopterUpgradeType helicopterUpgradeType, HelicopterUpgradeLevel helicopterUpgradeLevel)
+    {
+        int costInSilver = HelicopterModelTypeDataFactory.GetHelicopterModelTypeData(helicopterModelType).CostInSilver;
+        return costInSilver / 10 * (int)helicopterUpgradeLevel;
+    }
+
+    /// <summary>
+    /// What the current pilot paid for the levels of one upgrade type on the helicopter flown.
+    /// </summary>
+    public static int GetCostOfAllUpgradesForCurrentPilotForUpgradeType(HelicopterUpgradeType helicopterUpgradeType)
+    {
+        int cost = 0;
+        HelicopterUpgradeLevel currentLevel = UpgradeHelper.GetUpgradeLevel(helicopterUpgradeType);
+        for (var level = HelicopterUpgradeLevel.Level1; level <= currentLevel; level++)
+        {
+            cost += GetCostOfUpgrade(Profile.Pilot.HelicopterModelType, helicopterUpgradeType, level);
+        }
+        return cost;
+    }
+
+    public static int GoldToSilverExchange(int gold)
+    {
+        return gold * SilverForOneGold;
+    }
+
+    /// <summary>
+    /// Whole gold only: the remainder of silver is dropped.
+    /// </summary>
+    public static int SilverToGoldExchange(int silver)
+    {
+        return silver / SilverForOneGold;
+    }
+
+    /// <summary>
+    /// Thousands separated by spaces: 1234567 gives "1 234 567".
+    /// </summary>
+    public static string GetFormattedMoneyString(int money)
+    {
+        var format = new NumberFormatInfo { NumberGroupSeparator = " ", NumberDecimalDigits = 0 };
+        return money.ToString("N", format);
+    }
+}
