@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -7,6 +8,29 @@ namespace Tests
 {
     public class AudioTests : GameTest
     {
+        [Fact]
+        public void SoundPlayedOnceAndLoopedSoundStoppedShowInTheLogInOrder()
+        {
+            Host.Scenes.Register();
+            Engine.LoadScene(Host.Scenes.Boot);
+            Engine.TakeLog();
+
+            AudioManager.Play(AudioEvent.MenuClick);
+            AudioManager.StartPlayLoop(AudioEvent.MoneyCounter, 0.5f);
+            Engine.Frame();
+            Assert.True(AudioManager.IsPlayingLoopedClip(AudioEvent.MoneyCounter));
+            AudioManager.StopPlayLoop(AudioEvent.MoneyCounter);
+            Engine.Frame();
+
+            Assert.Equal(new[]
+            {
+                "Audio: Play AudioSources/Click1",
+                "Audio: Play loop AudioSources/CounterXP",
+                "Audio: Stop AudioSources/CounterXP"
+            }, Engine.TakeLog().Where(line => line.StartsWith("Audio:")).ToArray());
+            Assert.False(AudioManager.IsPlayingLoopedClip(AudioEvent.MoneyCounter));
+        }
+
         [Fact]
         public void EveryClipPathTheSoundsUseGivesItsClipThroughResources()
         {

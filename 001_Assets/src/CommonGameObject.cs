@@ -27,6 +27,11 @@ public class CommonGameObject : MonoBehaviour
     /// <summary>
     /// Textures by their path under Resources, as the menus load them.
     /// </summary>
+    /// <summary>
+    /// The object that carries the sounds heard everywhere; when none is set, the main camera does.
+    /// </summary>
+    public GameObject AudioListenerObject;
+
     public readonly Dictionary<string, Texture> MenuAndGameTextures = new Dictionary<string, Texture>();
 
     /// <summary>

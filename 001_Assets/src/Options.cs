@@ -8,6 +8,27 @@ public static class Options
     /// </summary>
     public const int MinMemoryToLoadLevel = 20;
 
+    /// <summary>
+    /// The game's version, shown in the credits.
+    /// </summary>
+    public const string FullVersion = "6.0";
+
+    /// <summary>
+    /// The edition of the installed bundle.
+    /// </summary>
+    public static Assets.Scripts.Device.VersionType GameVersionTypeByBundle
+    {
+        get { return Assets.Scripts.Device.VersionType.Lite; }
+    }
+
+    /// <summary>
+    /// Whether the device can carry the HD load (more sound sources); a desktop can.
+    /// </summary>
+    public static bool IsHdCapable
+    {
+        get { return true; }
+    }
+
     public static GameType GameType { get; set; }
 
     public static Level SelectedLevel { get; set; }

@@ -4,4 +4,12 @@
 public class ProfileData
 {
 	public Language Language { get; set; }
+
+	/// <summary>
+	/// The edition the player plays: the one of the installed bundle.
+	/// </summary>
+	public Assets.Scripts.Device.VersionType EffectiveVersionType
+	{
+		get { return Options.GameVersionTypeByBundle; }
+	}
 }

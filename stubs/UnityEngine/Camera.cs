@@ -1,17 +1,23 @@
-// Stand-in for the engine's camera lookup and audio shortcut that the sound code calls: Camera.mainCamera
-// (the first enabled camera tagged "MainCamera") and GameObject.audio (the object's AudioSource).
+// Stand-in for the engine's Camera and the audio shortcut of GameObject: Camera.main (the older name
+// mainCamera too) is the first enabled live camera tagged "MainCamera", or null; GameObject.audio is
+// the object's AudioSource. Nothing is rendered.
 using System.Linq;
 
 namespace UnityEngine
 {
     public partial class Camera : Behaviour
     {
-        public static Camera mainCamera
+        public static Camera main
         {
             get
             {
                 return FindObjectsOfType(typeof(Camera)).Cast<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy && c.tag == "MainCamera");
             }
+        }
+
+        public static Camera mainCamera
+        {
+            get { return main; }
         }
     }
 
