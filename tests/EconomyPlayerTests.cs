@@ -1,7 +1,3 @@
-// Waits for Player.cs and the boosts to come into the build (Game.csproj: they wait for
-// LocalizationManager.ToLocalizedString, GuiMenuChooseMission, MissionDescriptionLearning,
-// AudioManager.CanPlay and GuiMenuManager of the other areas); then rename it to EconomyPlayerTests.cs.
-// It passed against stand-ins of those members.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -15,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The jobs that run through Player and the boosts (they wait for LocalizationManager).</summary>
+    /// <summary>The jobs that run through Player, HelicopterInfoHelper and the boosts.</summary>
     public class EconomyPlayerTests : GameTest
     {
         public EconomyPlayerTests()
@@ -114,13 +110,36 @@ namespace Tests
             Player.AllPilots.AddNewPilot("Ace");
             Player.CurrentPilot.BuyHelicopterModel(HelicopterModelType.Md500);
             Player.CurrentPilot.Money = 100000;
-            int baseSpeed = SpeedHelper.GetSpeedForHelicopterModelAndHelicopterUpgradeLevelForSpeed(HelicopterModelType.Md500, UpgradeHelper.GetUpgradeLevel(HelicopterUpgradeType.Speed));
+            var helicopter = new GameObject("Md500").AddComponent<Helicopter>();
+            helicopter.Model = new HelicopterModel(HelicopterModelType.Md500);
+            int baseSpeed = HelicopterInfoHelper.GetHelicopterInfoForCurrentPilot(helicopter).MaxSpeed;
 
             Player.CurrentPilot.BuyHelicopterUpgradeLevelOfType(HelicopterUpgradeType.Speed, HelicopterUpgradeLevel.Level2);
 
-            Assert.Equal(HelicopterUpgradeLevel.Level2, UpgradeHelper.GetUpgradeLevel(HelicopterUpgradeType.Speed));
-            Assert.True(SpeedHelper.GetSpeedForHelicopterModelAndHelicopterUpgradeLevelForSpeed(HelicopterModelType.Md500, UpgradeHelper.GetUpgradeLevel(HelicopterUpgradeType.Speed)) > baseSpeed);
+            Assert.True(HelicopterInfoHelper.GetHelicopterInfoForCurrentPilot(helicopter).MaxSpeed > baseSpeed);
             Assert.Equal(100000 - 19000, Profile.Pilot.Money);
+        }
+
+        [Fact]
+        public void OwnHelicopterTakesShieldedDamageShowsItOnTheHudAndQueuesRespawnAtZero()
+        {
+            Player.AllPilots.AddNewPilot("Ace");
+            Profile.Pilot.Gold = 100;
+            UpgradeBonusHelper.BuyUpgradeBonusForOneDay(UpgradeBonus.Shield, false);
+            var hud = new GameObject("Hud").AddComponent<GuiManager>();
+            var helicopter = new GameObject("Md500").AddComponent<Helicopter>();
+            helicopter.Model = new HelicopterModel(HelicopterModelType.Md500);
+            helicopter.IsLocal = true;
+            HelicopterInfo info = HelicopterInfoHelper.GetHelicopterInfoForCurrentPilot(helicopter);
+
+            info.SetDamage(100);
+            Assert.Equal(info.MaxHitPoints.Value - 70, info.HitPoints, 3);
+            Assert.Equal((int)(info.HitPoints + 0.5), hud.Health);
+            Assert.False(helicopter.IsRespawnQueued);
+
+            info.SetDamage(10000);
+            Assert.Equal(0, hud.Health);
+            Assert.True(helicopter.IsRespawnQueued);
         }
 
         [Fact]
