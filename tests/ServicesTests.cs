@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using Assets.Scripts.Utils.Price;
+using Assets.Scripts.World.Players.PilotData;
 using GameCenterUtils.Models;
 using Plugins.GameCenter;
 using Plugins.GameCenter.Web;
@@ -109,6 +110,29 @@ namespace Tests
             Assert.False(PriceManager.IsPricesSettedUp);
         }
 
+        [Fact]
+        public void LeaderboardReadsTheTopScoresAndThePlayersOwnScore()
+        {
+            services.Leaderboard.SetScore(5, "Bee", (int)OrderBy.FragsOnPlayers, 12);
+            services.Leaderboard.SetScore(7, "Ace", (int)OrderBy.FragsOnPlayers, 30.5);
+            services.Leaderboard.SetScore(9, "Cat", (int)OrderBy.FlightTime, 99);
+            var pilot = new PilotData("Ace");
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            Profile.UserId = 7;
+            TopScoresManager.ClearCashe();
+
+            TopScores top = TopScoresManager.GetBy(OrderBy.FragsOnPlayers);
+            Assert.Null(TopScoresManager.GetMineScoreBy(OrderBy.FragsOnPlayers));
+            Pump(() => !top.IsLoading && !TopScoresManager.IsLoadingMineScore);
+
+            Assert.Equal(new[] { "Ace", "Bee" }, top.ScoresTable.Select(s => s.PilotName));
+            Assert.Equal(30.5, top.ScoresTable[0].Value);
+            PilotScore mine = TopScoresManager.GetMineScoreBy(OrderBy.FragsOnPlayers);
+            Assert.Equal(7, mine.ProfileUserId);
+            Assert.Equal(30.5, mine.Value);
+        }
+
         /// <summary>Plays as another player: the user is initialized and his friends and requests loaded.</summary>
         private static void SwitchTo(string name)
         {
@@ -133,6 +157,18 @@ namespace Tests
             }
 
             Assert.Fail("no reply from the game center");
+        }
+
+        /// <summary>Runs frames until done.</summary>
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Engine.Frame();
+                Thread.Sleep(10);
+            }
+
+            Assert.True(done(), "no reply");
         }
 
         private sealed class WebPump : MonoBehaviour

@@ -1,7 +1,7 @@
 // Part of the web-services stand-in: the leaderboard's GetTopScores.ashx (the top scores for an
 // ordering, or one player's score) and SnapshotService.svc (progress snapshots), from the scores and
-// snapshots seeded. A score is written ProfileUserId U+2003 Name U+2003 Place U+2003 Value, scores
-// separated by U+2002 (the game's compact text form); the player's own score is empty when he has none.
+// snapshots seeded. A score is one line ProfileUserId,Name,Value (the form the game's PilotScore
+// reads; a pilot's name holds no ','), best first; the player's own score is empty when he has none.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -13,9 +13,6 @@ namespace Services
 {
     public sealed class Leaderboard
     {
-        private const char ScoreSeparator = '\u2002';
-        private const char FieldSeparator = '\u2003';
-
         private readonly object sync = new object();
         private readonly List<Score> scores = new List<Score>();
         private readonly Dictionary<int, List<Dictionary<string, object>>> snapshots = new Dictionary<int, List<Dictionary<string, object>>>();
@@ -55,11 +52,11 @@ namespace Services
                         List<Score> table = scores.Where(s => s.Order == Int(q["order"])).OrderByDescending(s => s.Value).ToList();
                         if (q["id"] != null)
                         {
-                            int place = table.FindIndex(s => s.ProfileUserId == Int(q["id"]));
-                            return place < 0 ? string.Empty : Write(table[place], place + 1);
+                            Score own = table.Find(s => s.ProfileUserId == Int(q["id"]));
+                            return own == null ? string.Empty : Write(own);
                         }
 
-                        return string.Join(ScoreSeparator.ToString(), table.Take(Int(q["top"])).Select((s, i) => Write(s, i + 1)));
+                        return string.Join("\n", table.Take(Int(q["top"])).Select(Write));
                     case "/SnapshotService.svc/Snapshot/GetProgressDeltaBySnapshotsForLastWeek":
                         List<Dictionary<string, object>> list;
                         return JsonSerializer.Serialize(snapshots.TryGetValue(Int(q["numberOfDays"]), out list) ? list : new List<Dictionary<string, object>>());
@@ -75,9 +72,9 @@ namespace Services
             return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
         }
 
-        private static string Write(Score score, int place)
+        private static string Write(Score score)
         {
-            return string.Join(FieldSeparator.ToString(), score.ProfileUserId.ToString(CultureInfo.InvariantCulture), score.Name, place.ToString(CultureInfo.InvariantCulture), score.Value.ToString(CultureInfo.InvariantCulture));
+            return string.Join(",", score.ProfileUserId.ToString(CultureInfo.InvariantCulture), score.Name, score.Value.ToString(CultureInfo.InvariantCulture));
         }
 
         private sealed class Score

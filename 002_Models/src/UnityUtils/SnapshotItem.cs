@@ -4,7 +4,7 @@ namespace UnityUtils
     /// A pilot's progress over a snapshot period, as the leaderboard's snapshot service lists it
     /// (JSON).
     /// </summary>
-    public class SnapshotItem
+    public class SnapshotItem : JsonBase
     {
         public int ProfileUserId { get; set; }
 
