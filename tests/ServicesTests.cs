@@ -93,6 +93,18 @@ namespace Tests
 
             Assert.True(failed.HasError);
             Assert.StartsWith("User parse error:", LorroBexCenterManager.LastError);
+
+            SetPilot("Ace", 7);
+            TopScores top = TopScoresManager.GetBy(OrderBy.FlightTime);
+            TopScoresManager.GetMineScoreBy(OrderBy.FlightTime);
+            Engine.TakeLog();
+            Pump(() => !top.IsLoading && !TopScoresManager.IsLoadingMineScore);
+            Assert.Empty(top.ScoresTable);
+            Assert.True(top.IsObsolete);
+            string[] log = Engine.TakeLog().ToArray();
+            Assert.Contains(log, line => line.Contains("TopScoresLoadingError"));
+            Assert.Contains(log, line => line.Contains("MineScoreLoadingError"));
+            Assert.Equal(0, TopScoresManager.MineScoresCache[OrderBy.FlightTime].ProfileUserId);
             int frame = Time.frameCount;
             Engine.Frames(3);
             Assert.Equal(frame + 3, Time.frameCount);
@@ -116,11 +128,7 @@ namespace Tests
             services.Leaderboard.SetScore(5, "Bee", (int)OrderBy.FragsOnPlayers, 12);
             services.Leaderboard.SetScore(7, "Ace", (int)OrderBy.FragsOnPlayers, 30.5);
             services.Leaderboard.SetScore(9, "Cat", (int)OrderBy.FlightTime, 99);
-            var pilot = new PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
-            Profile.UserId = 7;
-            TopScoresManager.ClearCashe();
+            SetPilot("Ace", 7);
 
             TopScores top = TopScoresManager.GetBy(OrderBy.FragsOnPlayers);
             Assert.Null(TopScoresManager.GetMineScoreBy(OrderBy.FragsOnPlayers));
@@ -157,6 +165,16 @@ namespace Tests
             }
 
             Assert.Fail("no reply from the game center");
+        }
+
+        /// <summary>The player plays as a pilot of that name under that profile id; no leaderboard is loaded yet.</summary>
+        private static void SetPilot(string name, int userId)
+        {
+            var pilot = new PilotData(name);
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            Profile.UserId = userId;
+            TopScoresManager.ClearCashe();
         }
 
         /// <summary>Runs frames until done.</summary>
