@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Assets.Scripts.Utils.Price;
@@ -139,6 +140,13 @@ namespace Tests
             PilotScore mine = TopScoresManager.GetMineScoreBy(OrderBy.FragsOnPlayers);
             Assert.Equal(7, mine.ProfileUserId);
             Assert.Equal(30.5, mine.Value);
+
+            services.Leaderboard.AddSnapshot(7, new Dictionary<string, object> { { "ProfileUserId", 5 }, { "PilotName", "Bee" }, { "Delta", 4.5 } });
+            Assert.Empty(TopScoresManager.GetSnapshots(SnaphotPeriod.Week));
+            Pump(() => !TopScoresManager.IsLoadingSnapshots);
+            UnityUtils.SnapshotItem item = TopScoresManager.GetSnapshots(SnaphotPeriod.Week).Single();
+            Assert.Equal("Bee", item.PilotName);
+            Assert.Equal(4.5, item.Delta);
         }
 
         /// <summary>Plays as another player: the user is initialized and his friends and requests loaded.</summary>
