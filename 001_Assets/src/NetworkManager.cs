@@ -517,7 +517,7 @@ public class NetworkManager : UnityBehaviour
 		{
 			switch (serverType)
 			{
-				case ServerType.Random:
+				case ServerType.General:
 					PhotonNetworkManager.JoinRandomGame();
 					break;
 				case ServerType.Personal:
