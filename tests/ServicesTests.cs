@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Assets.Scripts.Utils.Price;
+using Assets.Scripts.World.Players.PilotData;
 using GameCenterUtils.Models;
 using Plugins.GameCenter;
 using Plugins.GameCenter.Web;
@@ -92,6 +94,18 @@ namespace Tests
 
             Assert.True(failed.HasError);
             Assert.StartsWith("User parse error:", LorroBexCenterManager.LastError);
+
+            SetPilot("Ace", 7);
+            TopScores top = TopScoresManager.GetBy(OrderBy.FlightTime);
+            TopScoresManager.GetMineScoreBy(OrderBy.FlightTime);
+            Engine.TakeLog();
+            Pump(() => !top.IsLoading && !TopScoresManager.IsLoadingMineScore);
+            Assert.Empty(top.ScoresTable);
+            Assert.True(top.IsObsolete);
+            string[] log = Engine.TakeLog().ToArray();
+            Assert.Contains(log, line => line.Contains("TopScoresLoadingError"));
+            Assert.Contains(log, line => line.Contains("MineScoreLoadingError"));
+            Assert.Equal(0, TopScoresManager.MineScoresCache[OrderBy.FlightTime].ProfileUserId);
             int frame = Time.frameCount;
             Engine.Frames(3);
             Assert.Equal(frame + 3, Time.frameCount);
@@ -107,6 +121,32 @@ namespace Tests
             Assert.Equal(3, PriceManager.GetHangarObjectVersion());
             PriceManager.QueuePricesReloading();
             Assert.False(PriceManager.IsPricesSettedUp);
+        }
+
+        [Fact]
+        public void LeaderboardReadsTheTopScoresAndThePlayersOwnScore()
+        {
+            services.Leaderboard.SetScore(5, "Bee", (int)OrderBy.FragsOnPlayers, 12);
+            services.Leaderboard.SetScore(7, "Ace", (int)OrderBy.FragsOnPlayers, 30.5);
+            services.Leaderboard.SetScore(9, "Cat", (int)OrderBy.FlightTime, 99);
+            SetPilot("Ace", 7);
+
+            TopScores top = TopScoresManager.GetBy(OrderBy.FragsOnPlayers);
+            Assert.Null(TopScoresManager.GetMineScoreBy(OrderBy.FragsOnPlayers));
+            Pump(() => !top.IsLoading && !TopScoresManager.IsLoadingMineScore);
+
+            Assert.Equal(new[] { "Ace", "Bee" }, top.ScoresTable.Select(s => s.PilotName));
+            Assert.Equal(30.5, top.ScoresTable[0].Value);
+            PilotScore mine = TopScoresManager.GetMineScoreBy(OrderBy.FragsOnPlayers);
+            Assert.Equal(7, mine.ProfileUserId);
+            Assert.Equal(30.5, mine.Value);
+
+            services.Leaderboard.AddSnapshot(7, new Dictionary<string, object> { { "ProfileUserId", 5 }, { "PilotName", "Bee" }, { "Delta", 4.5 } });
+            Assert.Empty(TopScoresManager.GetSnapshots(SnaphotPeriod.Week));
+            Pump(() => !TopScoresManager.IsLoadingSnapshots);
+            UnityUtils.SnapshotItem item = TopScoresManager.GetSnapshots(SnaphotPeriod.Week).Single();
+            Assert.Equal("Bee", item.PilotName);
+            Assert.Equal(4.5, item.Delta);
         }
 
         /// <summary>Plays as another player: the user is initialized and his friends and requests loaded.</summary>
@@ -133,6 +173,28 @@ namespace Tests
             }
 
             Assert.Fail("no reply from the game center");
+        }
+
+        /// <summary>The player plays as a pilot of that name under that profile id; no leaderboard is loaded yet.</summary>
+        private static void SetPilot(string name, int userId)
+        {
+            var pilot = new PilotData(name);
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            Profile.UserId = userId;
+            TopScoresManager.ClearCashe();
+        }
+
+        /// <summary>Runs frames until done.</summary>
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Engine.Frame();
+                Thread.Sleep(10);
+            }
+
+            Assert.True(done(), "no reply");
         }
 
         private sealed class WebPump : MonoBehaviour
