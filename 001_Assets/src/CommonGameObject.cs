@@ -32,6 +32,11 @@ public class CommonGameObject : MonoBehaviour
     /// </summary>
     public GameObject AudioListenerObject;
 
+    /// <summary>
+    /// The device's token for push notifications; empty while the device has given none.
+    /// </summary>
+    public static string PushToken = string.Empty;
+
     public readonly Dictionary<string, Texture> MenuAndGameTextures = new Dictionary<string, Texture>();
 
     /// <summary>

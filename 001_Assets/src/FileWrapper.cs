@@ -20,6 +20,11 @@ public static class FileWrapper
 		File.WriteAllBytes(path, bytes);
 	}
 
+	public static System.DateTime GetCreationTimeUtc(string path)
+	{
+		return File.GetCreationTimeUtc(path);
+	}
+
 	public static void Delete(string path)
 	{
 		File.Delete(path);

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Settings of the game being played, set by the menu and by the master of a network game.
 /// </summary>
@@ -29,6 +31,22 @@ public static class Options
         get { return true; }
     }
 
+    /// <summary>
+    /// The device's id, as the backend and the support links know the player.
+    /// </summary>
+    public static string DeviceUniqueId
+    {
+        get { return SystemInfo.deviceUniqueIdentifier; }
+    }
+
+    /// <summary>
+    /// The game's version as the backend and the multiplayer servers compare it.
+    /// </summary>
+    public static string Version
+    {
+        get { return FullVersion; }
+    }
+
     public static GameType GameType { get; set; }
 
     public static Level SelectedLevel { get; set; }
@@ -47,4 +65,12 @@ public static class Options
     /// Network time when the round started.
     /// </summary>
     public static double StartTime { get; set; }
+
+    /// <summary>
+    /// The application's name for the game center: the edition of the installed bundle.
+    /// </summary>
+    public static string GetApplicationName()
+    {
+        return GameVersionTypeByBundle.ToString();
+    }
 }

@@ -6,6 +6,16 @@ public class ProfileData
 	public Language Language { get; set; }
 
 	/// <summary>
+	/// The multiplayer cloud region the player plays in; his tournaments are of that region.
+	/// </summary>
+	public CloudServerRegion RegionalServerType { get; set; }
+
+	/// <summary>
+	/// The player's name in the game center; the game center starts only when it is set.
+	/// </summary>
+	public string GameCenterName { get; set; }
+
+	/// <summary>
 	/// The edition the player plays: the one of the installed bundle.
 	/// </summary>
 	public Assets.Scripts.Device.VersionType EffectiveVersionType

@@ -22,6 +22,43 @@ public static class Version
     }
 
     /// <summary>
+    /// A desktop build (or the editor).
+    /// </summary>
+    public static bool IsStandalone
+    {
+        get
+        {
+            switch (Application.platform)
+            {
+                case RuntimePlatform.OSXPlayer:
+                case RuntimePlatform.OSXEditor:
+                case RuntimePlatform.WindowsPlayer:
+                case RuntimePlatform.WindowsEditor:
+                case RuntimePlatform.LinuxPlayer:
+                    return true;
+            }
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// The game runs in a browser's web player: links open through the page.
+    /// </summary>
+    public static bool IsWeb
+    {
+        get { return Application.isWebPlayer; }
+    }
+
+    /// <summary>
+    /// The device family the build is made for; Other on every platform but the Amazon and
+    /// Samsung builds.
+    /// </summary>
+    public static UnityUtils.Device Device
+    {
+        get { return UnityUtils.Device.Other; }
+    }
+
+    /// <summary>
     /// The game runs on the platforms it is built for; any other gets the NotSupportedDevice scene.
     /// </summary>
     public static bool CanRunGame

@@ -97,6 +97,31 @@ namespace Plugins.GameCenter
                 GameCenterRequests.SendAddToFrendsRequest(MineUser.Id, userId, message, OnAddToFrendsSent);
         }
 
+        /// <summary>
+        /// The answer of the player's Facebook friends request: each friend who is a game-center
+        /// user (found by his Facebook id) and is not a friend yet, nor asked, is asked to be one.
+        /// </summary>
+        public static void AddFacebookFrendsToGameCenter(FBResult result)
+        {
+            if (result.Error != null)
+            {
+                OnRequestError(result.Error);
+                return;
+            }
+
+            foreach (string facebookId in FacebookBinding.DeserializeJSONFriendIds(result.Text))
+            {
+                string id = facebookId;
+                SearchUsers(id, users =>
+                    {
+                        foreach (User user in users.Where(u => u.FBUserId == id && !IsFrendOfMine(u.Id) && !IsFrendRequestSent(u.Id)))
+                        {
+                            AddToFrends(user.Id);
+                        }
+                    });
+            }
+        }
+
         public static void CheckForNewPrivateMessages(int fromUserId, Action<List<Message>> messagesReceived)
         {
             if (MineUser != null && !IsLoading && Time.time - lastCheckedForPrivateMessagesTime > timeToCheckForNewPrivateMessages)

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// The menu's animations. The promotion notice (akcija) fades in when news arrives and fades out
+/// when it is cleared; IsAkcijaShown tells which way it last went, for the menu that draws it.
+/// </summary>
+public static class AnimationManager
+{
+    public static bool IsAkcijaShown { get; private set; }
+
+    public static void AkcijaFadeIn()
+    {
+        IsAkcijaShown = true;
+        Debug.Log("Akcija fade in");
+    }
+
+    public static void AkcijaFadeOut()
+    {
+        IsAkcijaShown = false;
+        Debug.Log("Akcija fade out");
+    }
+}
