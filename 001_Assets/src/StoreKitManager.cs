@@ -9,7 +9,6 @@ using Assets.Scripts.Utils.Price;
 using Assets.Scripts.Utils.Purchases;
 using Assets.Scripts.Utils.Services;
 using Assets.Scripts.Utils.StoreKit;
-using LorroBexGUI;
 using Irrelevant.Assets.Scripts.Utils;
 using Plugins.LorroBexCenter.Web;
 using Plugins.GameCenter.Web;

@@ -1,5 +1,7 @@
 using UnityEngine;
 
+namespace Assets.Plugins.Analytics;
+
 /// <summary>
 /// Static facade over the tracker; every call is a no-op when no backend exists, so callers never
 /// need a platform check.

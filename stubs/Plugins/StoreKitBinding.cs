@@ -1,11 +1,62 @@
-// Stand-in for the Prime31 StoreKit plug-in's binding: only the analytics event the game logs.
-// The event name goes to the engine log, so it can be seen.
+// Stand-in for the Prime31 StoreKit plug-in's binding (the iOS store): the analytics events the game
+// logs go to the engine log; payments may be asked for, but this store is never paid: a purchase ends
+// cancelled. The store answers as the native side does, by a message to the object named
+// StoreKitManager. Only a test's own call (ReportPurchasePaid) reports a purchase as paid. The store
+// knows no products, so a product request fails. The device is jailbroken only when a test says so.
+using System;
 using UnityEngine;
 
 public static partial class StoreKitBinding
 {
+    private const string CallbackObjectName = "StoreKitManager";
+
+    /// <summary>Set by a test to play a jailbroken device.</summary>
+    public static bool DeviceJailbroken { get; set; }
+
     public static void LogEvent(string eventName)
     {
         Debug.Log("StoreKit event: " + eventName);
+    }
+
+    public static bool CanMakePayments()
+    {
+        return true;
+    }
+
+    public static bool IsDeviceJailbroken()
+    {
+        return DeviceJailbroken;
+    }
+
+    public static void RequestProductData(string productIdentifiers)
+    {
+        SendToGame("productsRequestDidFail", "The store knows none of the products " + productIdentifiers);
+    }
+
+    public static void PurchaseProduct(string productIdentifier, int quantity)
+    {
+        SendToGame("productPurchaseCancelled", "The store takes no payment for " + productIdentifier);
+    }
+
+    /// <summary>A test's own report that a purchase was paid, in the native form identifier|||receipt|||quantity.</summary>
+    public static void ReportPurchasePaid(string productIdentifier, string receipt, int quantity)
+    {
+        SendToGame("productPurchased", productIdentifier + "|||" + receipt + "|||" + quantity);
+    }
+
+    /// <summary>The memory still free for the game, in megabytes.</summary>
+    public static int GetFreeMemory()
+    {
+        long available = GC.GetGCMemoryInfo().TotalAvailableMemoryBytes - GC.GetTotalMemory(false);
+        return (int)(available / (1024 * 1024));
+    }
+
+    private static void SendToGame(string methodName, string argument)
+    {
+        GameObject receiver = GameObject.Find(CallbackObjectName);
+        if (receiver != null)
+        {
+            receiver.SendMessage(methodName, argument);
+        }
     }
 }
