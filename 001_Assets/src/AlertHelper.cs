@@ -18,4 +18,12 @@ public static class AlertHelper
     {
         notifications.Add(text);
     }
+
+    /// <summary>
+    /// The form with the display options the menus pass (the how-long and how-shown arguments); the text is kept as with one argument.
+    /// </summary>
+    public static void AddNotification(string text, bool isTop, float duration, bool isImportant)
+    {
+        AddNotification(text);
+    }
 }

@@ -50,4 +50,13 @@ public class CommonGameObject : MonoBehaviour
             return instance;
         }
     }
+
+    /// <summary>
+    /// Frees what the engine holds that nothing uses any more (called on a memory warning and before a level loads).
+    /// </summary>
+    public void FreeMemory()
+    {
+        Resources.UnloadUnusedAssets();
+        System.GC.Collect();
+    }
 }

@@ -16,6 +16,7 @@ public static class Profile
 	private const string KeyIndexOfSelectedPilot = "IndexOfSelectedPilot";
 	private const string KeyPilotsNames = "PilotsNames";
 	private const string KeyProfile = "Profile";
+	private const string KeyPrices = "Prices";
 	private const string PilotsNamesSeparator = ",";
 	private const int IndexIfNoPilotIsSelected = -1;
 	private const string TagPilot = "pilot";
@@ -91,6 +92,19 @@ public static class Profile
 	public static int IndexOfPilot
 	{
 		get { return Pilots.IndexOf(Pilot); }
+	}
+
+	/// <summary>
+	/// The last price list the backend sent (PriceManager.SetPrices), kept for the store's products.
+	/// </summary>
+	public static string GetPricesStringFromProfile()
+	{
+		return PlayerPrefs.GetString(KeyPrices, string.Empty);
+	}
+
+	public static void SetPricesStringToProfile(string prices)
+	{
+		PlayerPrefs.SetString(KeyPrices, prices);
 	}
 
 	/// <summary>

@@ -22,6 +22,36 @@ public static class Version
     }
 
     /// <summary>
+    /// The Android device whose own store the game uses (Amazon, Samsung), by the device model; Other elsewhere.
+    /// </summary>
+    public static UnityUtils.Device Device
+    {
+        get
+        {
+            string model = IsAndroid ? SystemInfo.deviceModel.ToLowerInvariant() : string.Empty;
+            return model.StartsWith("amazon") ? UnityUtils.Device.Amazon_Fire : model.StartsWith("samsung") ? UnityUtils.Device.Samsung : UnityUtils.Device.Other;
+        }
+    }
+
+    /// <summary>
+    /// The web player builds (and the one for the VK site) and the Windows Store build are platforms the engine stand-in has not.
+    /// </summary>
+    public static bool IsWeb
+    {
+        get { return false; }
+    }
+
+    public static bool IsWebVK
+    {
+        get { return false; }
+    }
+
+    public static bool IsMetro
+    {
+        get { return false; }
+    }
+
+    /// <summary>
     /// The game runs on the platforms it is built for; any other gets the NotSupportedDevice scene.
     /// </summary>
     public static bool CanRunGame
