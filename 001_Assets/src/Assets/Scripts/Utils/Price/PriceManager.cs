@@ -42,6 +42,7 @@ namespace Assets.Scripts.Utils.Price
 
                 IsPricesSettedUp = Money.Count > 0;
             }
+            Profile.SetPricesStringToProfile(prices);
         }
 
         public static void QueuePricesReloading()
