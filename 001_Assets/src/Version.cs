@@ -42,6 +42,18 @@ public static class Version
     }
 
     /// <summary>
+    /// The Android device whose own store the game uses (Amazon, Samsung), by the device model; Other elsewhere.
+    /// </summary>
+    public static UnityUtils.Device Device
+    {
+        get
+        {
+            string model = IsAndroid ? SystemInfo.deviceModel.ToLowerInvariant() : string.Empty;
+            return model.StartsWith("amazon") ? UnityUtils.Device.Amazon_Fire : model.StartsWith("samsung") ? UnityUtils.Device.Samsung : UnityUtils.Device.Other;
+        }
+    }
+
+    /// <summary>
     /// The game runs in a browser's web player: links open through the page.
     /// </summary>
     public static bool IsWeb
@@ -49,13 +61,14 @@ public static class Version
         get { return Application.isWebPlayer; }
     }
 
-    /// <summary>
-    /// The device family the build is made for; Other on every platform but the Amazon and
-    /// Samsung builds.
-    /// </summary>
-    public static UnityUtils.Device Device
+    public static bool IsWebVK
     {
-        get { return UnityUtils.Device.Other; }
+        get { return false; }
+    }
+
+    public static bool IsMetro
+    {
+        get { return false; }
     }
 
     /// <summary>
