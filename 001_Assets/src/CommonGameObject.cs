@@ -35,6 +35,42 @@ public class CommonGameObject : MonoBehaviour
     public readonly Dictionary<string, Texture> MenuAndGameTextures = new Dictionary<string, Texture>();
 
     /// <summary>
+    /// Whether the controls are calibrated for the level being played: a mission or training
+    /// clears it before it loads, the way back to the menu sets it.
+    /// </summary>
+    public bool IsCalibrated { get; set; }
+
+    /// <summary>
+    /// The menu screen the menu opens with when it loads.
+    /// </summary>
+    public GameDialog MenuToLoadOnAwake { get; set; }
+
+    /// <summary>
+    /// Whether the loading screen is up: from the moment a level or a network game is asked for
+    /// until the game starts.
+    /// </summary>
+    public bool IsGuiActive { get; private set; }
+
+    public void ActivateGui()
+    {
+        IsGuiActive = true;
+    }
+
+    public void DeactivateGui()
+    {
+        IsGuiActive = false;
+    }
+
+    /// <summary>
+    /// Lets go of what nothing uses any more, before a level loads.
+    /// </summary>
+    public void FreeMemory()
+    {
+        Resources.UnloadUnusedAssets();
+        System.GC.Collect();
+    }
+
+    /// <summary>
     /// The one instance; made when first asked for, and kept through scene loads.
     /// </summary>
     public static CommonGameObject Instance

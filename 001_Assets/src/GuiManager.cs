@@ -1,8 +1,11 @@
+using System.Collections.Generic;
+using Assets.Scripts.MManager;
 using UnityEngine;
 
 /// <summary>
 /// The in-game HUD: the own helicopter's health (and its low-health pulse) and ammunition, as
-/// HelicopterInfo pushes them.
+/// HelicopterInfo pushes them; the enemies marked on screen and those on the radar, as
+/// PlayerFactory refreshes them.
 /// </summary>
 public class GuiManager : MonoBehaviour
 {
@@ -17,6 +20,30 @@ public class GuiManager : MonoBehaviour
     public int RocketsCount { get; set; }
 
     public int AutoAimingRocketsCount { get; set; }
+
+    /// <summary>
+    /// The enemy helicopters in sight, marked on screen.
+    /// </summary>
+    public List<Helicopter> EnemyIndicators { get; private set; }
+
+    public List<Helicopter> RadarHelicopters { get; private set; }
+
+    public List<MActor> RadarActors { get; private set; }
+
+    public void UpdateEnemyIndicators(List<Helicopter> helicopters)
+    {
+        EnemyIndicators = helicopters;
+    }
+
+    public void UpdateRadar(List<Helicopter> helicopters)
+    {
+        RadarHelicopters = helicopters;
+    }
+
+    public void UpdateActorsRadar(List<MActor> actors)
+    {
+        RadarActors = actors;
+    }
 
     private void Awake()
     {

@@ -1,12 +1,31 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// A flying helicopter (a component of its game object). IsLocal: flown on this device, by the
-/// player or by a bot (IsAi); IsMine: the player's own one.
+/// player or by a bot (IsAi); IsMine: the player's own one. UserId is the player's id in the game
+/// (the Photon player's ID, 1 offline).
 /// </summary>
 public class Helicopter : MonoBehaviour
 {
+    /// <summary>
+    /// The setups of the players' helicopters, by user id, as they arrive (StoreHelicopterOptions)
+    /// before the helicopters are made.
+    /// </summary>
+    public static readonly Dictionary<int, HelicopterInitialParameters> UsersToInitialize = new Dictionary<int, HelicopterInitialParameters>();
+
+    /// <summary>
+    /// The player's own helicopter, while one flies.
+    /// </summary>
+    public static Helicopter MineHelicopter { get; set; }
+
     public HelicopterModel Model { get; set; }
+
+    public HelicopterInfo HelicopterInfo { get; set; }
+
+    public int UserId { get; set; }
+
+    public Team PlayerTeam { get; set; }
 
     public bool IsLocal { get; set; }
 
@@ -22,8 +41,36 @@ public class Helicopter : MonoBehaviour
     /// </summary>
     public bool IsRespawnQueued { get; private set; }
 
+    /// <summary>
+    /// The user id of the player whose hit came last.
+    /// </summary>
+    public int LastHitByUserId { get; private set; }
+
     public void QueueRespawn()
     {
         IsRespawnQueued = true;
+    }
+
+    /// <summary>
+    /// A hit that a player's shot made (sent to every player): the damage goes to the hit points.
+    /// </summary>
+    public void RpcHit(int playerId, int damage, int projectileType)
+    {
+        LastHitByUserId = playerId;
+        if (HelicopterInfo != null)
+        {
+            HelicopterInfo.SetDamage(damage);
+        }
+    }
+
+    /// <summary>
+    /// Shot down: the wreck goes out of sight until the helicopter respawns.
+    /// </summary>
+    public void ShowDeathEffect()
+    {
+        if (Model != null)
+        {
+            Model.Visible = false;
+        }
     }
 }

@@ -182,6 +182,7 @@ namespace UnityEngine
             Input.Reset();
             GUI.Reset();
             PlayerPrefs.Reload();
+            PhotonNetwork.Reset();
         }
 
         internal static void Log(string line)

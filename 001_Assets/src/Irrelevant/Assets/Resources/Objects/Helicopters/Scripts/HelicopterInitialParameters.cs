@@ -1,3 +1,7 @@
+// PhotonRpcFunctions names this class from Assets.Resources.Objects.Helicopters.Scripts: the global
+// alias joins that name to this one.
+global using HelicopterInitialParameters = Irrelevant.Assets.Resources.Objects.Helicopters.Scripts.HelicopterInitialParameters;
+
 namespace Irrelevant.Assets.Resources.Objects.Helicopters.Scripts
 {
     /// <summary>
@@ -10,6 +14,8 @@ namespace Irrelevant.Assets.Resources.Objects.Helicopters.Scripts
 
         public HelicopterModelType ModelType;
 
+        public Skin ModelSkin;
+
         public Rank Rank;
 
         public Team Team;
@@ -17,6 +23,10 @@ namespace Irrelevant.Assets.Resources.Objects.Helicopters.Scripts
         public int UserId;
 
         public string UserName;
+
+        public int ProfileUserId;
+
+        public string FacebookUserId;
 
         #endregion
     }
