@@ -1,12 +1,32 @@
+using UnityEngine;
+
 /// <summary>
 /// The driver of a running game (a mission or an online round); it exists only in the game scenes.
 /// While the game is paused no new sounds start.
 /// </summary>
 public class GameContent : UnityBehaviour
 {
+	/// <summary>
+	/// The kind of game a story mission is played as (PlayerFactory.LoadMission sets it).
+	/// </summary>
+	public static GameType GameTypeMission;
+
+	/// <summary>
+	/// The camera that follows the own helicopter; the main camera serves while there is none.
+	/// </summary>
+	public Camera _gameCamera;
+
 	public static GameContent Instance { get; private set; }
 
 	public bool IsPaused { get; private set; }
+
+	/// <summary>
+	/// Whether the own helicopter is in the game.
+	/// </summary>
+	public bool IsHelicopterInstantiated
+	{
+		get { return Helicopter.MineHelicopter != null; }
+	}
 
 	protected override void Awake()
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the game's behaviours: the engine messages as overridable methods, cached Transform and
-/// Animation components, and a log line for failed requests.
+/// Animation components, a prefab's component instantiated, and a log line for failed requests.
 /// </summary>
 public class UnityBehaviour : MonoBehaviour
 {
@@ -37,6 +37,15 @@ public class UnityBehaviour : MonoBehaviour
 
 	protected virtual void OnTriggerEnter(Collider c)
 	{
+	}
+
+	/// <summary>
+	/// Instantiates a prefab (a GameObject) at a place and gives its component of type T.
+	/// </summary>
+	public static T InstantiateComponent<T>(Object original, Vector3 position, Quaternion rotation) where T : Component
+	{
+		var instance = (GameObject)Instantiate(original, position, rotation);
+		return instance.GetComponent<T>();
 	}
 
 	public static void WriteToLog(string message, string details)

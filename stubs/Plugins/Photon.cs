@@ -42,6 +42,11 @@ public static partial class PhotonNetwork
         get { return room != null && room.MasterId == player.ID; }
     }
 
+    public static bool isNonMasterClientInRoom
+    {
+        get { return room != null && !isMasterClient; }
+    }
+
     /// <summary>Server time in seconds: counts from the connection, 0 while not connected.</summary>
     public static double time
     {

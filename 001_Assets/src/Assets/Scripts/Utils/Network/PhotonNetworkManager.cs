@@ -210,7 +210,7 @@ namespace Assets.Scripts.Utils.Network
 
 		protected override void OnJoinedRoom()
 		{
-			Chat.ClearMessages();
+			global::Chat.ClearMessages();
 			Options.SelectedLevel = (Level) PhotonNetwork.room.GetAttribute<int>("m");
 			Options.StartTime = PhotonNetwork.room.GetAttribute<double>("sgt");
 			PlayerFactory.LoadGame();
