@@ -3,11 +3,10 @@
 // CreateRoom / JoinRoom / JoinRandomRoom / LeaveRoom / Disconnect answer through the callbacks
 // (OnCreatedRoom, OnJoinedRoom, OnPhotonRandomJoinFailed, ...) on every live behaviour; the creator
 // of a room is its master; PhotonView.RPC calls the [RPC] methods by reflection on this client (the
-// only one in any room), adding a PhotonMessageInfo when the method takes one. Only what the
-// game's files call is here.
+// only one in any room), adding a PhotonMessageInfo when the method takes one; the server's time is
+// the engine's clock. Only what the game's files call is here.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using ExitGames.Client.Photon;
@@ -16,8 +15,9 @@ public static partial class PhotonNetwork
 {
     private static readonly List<Room> Rooms = new List<Room>();
     private static readonly HashSet<int> DisabledGroups = new HashSet<int>();
-    private static readonly Stopwatch Clock = new Stopwatch();
+    private static readonly Queue<Action> WaitingRpcs = new Queue<Action>();
     private static int roomsCreated;
+    private static bool messageQueueRunning;
 
     static PhotonNetwork()
     {
@@ -47,14 +47,44 @@ public static partial class PhotonNetwork
         get { return room != null && !isMasterClient; }
     }
 
-    /// <summary>Server time in seconds: counts from the connection, 0 while not connected.</summary>
+    /// <summary>Server time in seconds: the server runs in this process, on the engine's clock; 0 while not connected.</summary>
     public static double time
     {
-        get { return connected ? Clock.Elapsed.TotalSeconds : 0; }
+        get { return connected ? UnityEngine.Time.time : 0; }
     }
 
-    /// <summary>While false, arriving RPCs are not dispatched (the engine loads a level meanwhile).</summary>
-    public static bool isMessageQueueRunning { get; set; }
+    /// <summary>
+    /// While false, arriving RPCs wait (the game loads a level meanwhile); set true again, they run
+    /// in the order they came.
+    /// </summary>
+    public static bool isMessageQueueRunning
+    {
+        get
+        {
+            return messageQueueRunning;
+        }
+
+        set
+        {
+            messageQueueRunning = value;
+            while (messageQueueRunning && WaitingRpcs.Count > 0)
+            {
+                WaitingRpcs.Dequeue()();
+            }
+        }
+    }
+
+    internal static void Receive(Action rpc)
+    {
+        if (messageQueueRunning)
+        {
+            rpc();
+        }
+        else
+        {
+            WaitingRpcs.Enqueue(rpc);
+        }
+    }
 
     /// <summary>The round-trip time to the server in ms: the server is in this process.</summary>
     public static int GetPing()
@@ -67,7 +97,6 @@ public static partial class PhotonNetwork
         if (connectionState == ConnectionState.Disconnected)
         {
             connectionState = ConnectionState.Connected;
-            Clock.Start();
         }
     }
 
@@ -80,7 +109,6 @@ public static partial class PhotonNetwork
 
         LeaveCurrentRoom();
         connectionState = ConnectionState.Disconnected;
-        Clock.Reset();
         Callback("OnDisconnectedFromPhoton");
     }
 
@@ -179,10 +207,10 @@ public static partial class PhotonNetwork
     {
         Rooms.Clear();
         DisabledGroups.Clear();
+        WaitingRpcs.Clear();
         room = null;
         player = new PhotonPlayer(0);
         connectionState = ConnectionState.Disconnected;
-        Clock.Reset();
         isMessageQueueRunning = true;
     }
 
@@ -343,11 +371,21 @@ public class PhotonView : UnityEngine.MonoBehaviour
 
     private void Execute(string methodName, object[] parameters)
     {
-        if (!PhotonNetwork.IsSendingEnabled(group) || !PhotonNetwork.isMessageQueueRunning)
+        if (PhotonNetwork.IsSendingEnabled(group))
+        {
+            PhotonNetwork.Receive(() => Dispatch(methodName, parameters));
+        }
+    }
+
+    private void Dispatch(string methodName, object[] parameters)
+    {
+        // An RPC for an object destroyed while it waited is dropped.
+        if (this == null)
         {
             return;
         }
 
+        bool found = false;
         foreach (UnityEngine.MonoBehaviour component in gameObject.GetComponents<UnityEngine.MonoBehaviour>())
         {
             MethodInfo method = FindRpc(component.GetType(), methodName, parameters.Length);
@@ -356,6 +394,7 @@ public class PhotonView : UnityEngine.MonoBehaviour
                 continue;
             }
 
+            found = true;
             object[] args = parameters;
             if (method.GetParameters().Length == parameters.Length + 1)
             {
@@ -363,6 +402,11 @@ public class PhotonView : UnityEngine.MonoBehaviour
             }
 
             method.Invoke(component, args);
+        }
+
+        if (!found)
+        {
+            UnityEngine.Debug.LogError("PhotonView of " + gameObject.name + " has no RPC method " + methodName);
         }
     }
 
