@@ -15,6 +15,7 @@ public static partial class PhotonNetwork
 {
     private static readonly List<Room> Rooms = new List<Room>();
     private static readonly HashSet<int> DisabledGroups = new HashSet<int>();
+    private static readonly HashSet<int> AllocatedViewIds = new HashSet<int>();
     private static readonly Queue<Action> WaitingRpcs = new Queue<Action>();
     private static int roomsCreated;
     private static bool messageQueueRunning;
@@ -185,6 +186,31 @@ public static partial class PhotonNetwork
         }
     }
 
+    /// <summary>Destroys a networked object here; no other client holds a copy of it.</summary>
+    public static void Destroy(UnityEngine.GameObject target)
+    {
+        UnityEngine.Object.Destroy(target);
+    }
+
+    /// <summary>Gives a free view id for an object set up by hand: this player's ids run from his ID x 1000 + 1.</summary>
+    public static int AllocateViewID()
+    {
+        int id = player.ID * 1000 + 1;
+        while (AllocatedViewIds.Contains(id))
+        {
+            id++;
+        }
+
+        AllocatedViewIds.Add(id);
+        return id;
+    }
+
+    /// <summary>Frees a view id given by hand, so it may be given again.</summary>
+    public static void UnAllocateViewID(int viewID)
+    {
+        AllocatedViewIds.Remove(viewID);
+    }
+
     public static void SetSendingEnabled(int group, bool enabled)
     {
         if (enabled)
@@ -208,6 +234,7 @@ public static partial class PhotonNetwork
         Rooms.Clear();
         DisabledGroups.Clear();
         WaitingRpcs.Clear();
+        AllocatedViewIds.Clear();
         room = null;
         player = new PhotonPlayer(0);
         connectionState = ConnectionState.Disconnected;
@@ -350,6 +377,20 @@ public class PhotonView : UnityEngine.MonoBehaviour
     public int group;
 
     public int ownerId;
+
+    public int viewID;
+
+    /// <summary>
+    /// Whether this client controls the object: it owns the view, or the view belongs to the scene
+    /// (owner 0) and this client is the room's master or in no room.
+    /// </summary>
+    public bool isMine
+    {
+        get
+        {
+            return (ownerId == 0) ? (PhotonNetwork.room == null || PhotonNetwork.isMasterClient) : ownerId == PhotonNetwork.player.ID;
+        }
+    }
 
     public void RPC(string methodName, PhotonTargets target, params object[] parameters)
     {
