@@ -1,0 +1,5 @@
+// No class of these scripts is in this namespace; PhotonNetworkManager.cs and
+// PhotonRpcFunctions.cs import it and use nothing from it.
+namespace Irrelevant.Assets.Scripts.World.BonusObject
+{
+}
