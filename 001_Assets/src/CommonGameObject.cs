@@ -41,6 +41,15 @@ public class CommonGameObject : MonoBehaviour
     public bool IsCalibrated { get; set; }
 
     /// <summary>
+    /// The pilot's rank before and after the last round, and whether the round raised it.
+    /// </summary>
+    public Rank OldRank { get; set; }
+
+    public Rank NewRank { get; set; }
+
+    public bool HasPlayedGoodGame { get; set; }
+
+    /// <summary>
     /// The menu screen the menu opens with when it loads.
     /// </summary>
     public GameDialog MenuToLoadOnAwake { get; set; }

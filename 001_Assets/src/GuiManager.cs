@@ -22,6 +22,18 @@ public class GuiManager : MonoBehaviour
     public int AutoAimingRocketsCount { get; set; }
 
     /// <summary>
+    /// The game's messages (who shot whom, experience earned), newest last.
+    /// </summary>
+    public List<string> Messages { get; private set; }
+
+    /// <summary>
+    /// Whether the round's timer is shown, and the seconds it shows.
+    /// </summary>
+    public bool IsTimerShown { get; private set; }
+
+    public int Timer { get; private set; }
+
+    /// <summary>
     /// The enemy helicopters in sight, marked on screen.
     /// </summary>
     public List<Helicopter> EnemyIndicators { get; private set; }
@@ -29,6 +41,21 @@ public class GuiManager : MonoBehaviour
     public List<Helicopter> RadarHelicopters { get; private set; }
 
     public List<MActor> RadarActors { get; private set; }
+
+    public void AddMessage(string message)
+    {
+        Messages.Add(message);
+    }
+
+    public void ShowTimer(bool show)
+    {
+        IsTimerShown = show;
+    }
+
+    public void SetTimer(int seconds)
+    {
+        Timer = seconds;
+    }
 
     public void UpdateEnemyIndicators(List<Helicopter> helicopters)
     {
@@ -48,5 +75,6 @@ public class GuiManager : MonoBehaviour
     private void Awake()
     {
         Instance = this;
+        Messages = new List<string>();
     }
 }

@@ -25,6 +25,22 @@ public class Helicopter : MonoBehaviour
 
     public int UserId { get; set; }
 
+    /// <summary>
+    /// Who flies it, as his helicopter's setup gives it (HelicopterInitialParameters).
+    /// </summary>
+    public string UserName { get; set; }
+
+    public Rank Rank { get; set; }
+
+    /// <summary>
+    /// The model flown; none until the setup has come.
+    /// </summary>
+    public HelicopterModelType? HelicopterModelType { get; set; }
+
+    public int ProfileUserId { get; set; }
+
+    public string FacebookUserId { get; set; }
+
     public Team PlayerTeam { get; set; }
 
     public bool IsLocal { get; set; }
