@@ -1,8 +1,11 @@
+using System.Collections.Generic;
+using Assets.Scripts.MManager;
 using UnityEngine;
 
 /// <summary>
 /// The in-game HUD: the own helicopter's health (and its low-health pulse) and ammunition, as
-/// HelicopterInfo pushes them.
+/// HelicopterInfo pushes them; the enemies marked on screen and those on the radar, as
+/// PlayerFactory refreshes them.
 /// </summary>
 public class GuiManager : MonoBehaviour
 {
@@ -18,8 +21,60 @@ public class GuiManager : MonoBehaviour
 
     public int AutoAimingRocketsCount { get; set; }
 
+    /// <summary>
+    /// The game's messages (who shot whom, experience earned), newest last.
+    /// </summary>
+    public List<string> Messages { get; private set; }
+
+    /// <summary>
+    /// Whether the round's timer is shown, and the seconds it shows.
+    /// </summary>
+    public bool IsTimerShown { get; private set; }
+
+    public int Timer { get; private set; }
+
+    /// <summary>
+    /// The enemy helicopters in sight, marked on screen.
+    /// </summary>
+    public List<Helicopter> EnemyIndicators { get; private set; }
+
+    public List<Helicopter> RadarHelicopters { get; private set; }
+
+    public List<MActor> RadarActors { get; private set; }
+
+    public void AddMessage(string message)
+    {
+        Messages.Add(message);
+    }
+
+    public void ShowTimer(bool show)
+    {
+        IsTimerShown = show;
+    }
+
+    public void SetTimer(int seconds)
+    {
+        Timer = seconds;
+    }
+
+    public void UpdateEnemyIndicators(List<Helicopter> helicopters)
+    {
+        EnemyIndicators = helicopters;
+    }
+
+    public void UpdateRadar(List<Helicopter> helicopters)
+    {
+        RadarHelicopters = helicopters;
+    }
+
+    public void UpdateActorsRadar(List<MActor> actors)
+    {
+        RadarActors = actors;
+    }
+
     private void Awake()
     {
         Instance = this;
+        Messages = new List<string>();
     }
 }

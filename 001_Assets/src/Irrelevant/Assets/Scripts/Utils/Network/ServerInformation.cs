@@ -1,12 +1,31 @@
 namespace Irrelevant.Assets.Scripts.Utils.Network
 {
     /// <summary>
-    /// A multiplayer game server as the menus create and list it: its name, map, rules, stake and
-    /// size, and the room that holds it.
+    /// A multiplayer server (a Photon room) as the menus show and create it; a room's settings are
+    /// its custom properties: n name, m map, gtm game time, rs round stake, oe owner's experience,
+    /// gtp game type.
     /// </summary>
     public class ServerInformation
     {
+        public ServerInformation()
+        {
+        }
+
+        public ServerInformation(RoomInfo roomInfo)
+        {
+            RoomName = roomInfo.name;
+            Name = roomInfo.GetAttribute<string>("n");
+            Map = (Level)roomInfo.GetAttribute<int>("m");
+            GameTime = roomInfo.GetAttribute<int>("gtm");
+            RoundStake = roomInfo.GetAttribute<int>("rs");
+            OwnerExperience = roomInfo.GetAttribute<int>("oe");
+            GameType = roomInfo.GetAttribute<GameType>("gtp");
+            MaxConnections = roomInfo.maxPlayers - 1;
+        }
+
         public string Name { get; set; }
+
+        public string RoomName { get; set; }
 
         public Level Map { get; set; }
 
@@ -14,6 +33,9 @@ namespace Irrelevant.Assets.Scripts.Utils.Network
 
         public int RoundStake { get; set; }
 
+        /// <summary>
+        /// Players besides the owner.
+        /// </summary>
         public int MaxConnections { get; set; }
 
         public int OwnerExperience { get; set; }
@@ -22,7 +44,5 @@ namespace Irrelevant.Assets.Scripts.Utils.Network
         /// Length of a round, in seconds.
         /// </summary>
         public int GameTime { get; set; }
-
-        public string RoomName { get; set; }
     }
 }
