@@ -4,7 +4,7 @@ using UnityEngine;
 /// The driver of a running game (a mission or an online round); it exists only in the game scenes.
 /// While the game is paused no new sounds start.
 /// </summary>
-public class GameContent : UnityBehaviour
+public partial class GameContent : UnityBehaviour
 {
 	/// <summary>
 	/// The kind of game a story mission is played as (PlayerFactory.LoadMission sets it).

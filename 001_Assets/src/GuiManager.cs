@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.MManager;
+using Assets.Scripts.World.Players;
 using UnityEngine;
 
 /// <summary>
@@ -34,6 +35,11 @@ public class GuiManager : MonoBehaviour
     public int Timer { get; private set; }
 
     /// <summary>
+    /// The round's rating table as shown, the leader first.
+    /// </summary>
+    public List<KeyValuePair<int, RatingRecord>> RatingTable { get; private set; }
+
+    /// <summary>
     /// The enemy helicopters in sight, marked on screen.
     /// </summary>
     public List<Helicopter> EnemyIndicators { get; private set; }
@@ -55,6 +61,11 @@ public class GuiManager : MonoBehaviour
     public void SetTimer(int seconds)
     {
         Timer = seconds;
+    }
+
+    public void UpdateRatingTable(List<KeyValuePair<int, RatingRecord>> ratingTable)
+    {
+        RatingTable = ratingTable;
     }
 
     public void UpdateEnemyIndicators(List<Helicopter> helicopters)

@@ -6,7 +6,7 @@ using UnityEngine;
 /// player or by a bot (IsAi); IsMine: the player's own one. UserId is the player's id in the game
 /// (the Photon player's ID, 1 offline).
 /// </summary>
-public class Helicopter : MonoBehaviour
+public partial class Helicopter : MonoBehaviour
 {
     /// <summary>
     /// The setups of the players' helicopters, by user id, as they arrive (StoreHelicopterOptions)
@@ -18,6 +18,12 @@ public class Helicopter : MonoBehaviour
     /// The player's own helicopter, while one flies.
     /// </summary>
     public static Helicopter MineHelicopter { get; set; }
+
+    /// <summary>
+    /// The own helicopter's ammunition and hit points as kept for a tournament game; a tournament
+    /// round restores them when they were kept for that same game.
+    /// </summary>
+    public static HelicopterGameState MineHelicopterGameState = new HelicopterGameState();
 
     public HelicopterModel Model { get; set; }
 
@@ -77,7 +83,13 @@ public class Helicopter : MonoBehaviour
         {
             HelicopterInfo.SetDamage(damage);
         }
+        OnHit(playerId, damage);
     }
+
+    /// <summary>
+    /// The round's part of a hit (Helicopter.Options.cs): the rating's hit weight, the own damage dealt.
+    /// </summary>
+    partial void OnHit(int playerId, int damage);
 
     /// <summary>
     /// Shot down: the wreck goes out of sight until the helicopter respawns.

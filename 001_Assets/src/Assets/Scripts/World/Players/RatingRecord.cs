@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Assets.Scripts.World.Players
 {
     /// <summary>
@@ -17,8 +19,8 @@ namespace Assets.Scripts.World.Players
         public bool IsAvailable { get; set; }
 
         /// <summary>
-        /// Place in the table when it was last ranked.
+        /// Where the player's helicopter was last seen (PlayersRating.SetLastPosition).
         /// </summary>
-        public int LastPosition { get; set; }
+        public Vector3 LastPosition { get; set; }
     }
 }

@@ -1,0 +1,109 @@
+using Assets.Scripts.Utils.Network;
+using Assets.Scripts.World.Players.PilotData;
+using Assets.Scripts.World.Players.Rewards;
+using Irrelevant.Assets.Scripts.World.Projectile;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The multiplayer round in a room of the Photon stand-in: ratings, the round's timer and its
+    /// results, the round's medals.
+    /// </summary>
+    public class RatingTests : GameTest
+    {
+        private const int OpponentId = 2;
+
+        private readonly PilotData pilot;
+        private readonly GameContent content;
+        private readonly Helicopter mine;
+
+        public RatingTests()
+        {
+            pilot = new PilotData("Ace");
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            PlayerFactory.ClearGameData();
+            Options.GameType = GameType.Standart;
+            Options.RoundStake = 10;
+            Options.GameTime = 60;
+            new GameObject("Gui").AddComponent<GuiManager>();
+            var network = new GameObject("Network");
+            network.AddComponent<PhotonView>();
+            network.AddComponent<PhotonRpcFunctions>();
+            content = new GameObject("Game").AddComponent<GameContent>();
+
+            PhotonNetwork.ConnectToBestCloudServer("6.0");
+            PhotonNetwork.CreateRoom(string.Empty, true, true, 8, new ExitGames.Client.Photon.Hashtable(), null);
+            Options.StartTime = PhotonNetwork.time;
+            content.LoadNetworkLevel();
+            mine = Helicopter.MineHelicopter;
+
+            // A player of another device, as his helicopter stands in this scene.
+            var opponent = new GameObject("Opponent").AddComponent<Helicopter>();
+            opponent.UserId = OpponentId;
+            opponent.UserName = "Red";
+            opponent.HelicopterModelType = mine.HelicopterModelType;
+            opponent.Model = new HelicopterModel(mine.Model.Type);
+            PlayerFactory.HelicopterCreated(opponent);
+            Engine.Frame();
+        }
+
+        [Fact]
+        public void AHitOnAnOpponentMovesTheRatingsAndTheRatingStringRoundTrips()
+        {
+            int experience = pilot.Experience;
+
+            PhotonRpcFunctions.AddScore(mine.UserId, OpponentId, 1);
+
+            var table = GuiManager.Instance.RatingTable;
+            Assert.Equal(mine.UserId, table[0].Key);
+            Assert.Equal(1f, table[0].Value.Rating);
+            Assert.Equal(1, table[0].Value.HitCount);
+            Assert.Equal(-0.5f, table[1].Value.Rating);
+            Assert.Equal(1, table[1].Value.DeathCount);
+            // The attacker's reward: rating 1 x 500 x 2.51 for equal models.
+            Assert.Equal(experience + 1255, pilot.Experience);
+
+            string wire = content.PlayersRating.GetRatingString();
+            content.RpcSynkRating(wire, 30.5f);
+            Assert.Equal(wire, content.PlayersRating.GetRatingString());
+            Assert.Equal(30, GuiManager.Instance.Timer);
+        }
+
+        [Fact]
+        public void TheTimerEndsTheRoundAndPaysTheLocalPilotItsResult()
+        {
+            PhotonRpcFunctions.HitHelicopter(OpponentId, mine.UserId, 100, ProjectileType.Bullet);
+            PhotonRpcFunctions.AddScore(mine.UserId, OpponentId, 1);
+            int money = pilot.Money;
+            int experience = pilot.Experience;
+
+            Engine.Frames(30 * 59);
+            Assert.Null(content.RoundResults);
+            Engine.Frames(60);
+
+            var results = content.RoundResults;
+            Assert.NotNull(results);
+            var own = results[mine.UserId];
+            Assert.True(own.Experience > results[OpponentId].Experience);
+            Assert.Equal(money + own.Money, pilot.Money);
+            Assert.Equal(experience + Mathf.RoundToInt(own.Experience), pilot.Experience);
+            Assert.Equal(0, GuiManager.Instance.Timer);
+        }
+
+        [Fact]
+        public void ADeathInTheRoundTurnsImmortalIntoBulletproof()
+        {
+            int damage = (int)(mine.HelicopterInfo.MaxHitPoints.Value * 3);
+            PhotonRpcFunctions.HitHelicopter(OpponentId, mine.UserId, damage, ProjectileType.Bullet);
+            PhotonRpcFunctions.AddScore(OpponentId, mine.UserId, 1);
+
+            content.PlayersRating.FinishRound();
+
+            Assert.True(RewardHelper.HasCurrentPilotGotReward(Reward.RewardBulletproof));
+            Assert.False(RewardHelper.HasCurrentPilotGotReward(Reward.RewardImmortal));
+        }
+    }
+}
