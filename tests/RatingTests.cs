@@ -87,6 +87,7 @@ namespace Tests
             var results = content.RoundResults;
             Assert.NotNull(results);
             var own = results[mine.UserId];
+            Assert.True(own.Money > 0);
             Assert.True(own.Experience > results[OpponentId].Experience);
             Assert.Equal(money + own.Money, pilot.Money);
             Assert.Equal(experience + Mathf.RoundToInt(own.Experience), pilot.Experience);

@@ -68,6 +68,7 @@ public partial class GameContent
 		PlayersRating = new PlayersRating(PlayerFactory.HelicoptersInScene, RoundTimeLeft, startRating);
 		PlayersRating.RoundFinished += OnRoundFinished;
 		MineHelicopterRoundRewards = new HelicopterRoundRewards();
+		MyCrashesByThisRound = Profile.Pilot.Crashes;
 		RoundResults = null;
 		startRating = null;
 	}

@@ -21,6 +21,12 @@ public partial class GameContent : UnityBehaviour
 	public bool IsPaused { get; private set; }
 
 	/// <summary>
+	/// The pilot's crash count as the round began (LoadRound): taken from his count, it leaves the
+	/// crashes of this round.
+	/// </summary>
+	public int MyCrashesByThisRound { get; private set; }
+
+	/// <summary>
 	/// Whether the own helicopter is in the game.
 	/// </summary>
 	public bool IsHelicopterInstantiated
