@@ -32,4 +32,19 @@ public class GameContent : UnityBehaviour
 	{
 		Instance = this;
 	}
+
+	/// <summary>
+	/// The scripted mission being played (set by MMissionManager once it is loaded).
+	/// </summary>
+	public Assets.Scripts.MManager.MMission _Mission;
+
+	/// <summary>
+	/// The own helicopter's object in a scripted mission.
+	/// </summary>
+	public static GameObject Player;
+
+	/// <summary>
+	/// Whether a cut scene is playing (the mission's dialogs are hidden then).
+	/// </summary>
+	public static bool Cinema;
 }

@@ -77,4 +77,26 @@ public class GuiManager : MonoBehaviour
         Instance = this;
         Messages = new List<string>();
     }
+
+    /// <summary>
+    /// A message shown for the given seconds.
+    /// </summary>
+    public void AddMessage(string message, float seconds)
+    {
+        AddMessage(message);
+    }
+
+    public bool IsLivesShown { get; private set; }
+
+    public string LivesText { get; private set; }
+
+    public void ShowLives(bool show, bool animate)
+    {
+        IsLivesShown = show;
+    }
+
+    public void SetLivesText(string text)
+    {
+        LivesText = text;
+    }
 }
