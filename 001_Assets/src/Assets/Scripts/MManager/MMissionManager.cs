@@ -58,7 +58,7 @@ namespace Assets.Scripts.MManager
 		private void LoadLocalMissionFile(string name)
 		{
 			// Parsing fills the static _mission; linking below runs even if Parse reports failure.
-			if (ParseMissionFile((Resources.Load ("Missions/" + name) as TextAsset).text))
+			if (ParseMissionFile((UnityEngine.Resources.Load ("Missions/" + name) as TextAsset).text))
 			{
 				_mission._LOADED = true;
 			}

@@ -14,5 +14,66 @@ namespace Assets.Scripts.MManager
             Vehicle,
             Cinema
         }
+
+        /// <summary>
+        /// ACTIVE: destroy the task's actors; DEFEND: hold out for the rule's time; SEAHOLDERS: keep
+        /// the task's zones from being captured.
+        /// </summary>
+        public enum TaskType
+        {
+            ACTIVE,
+            DEFEND,
+            SEAHOLDERS
+        }
+
+        public enum TaskStatus
+        {
+            Pending,
+            ACTIVE,
+            COMPLETE,
+            FAIL
+        }
+
+        public enum TriggerStatus
+        {
+            Pending,
+            TRIGGERED,
+            COMPLETE,
+            FAIL
+        }
+
+        /// <summary>
+        /// TIME fires at the trigger's time, POSITION when the player comes within its radius of its
+        /// position, DIE when all the actors it names ("who") have died.
+        /// </summary>
+        public enum TriggerType
+        {
+            TIME,
+            POSITION,
+            DIE
+        }
+
+        public enum RuleType
+        {
+            TIME
+        }
+
+        public enum AIType
+        {
+            IDLE,
+            MOVE
+        }
+
+        public enum MoveDirection
+        {
+            FORWARD,
+            BACKWARD
+        }
+
+        public enum MoveType
+        {
+            LINEAR,
+            BEZIER
+        }
     }
 }

@@ -51,7 +51,7 @@ namespace Assets.Scripts.MManager
         /// </summary>
         public void Init()
         {
-            preloadedFont = (UnityEngine.Font)Resources.Load(Irrelevant.Assets.Scripts.GUI.Font.Gost36);
+            preloadedFont = (UnityEngine.Font)UnityEngine.Resources.Load(Irrelevant.Assets.Scripts.GUI.Font.Gost36, typeof(UnityEngine.Font));
 
             InitStylesAndTextures();
 			MissionDescriptionTutorial.ReinitGUIMessage(ref labeTextTimeRect, ref animateLabelSlide, ref forceAnimateHeight);
@@ -67,7 +67,7 @@ namespace Assets.Scripts.MManager
         {
             if (textAreaBg == null)
             {
-                textAreaBg = (Texture2D)Resources.Load("Textures/learningBox");
+                textAreaBg = (Texture2D)UnityEngine.Resources.Load("Textures/learningBox", typeof(Texture2D));
             }
 
             if (textAreaStyle == null)
@@ -100,7 +100,7 @@ namespace Assets.Scripts.MManager
                                      MessageTop,
                                      100*DeviceMultipliers.SizeMultiplier, MessageHeight);
 
-            instructorsFace = (Texture2D) Resources.Load("Textures/instructor_all");
+            instructorsFace = (Texture2D) UnityEngine.Resources.Load("Textures/instructor_all", typeof(Texture2D));
         }
 
 
@@ -219,7 +219,7 @@ namespace Assets.Scripts.MManager
                         {
                             if (!_temp_task._show)
                             {
-                                if (_temp_task._status == TaskStatus.Pending)
+                                if (_temp_task._status == MReference.TaskStatus.Pending)
                                 {
                                     _temp_task._show = true;
                                 }
@@ -337,7 +337,7 @@ namespace Assets.Scripts.MManager
                 if (MMissionManager._mission.TASKS != null)
                     foreach (MTask _task in MMissionManager._mission.TASKS)
                     {
-                        if (_task._status == TaskStatus.Pending)
+                        if (_task._status == MReference.TaskStatus.Pending)
                         {
                             if (Input.GetKeyDown(KeyCode.Space))
                             {
