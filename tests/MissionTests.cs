@@ -33,7 +33,10 @@ namespace Tests
         [Fact]
         public void TaskStartsWhenItsTriggerFiresAndCompletesWhenItsActorsDieSoTheMissionIsWon()
         {
-            MMission mission = Play("convoy");
+            var description = new MissionDescriptionTrainingFreeFly();
+            bool won = false;
+            description.MissionWin += (o, e) => won = true;
+            MMission mission = Play("convoy", description);
             MTask task = mission.TASKS.Single();
             GameObject truck = mission.ACTORS[0]._gameobject;
 
@@ -49,6 +52,7 @@ namespace Tests
             Assert.Equal(MReference.TaskStatus.COMPLETE, task._status);
             Assert.True(MissionManagerMain.END);
             Assert.Contains("Log: WIN", Engine.TakeLog());
+            Assert.True(won);
             Assert.False(truck);
         }
 
@@ -63,10 +67,12 @@ namespace Tests
             Assert.Contains("Log: FAIL", Engine.TakeLog());
         }
 
-        private static MMission Play(string name)
+        private static MMission Play(string name, MissionDescriptionBase description = null)
         {
             new GameObject("Game").AddComponent<GameContent>();
-            new GameObject("Mission").AddComponent<MissionManagerMain>().MissionName = name;
+            var main = new GameObject("Mission").AddComponent<MissionManagerMain>();
+            main.MissionName = name;
+            main.Description = description;
             Engine.Frame();
             return GameContent.Instance._Mission;
         }

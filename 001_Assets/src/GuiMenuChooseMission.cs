@@ -7,5 +7,5 @@ using System.Collections.Generic;
 /// </summary>
 public static class GuiMenuChooseMission
 {
-    public static readonly List<MissionDescriptionBase> AllMissions = new List<MissionDescriptionBase>();
+    public static readonly List<MissionDescriptionBase> AllMissions = new List<MissionDescriptionBase> { new MissionDescriptionTrainingFreeFly() };
 }

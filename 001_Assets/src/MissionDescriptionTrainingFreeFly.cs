@@ -1,0 +1,66 @@
+using Assets.Scripts.Localization;
+using Irrelevant.Assets.Scripts.Utils;
+using UnityEngine;
+
+/// <summary>
+/// The free-flight training: a fight against bots on a map picked at random when the description
+/// is made. It has no stages of its own; the round's rating gives its experience and silver.
+/// </summary>
+public class MissionDescriptionTrainingFreeFly : MissionDescriptionBase
+{
+    private readonly Level level = LevelHelper.GetNewMap();
+
+    public override string Description
+    {
+        get { return LocalizationManager.ToLocalizedString(LocalizationKey.MissionDescriptionFreeFly); }
+    }
+
+    public override string FullName
+    {
+        get { return LocalizationManager.ToLocalizedString(LocalizationKey.MissionFreeFlyFullName); }
+    }
+
+    public override Texture Icon
+    {
+        get { return GuiMenuManager.Instance.MainMenuTextures[GuiMenuTexture.TextureMissionFreeFlyIcon]; }
+    }
+
+    public override string Key
+    {
+        get { return "FreeFly"; }
+    }
+
+    public override Level Level
+    {
+        get { return level; }
+    }
+
+    public override Texture Picture
+    {
+        get { return GuiMenuManager.Instance.MainMenuTextures[GuiMenuTexture.TextureMissionFreeFlyPicture]; }
+    }
+
+    public override string ShortName
+    {
+        get { return LocalizationManager.ToLocalizedString(LocalizationKey.MissionFreeFlyShortName); }
+    }
+
+    public override float GetMissionEarning()
+    {
+        return 0f;
+    }
+
+    public override float GetMissionExperience()
+    {
+        return 0f;
+    }
+
+    public override MissionStateBase[] GetMissionStates(MissionManager manager)
+    {
+        return new MissionStateBase[0];
+    }
+
+    public override void OnUpdate()
+    {
+    }
+}
