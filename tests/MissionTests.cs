@@ -67,6 +67,20 @@ namespace Tests
             Assert.Contains("Log: FAIL", Engine.TakeLog());
         }
 
+        [Fact]
+        public void WithoutImportantTasksTheMissionWaitsForAllAndOneDoneOfTwoIsLost()
+        {
+            MMission mission = Play("patrol");
+
+            Run(3f);
+            Assert.Equal(MReference.TaskStatus.COMPLETE, mission.TASKS[0]._status);
+            Assert.False(MissionManagerMain.END);
+
+            Run(2f);
+            Assert.Equal(MReference.TaskStatus.FAIL, mission.TASKS[1]._status);
+            Assert.Contains("Log: FAIL", Engine.TakeLog());
+        }
+
         private static MMission Play(string name, MissionDescriptionBase description = null)
         {
             new GameObject("Game").AddComponent<GameContent>();
