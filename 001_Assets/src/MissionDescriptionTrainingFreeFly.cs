@@ -3,13 +3,10 @@ using Irrelevant.Assets.Scripts.Utils;
 using UnityEngine;
 
 /// <summary>
-/// The free-flight training: a fight against bots on a map picked at random when the description
-/// is made. It has no stages of its own; the round's rating gives its experience and silver.
+/// The free-flight training: a fight against bots, each time on a map picked at random (Level). It has no stages of its own; the round's rating gives its experience and silver.
 /// </summary>
 public class MissionDescriptionTrainingFreeFly : MissionDescriptionBase
 {
-    private readonly Level level = LevelHelper.GetNewMap();
-
     public override string Description
     {
         get { return LocalizationManager.ToLocalizedString(LocalizationKey.MissionDescriptionFreeFly); }
@@ -32,7 +29,7 @@ public class MissionDescriptionTrainingFreeFly : MissionDescriptionBase
 
     public override Level Level
     {
-        get { return level; }
+        get { return LevelHelper.GetNewMap(); }
     }
 
     public override Texture Picture
