@@ -3,7 +3,8 @@ using Irrelevant.Assets.Scripts.Utils;
 using UnityEngine;
 
 /// <summary>
-/// The free-flight training: a fight against bots, each time on a map picked at random (Level). It has no stages of its own; the round's rating gives its experience and silver.
+/// The free-flight training: a fight against bots, each time on a map picked at random (Level).
+/// It has no stages of its own; the round's rating gives its experience and silver.
 /// </summary>
 public class MissionDescriptionTrainingFreeFly : MissionDescriptionBase
 {
