@@ -1,5 +1,5 @@
 /// <summary>
-/// Eighteen dialogs, valued 0 to 17 in declaration order.
+/// Eighteen dialogs, valued 0 to 17 in declaration order; Garage is another name of Helicopter.
 /// </summary>
 public enum GameDialog
 {
@@ -20,5 +20,6 @@ public enum GameDialog
     TopScores,
     UpgradeBonus,
     GameCenter,
-    SetNews
+    SetNews,
+    Garage = Helicopter
 }

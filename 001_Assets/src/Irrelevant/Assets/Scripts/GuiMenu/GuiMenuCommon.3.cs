@@ -11,18 +11,16 @@ using Assets.Scripts.World.Players.PilotData.UpgradeBonus;
 using Assets.Scripts.World.Players.RoundResults;
 using Assets.Scripts.World.Missions;
 using Assets.Scripts.World.Players;
-using Console;
-using MissionNumber = Assets.Scripts.World.Missions.MissionNumber;
 using UnityEngine;
 
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
+    using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
+
     public static partial class GuiMenuCommon
     {
         public static partial class Draw
         {
-            private static readonly GuiMenuSlider descriptionSlider;
-
             /// <summary>
             /// Draws the silver and experience result lines one below the other. Each line gets a
             /// buy-bonus offer when its bonus is not installed and something was earned.

@@ -17,6 +17,8 @@ using UnityEngine;
 
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
+    using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
+
     //
     // This file is responsible for drawing (i.e. Draw) all parts of the GUI.
     //
@@ -69,7 +71,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                 // The caption is skipped for null or empty labels.
                 if (!string.IsNullOrEmpty(label))
                 {
-                    DrawWindowCaption(label, false);
+                    DrawWindowCaption(label, false, false);
                 }
             }
 
@@ -216,7 +218,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                     valueToDisplay = MoneyHelper.GetFormattedMoneyString(bonus1Reward, true);
                     // Marked as a percentage row only when a bonus percentage was given.
                     DrawStatisticsParameter(Consts.MainWindowSmallLeft, offsetTop, textToDisplay, valueToDisplay, Consts.MainWindowSmallLeftNotScaleFrom, Consts.MainWindowSmallTopNotScaleFrom,
-                        percentage: bonus1Percentage != 0);
+                        drawValue: bonus1Percentage != 0);
                     offsetTop += lineChange;
                 }
 
@@ -226,7 +228,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                     textToDisplay = bonus2Label + ":";
                     valueToDisplay = MoneyHelper.GetFormattedMoneyString(bonus2Reward, true);
                     DrawStatisticsParameter(Consts.MainWindowSmallLeft, offsetTop, textToDisplay, valueToDisplay, Consts.MainWindowSmallLeftNotScaleFrom, Consts.MainWindowSmallTopNotScaleFrom,
-                        percentage: bonus2Percentage != 0);
+                        drawValue: bonus2Percentage != 0);
                     offsetTop += lineChange;
                 }
 
@@ -303,7 +305,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                     textToDisplay = LocalizationManager.ToLocalizedString(LocalizationKey.NewRankAchieved) + ":";
                     valueToDisplay = RankHelper.GetRankString(newRank);
                     DrawStatisticsParameter(Consts.MainWindowSmallLeft, offsetTop, textToDisplay, valueToDisplay, Consts.MainWindowSmallLeftNotScaleFrom, Consts.MainWindowSmallTopNotScaleFrom,
-                        true, texture: RankHelper.GetTextureOfRank(newRank));
+                        true, iconAfterLabel: RankHelper.GetTextureOfRank(newRank));
 
                     // The gold row is drawn on every rank change, because this flag is always
                     // true.
@@ -322,7 +324,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                         valueToDisplay = RankHelper.GetGoldRewardForRank(newRank).ToString();
                         offsetTop += 13;
                         DrawStatisticsParameter(Consts.MainWindowSmallLeft, offsetTop, textToDisplay, valueToDisplay, Consts.MainWindowSmallLeftNotScaleFrom, Consts.MainWindowSmallTopNotScaleFrom,
-                            true, texture: CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuGoldBig"], valueWidth: 5);
+                            true, iconAfterLabel: CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuGoldBig"], iconPaddingLeft: 5);
                     }
 
                     HelicopterModelType[] newHelicoptersInModelTypes = RankHelper.GetNewHelicoptersForRank(oldRank, newRank);
@@ -377,7 +379,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                 Texture texture = CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuIconsBackLine"];
                 // Drawn 5 pixels lower only on desktop when the main dialog is open.
                 Rect imageRect = RectHelper.CreateScaledRect(ScaleType.ScalePositionAndWidth, 0,
-                    Version.IsMobileOs || DialogsHelper.CurrentDialog != GuiMenuDialog.Main ? Consts.CornersBackLineTop :
+                    Version.IsMobileOs || DialogsHelper.CurrentDialog != GameDialog.MainMenu ? Consts.CornersBackLineTop :
                     Consts.CornersBackLineTop + 5, texture.width, texture.height, -1, -1);
                 GUI.DrawTexture(imageRect, texture);
             }

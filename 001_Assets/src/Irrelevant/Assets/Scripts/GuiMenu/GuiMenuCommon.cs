@@ -19,6 +19,8 @@ using Delegates = Irrelevant.Assets.Scripts.Utils.Delegates;
 
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
+    using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
+
     public static partial class GuiMenuCommon
     {
         /// <summary>
@@ -65,7 +67,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
         {
             public static void OnClick()
             {
-                global::Assets.Scripts.Other.AudioManager.Play(global::Assets.Scripts.Other.AudioEvent.MenuClick);
+                global::AudioManager.Play(global::AudioEvent.MenuClick);
             }
         }
 

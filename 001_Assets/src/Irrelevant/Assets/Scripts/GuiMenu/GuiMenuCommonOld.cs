@@ -9,6 +9,8 @@ using Debug = UnityEngine.Debug;
 
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
+    using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
+
     public static partial class GuiMenuCommon
     {
         /// <summary>
@@ -318,7 +320,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 					ColorHelper.SetOpacity(1f);
 				}
 			}
-			public static void DrawIcon(Texture icon, string label, Delegates.DelegateWithoutParameters onClick, int zeroBasedIndex, int numberOfIcons, bool isSelected, bool semiTransparentIfNotSelected = false, bool isClickable = true, float opacity = 1f, bool semiTransparentLabelIfNotSelected = true, int paddingLeft = 0, bool onSlider = false)
+			public static void DrawIcon(Texture icon, string label, Delegates.DelegateWithoutParameters onClick, int zeroBasedIndex, int numberOfIcons, bool isSelected = false, bool semiTransparentIfNotSelected = false, bool isClickable = true, float opacity = 1f, bool semiTransparentLabelIfNotSelected = true, int paddingLeft = 0, bool onSlider = false)
 			{
 				Rect rect = DrawIconPart(icon, label, zeroBasedIndex, numberOfIcons, isSelected, semiTransparentIfNotSelected, isClickable, opacity, semiTransparentLabelIfNotSelected, paddingLeft, onSlider);
 				if (isClickable)
@@ -377,7 +379,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 				int x = GetLeftForIcon(iconZeroBasedIndex, numberOfIcons, paddingLeft, onSlider);
 				int top = onSlider ? Consts.CornersTopTouchSliderOffset : 514;
 				// On desktop builds the main menu's icon row is drawn 10 units lower.
-				if (!Version.IsMobileOs && DialogsHelper.CurrentDialog == Dialog.MainMenuDialog)
+				if (!Version.IsMobileOs && DialogsHelper.CurrentDialog == GameDialog.MainMenu)
 				{
 					top += 10;
 				}
