@@ -8,6 +8,11 @@ public static class AnimationManager
 {
     public static bool IsAkcijaShown { get; private set; }
 
+    /// <summary>
+    /// Whether the logo has faded out: the menu leaves the main screen.
+    /// </summary>
+    public static bool IsLogoFadedOut { get; private set; }
+
     public static void AkcijaFadeIn()
     {
         IsAkcijaShown = true;
@@ -18,5 +23,11 @@ public static class AnimationManager
     {
         IsAkcijaShown = false;
         Debug.Log("Akcija fade out");
+    }
+
+    public static void LogoFadeOut()
+    {
+        IsLogoFadedOut = true;
+        Debug.Log("Logo fade out");
     }
 }

@@ -40,6 +40,12 @@ public class CommonGameObject : MonoBehaviour
     public readonly Dictionary<string, Texture> MenuAndGameTextures = new Dictionary<string, Texture>();
 
     /// <summary>
+    /// Fonts by their path under Resources, loaded on first use: Gost58, which the statistics rows
+    /// switch to on screens of one size.
+    /// </summary>
+    public readonly LazyObjects<Font> GameFonts = new LazyObjects<Font>("GUI/Fonts/Gost58");
+
+    /// <summary>
     /// Whether the controls are calibrated for the level being played: a mission or training
     /// clears it before it loads, the way back to the menu sets it.
     /// </summary>

@@ -60,4 +60,22 @@ public static class MoneyHelper
         var format = new NumberFormatInfo { NumberGroupSeparator = " ", NumberDecimalDigits = 0 };
         return money.ToString("N", format);
     }
+
+    /// <summary>
+    /// The same, after "$ " when withDollarSign: 1234 gives "$ 1 234", as the silver line of the
+    /// mission results shows it beside "XP ".
+    /// </summary>
+    public static string GetFormattedMoneyString(int money, bool withDollarSign)
+    {
+        return (withDollarSign ? "$ " : string.Empty) + GetFormattedMoneyString(money);
+    }
+
+    /// <summary>
+    /// Whether the device's store can take a payment; when it cannot, the menus offer no purchase
+    /// of silver.
+    /// </summary>
+    public static bool CanMakePurchase
+    {
+        get { return StoreKitBinding.CanMakePayments(); }
+    }
 }

@@ -47,6 +47,24 @@ public static class Options
         get { return FullVersion; }
     }
 
+    /// <summary>
+    /// The page where the player rates the game: the game's site, which links to each store.
+    /// </summary>
+    public static string VersionSite
+    {
+        get { return "http://game-site.example/"; }
+    }
+
+    /// <summary>
+    /// The name the player gave the personal server to create.
+    /// </summary>
+    public static string NewServerName { get; set; }
+
+    /// <summary>
+    /// How many players a personal server takes besides its host (MAX Connected Players).
+    /// </summary>
+    public static int MaxPlayersWithoutServerCurrent { get; set; } = 7;
+
     public static GameType GameType { get; set; }
 
     public static Level SelectedLevel { get; set; }

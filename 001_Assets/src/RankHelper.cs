@@ -126,4 +126,38 @@ public static class RankHelper
     {
         return 1 + HelicopterModelTypeDataFactory.GetHelicopterModelTypeData(helicopterModelType).MoneyBonusInPercentage / 100f;
     }
+
+    /// <summary>
+    /// The rank's name as the menus show it: the words of its name, "Second Lieutenant".
+    /// </summary>
+    public static string GetRankString(Rank rank)
+    {
+        var name = rank.ToString();
+        var builder = new System.Text.StringBuilder(name.Length + 4);
+        for (int i = 0; i < name.Length; i++)
+        {
+            if (i > 0 && char.IsUpper(name[i]))
+            {
+                builder.Append(' ');
+            }
+            builder.Append(name[i]);
+        }
+        return builder.ToString();
+    }
+
+    /// <summary>
+    /// The rank's badge, one texture a rank by its number: MenuRank0 for a Recruit.
+    /// </summary>
+    public static UnityEngine.Texture GetTextureOfRank(Rank rank)
+    {
+        return CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuRank" + (int)rank];
+    }
+
+    /// <summary>
+    /// The gold the mission results announce for reaching a rank: one gold a rank above Recruit.
+    /// </summary>
+    public static int GetGoldRewardForRank(Rank rank)
+    {
+        return (int)rank;
+    }
 }

@@ -58,6 +58,14 @@ namespace Assets.Scripts.World.Players.PilotData
 
         public string Name { get; private set; }
 
+        /// <summary>
+        /// The name as the menus' status bar shows it.
+        /// </summary>
+        public string DisplayedName
+        {
+            get { return Name; }
+        }
+
         public int Money
         {
             get { return PlayerPrefsHelper.GetInt(KeyMoney + Name, DefaultMoney); }
