@@ -9,9 +9,12 @@ namespace Host
     {
         public const string Boot = "Boot";
 
+        public const string Menu = "Menu";
+
         public static void Register()
         {
             Engine.RegisterScene(Boot, BuildBoot);
+            Engine.RegisterScene(Menu, BuildMenu);
         }
 
         /// <summary>The game's first objects; until the game's starter compiles, those that do.</summary>
@@ -24,6 +27,14 @@ namespace Host
             mainCamera.AddComponent<Camera>();
             mainCamera.AddComponent<AudioListener>();
             new GameObject("AudioSources").AddComponent<AudioSources>();
+        }
+
+        /// <summary>The menu: its driver, and the object that the menu camera turns with.</summary>
+        private static void BuildMenu()
+        {
+            var menuCamera = new GameObject("MenuCamera");
+            var menu = new GameObject("GuiMenuManager").AddComponent<GuiMenuManager>();
+            menu.CameraObject = menuCamera;
         }
     }
 }

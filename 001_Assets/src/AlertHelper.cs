@@ -1,19 +1,46 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Messages to the player. A notification is a short text that the menus show for a while; here
-/// it is kept in Notifications in the order given, for the screen that shows them; alert windows in
-/// AlertWindows. Only the members the economy and the web services call are here yet.
+/// it is kept in Notifications in the order given, and the menu driver shows the newest one for
+/// NotificationSeconds. An alert is a window with Ok (and Cancel when asked) over the menu; the
+/// first one added is shown first, and while one is shown (IsActive) the menu under it does not
+/// answer. Alert windows with a title and a text are alerts with Ok only, also kept in AlertWindows.
 /// </summary>
 public static class AlertHelper
 {
+    public const float NotificationSeconds = 3f;
+
+    public sealed class Alert
+    {
+        public string Title;
+        public string Text;
+        public bool CancelButton;
+        public Delegates.DelegateWithManyParameters OnOk;
+        public object[] Parameters;
+        public Delegates.DelegateWithManyParameters OnCancel;
+    }
+
     private static readonly List<string> notifications = new List<string>();
 
     private static readonly List<KeyValuePair<string, string>> alertWindows = new List<KeyValuePair<string, string>>();
 
+    private static readonly List<Alert> alerts = new List<Alert>();
+
+    private static float lastNotificationTime = float.MinValue;
+
     public static List<string> Notifications
     {
         get { return notifications; }
+    }
+
+    /// <summary>
+    /// The newest notification while it is shown, else null.
+    /// </summary>
+    public static string ShownNotification
+    {
+        get { return notifications.Count > 0 && Time.time - lastNotificationTime < NotificationSeconds ? notifications[notifications.Count - 1] : null; }
     }
 
     /// <summary>
@@ -24,6 +51,27 @@ public static class AlertHelper
         get { return alertWindows; }
     }
 
+    public static bool IsActive
+    {
+        get { return alerts.Count > 0; }
+    }
+
+    /// <summary>
+    /// The alert shown now, or null.
+    /// </summary>
+    public static Alert CurrentAlert
+    {
+        get { return alerts.Count > 0 ? alerts[0] : null; }
+    }
+
+    /// <summary>
+    /// On a phone the alert's buttons take touches in a larger region around them.
+    /// </summary>
+    public static bool NeedToExtendButtonRegion
+    {
+        get { return Version.IsMobileOs; }
+    }
+
     /// <summary>
     /// A notification; how long and how it is shown (hidden after secondsToShow when hideByTime,
     /// with an Ok button when withOkButton) is for the screen that draws it.
@@ -31,6 +79,7 @@ public static class AlertHelper
     public static void AddNotification(string text, bool hideByTime = false, float secondsToShow = 0f, bool withOkButton = false)
     {
         notifications.Add(text);
+        lastNotificationTime = Time.time;
     }
 
     /// <summary>
@@ -39,5 +88,54 @@ public static class AlertHelper
     public static void AddAlertWindow(string title, string text)
     {
         alertWindows.Add(new KeyValuePair<string, string>(title, text));
+        alerts.Add(new Alert { Title = title, Text = text });
+    }
+
+    /// <summary>
+    /// An alert whose Ok calls continueCallBack with the parameters, and whose Cancel, when
+    /// cancelButton, calls cancelCallBack.
+    /// </summary>
+    public static void AddAlert(string title, string text, bool cancelButton = false, Delegates.DelegateWithManyParameters continueCallBack = null, object[] parameters = null, Delegates.DelegateWithManyParameters cancelCallBack = null)
+    {
+        alerts.Add(new Alert { Title = title, Text = text, CancelButton = cancelButton, OnOk = continueCallBack, Parameters = parameters, OnCancel = cancelCallBack });
+    }
+
+    public static void AddAlert(string title, string text, Delegates.DelegateWithManyParameters onClickOk, object[] parameters = null)
+    {
+        AddAlert(title, text, false, onClickOk, parameters);
+    }
+
+    /// <summary>
+    /// Closes the alert shown now.
+    /// </summary>
+    public static void RemoveAlert()
+    {
+        if (alerts.Count > 0)
+        {
+            alerts.RemoveAt(0);
+        }
+    }
+
+    /// <summary>
+    /// Ok on the alert shown: it closes, then its callback runs.
+    /// </summary>
+    public static void OnOkClick(object[] parameters)
+    {
+        Alert alert = CurrentAlert;
+        RemoveAlert();
+        if (alert != null && alert.OnOk != null)
+        {
+            alert.OnOk(alert.Parameters);
+        }
+    }
+
+    public static void OnCancelClick(object[] parameters)
+    {
+        Alert alert = CurrentAlert;
+        RemoveAlert();
+        if (alert != null && alert.OnCancel != null)
+        {
+            alert.OnCancel(alert.Parameters);
+        }
     }
 }

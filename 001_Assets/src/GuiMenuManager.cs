@@ -6,13 +6,21 @@ using UnityEngine;
 /// <summary>
 /// The driver of the menu scene. Instance is the live one; MainMenuTextures loads the menu's
 /// textures (the paths of GuiMenuTexture) on first use; LoadHangarObject shows the hangar that
-/// the backend sends.
+/// the backend sends; CameraObject is the object the menu camera turns with; LabelStyle is the
+/// menus' text style. Each frame it runs the delayed calls and the screen chosen by
+/// DialogsHelper.CurrentDialog (its Update, then its OnGui), then the alert and the newest
+/// notification over it; AwakeDialog wakes the screen that has just become current. Each screen
+/// is joined in its own part of this class (GuiMenuManager.Profile.cs, ...).
 /// </summary>
-public class GuiMenuManager : MonoBehaviour
+public partial class GuiMenuManager : MonoBehaviour
 {
     public static GuiMenuManager Instance { get; private set; }
 
     public LazyObjects<Texture> MainMenuTextures { get; private set; }
+
+    public GUIStyle LabelStyle { get; private set; }
+
+    public GameObject CameraObject;
 
     private GameObject hangar;
 
@@ -28,6 +36,22 @@ public class GuiMenuManager : MonoBehaviour
         hangar = (GameObject)Instantiate(hangarObject);
     }
 
+    public void AwakeDialog()
+    {
+        switch (DialogsHelper.CurrentDialog)
+        {
+            case GameDialog.MainMenu:
+                AwakeMainMenu();
+                break;
+            case GameDialog.Profile:
+                AwakeProfile();
+                break;
+            case GameDialog.Purchase:
+                AwakePurchase();
+                break;
+        }
+    }
+
     private void Awake()
     {
         Instance = this;
@@ -36,5 +60,81 @@ public class GuiMenuManager : MonoBehaviour
             .Where(field => field.IsLiteral && field.FieldType == typeof(string))
             .Select(field => (string)field.GetValue(null))
             .ToArray());
+        LabelStyle = new GUIStyle();
+        LabelStyle.normal.textColor = Color.white;
     }
+
+    private void Start()
+    {
+        AwakeDialog();
+    }
+
+    private void Update()
+    {
+        DelayHelper.Update();
+        UpdateCommon();
+        switch (DialogsHelper.CurrentDialog)
+        {
+            case GameDialog.MainMenu:
+                UpdateMainMenu();
+                break;
+            case GameDialog.Profile:
+                UpdateProfile();
+                break;
+            case GameDialog.Purchase:
+                UpdatePurchase();
+                break;
+        }
+    }
+
+    private void OnGUI()
+    {
+        ButtonHelper.NeedToDrawButton = !AlertHelper.IsActive;
+        switch (DialogsHelper.CurrentDialog)
+        {
+            case GameDialog.MainMenu:
+                OnGuiMainMenu();
+                break;
+            case GameDialog.Profile:
+                OnGuiProfile();
+                break;
+            case GameDialog.Purchase:
+                OnGuiPurchase();
+                break;
+        }
+
+        ButtonHelper.NeedToDrawButton = true;
+        if (AlertHelper.IsActive)
+        {
+            OnGuiAlert(AlertHelper.CurrentAlert);
+        }
+
+        string notification = AlertHelper.ShownNotification;
+        if (notification != null)
+        {
+            GUI.Label(RectHelper.CreateScaledRect(ScaleType.ScalePositionAndWidth, 0, 10, DeviceMultipliers.DefaultWidth, 40), notification, LabelStyle);
+        }
+    }
+
+    partial void UpdateCommon();
+
+    partial void OnGuiAlert(AlertHelper.Alert alert);
+
+    partial void AwakeMainMenu();
+
+    partial void UpdateMainMenu();
+
+    partial void OnGuiMainMenu();
+
+    partial void AwakeProfile();
+
+    partial void UpdateProfile();
+
+    partial void OnGuiProfile();
+
+    partial void AwakePurchase();
+
+    partial void UpdatePurchase();
+
+    partial void OnGuiPurchase();
 }

@@ -1,0 +1,34 @@
+using Assets.Scripts.Localization;
+using Irrelevant.Assets.Scripts.GuiMenu;
+using Irrelevant.Assets.Scripts.Utils;
+
+/// <summary>
+/// The main menu's screen: an icon for each menu screen of the game (the profile and the
+/// purchase screen), which opens it.
+/// </summary>
+public static partial class GuiMenuMain
+{
+    private static readonly GameDialog[] Dialogs = { GameDialog.Profile, GameDialog.Purchase };
+
+    private static readonly string[] Icons = { GuiMenuTexture.TextureProfileIcon, GuiMenuTexture.TextureHangarIcon };
+
+    private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Shop };
+
+    public static void Awake()
+    {
+        IsEnterKeyPressed = false;
+    }
+
+    public static void OnGui()
+    {
+        for (int i = 0; i < Dialogs.Length; i++)
+        {
+            GuiMenuCommon.Draw.DrawIcon(GuiMenuManager.Instance.MainMenuTextures[Icons[i]], LocalizationManager.ToLocalizedString(Labels[i]).ToUpper(), OnDialogClick, new object[] { Dialogs[i] }, i, Dialogs.Length, false);
+        }
+    }
+
+    private static void OnDialogClick(object[] parameters)
+    {
+        GuiMenuCommon.Click.OnNextDialogClick((GameDialog)parameters[0], 0f);
+    }
+}

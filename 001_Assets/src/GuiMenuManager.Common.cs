@@ -1,0 +1,29 @@
+using Irrelevant.Assets.Scripts.GuiMenu;
+
+/// <summary>
+/// The menu driver's common part: the shared menu updates and the alert window, drawn as the
+/// menus' confirmation window.
+/// </summary>
+public partial class GuiMenuManager
+{
+    partial void UpdateCommon()
+    {
+        GuiMenuCommon.Update();
+        GuiMenuCameraHelper.Update();
+    }
+
+    partial void OnGuiAlert(AlertHelper.Alert alert)
+    {
+        GuiMenuCommon.Draw.DrawConfirmation(AlertHelper.OnOkClick, null, AlertHelper.OnCancelClick, null, alert.Title, alert.Text, false, alert.CancelButton);
+    }
+
+    partial void AwakeMainMenu()
+    {
+        GuiMenuMain.Awake();
+    }
+
+    partial void OnGuiMainMenu()
+    {
+        GuiMenuMain.OnGui();
+    }
+}
