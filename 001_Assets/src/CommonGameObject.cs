@@ -25,9 +25,6 @@ public class CommonGameObject : MonoBehaviour
     public AudioClip EngineUh60;
 
     /// <summary>
-    /// Textures by their path under Resources, as the menus load them.
-    /// </summary>
-    /// <summary>
     /// The object that carries the sounds heard everywhere; when none is set, the main camera does.
     /// </summary>
     public GameObject AudioListenerObject;
@@ -37,7 +34,11 @@ public class CommonGameObject : MonoBehaviour
     /// </summary>
     public static string PushToken = string.Empty;
 
-    public readonly Dictionary<string, Texture> MenuAndGameTextures = new Dictionary<string, Texture>();
+    /// <summary>
+    /// Textures by their path under Resources, as the menus and the game load them: each loaded on
+    /// first use.
+    /// </summary>
+    public readonly LazyObjects<Texture> MenuAndGameTextures = new LazyObjects<Texture>();
 
     /// <summary>
     /// Fonts by their path under Resources, loaded on first use: Gost58, which the statistics rows

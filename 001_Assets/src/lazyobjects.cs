@@ -48,8 +48,8 @@ public class LazyObjects<T> where T : UnityEngine.Object
     }
 
     /// <summary>
-    /// An unknown key yields null rather than throwing, and the asset loads under the dictionary
-    /// lock.
+    /// An unknown key is taken as one more path to load, as the menus ask for every texture by its
+    /// path; the asset loads under the dictionary lock.
     /// </summary>
     private T GetValue(string key)
     {
@@ -58,10 +58,12 @@ public class LazyObjects<T> where T : UnityEngine.Object
         lock (objects)
         {
             LazyObject<T> lazyBehaviour;
-            if (objects.TryGetValue(key, out lazyBehaviour))
+            if (!objects.TryGetValue(key, out lazyBehaviour))
             {
-                result = lazyBehaviour.Value;
+                lazyBehaviour = new LazyObject<T>(key);
+                objects.Add(key, lazyBehaviour);
             }
+            result = lazyBehaviour.Value;
         }
 
         return result;
