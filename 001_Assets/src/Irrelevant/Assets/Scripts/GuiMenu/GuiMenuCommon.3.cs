@@ -16,7 +16,6 @@ using UnityEngine;
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
     using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
-
     public static partial class GuiMenuCommon
     {
         public static partial class Draw

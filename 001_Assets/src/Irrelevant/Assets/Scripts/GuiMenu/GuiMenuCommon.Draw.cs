@@ -18,7 +18,6 @@ using UnityEngine;
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
     using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
-
     //
     // This file is responsible for drawing (i.e. Draw) all parts of the GUI.
     //

@@ -20,7 +20,6 @@ using Delegates = Irrelevant.Assets.Scripts.Utils.Delegates;
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
     using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
-
     public static partial class GuiMenuCommon
     {
         /// <summary>

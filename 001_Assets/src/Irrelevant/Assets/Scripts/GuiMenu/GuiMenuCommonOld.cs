@@ -10,7 +10,6 @@ using Debug = UnityEngine.Debug;
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
     using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
-
     public static partial class GuiMenuCommon
     {
         /// <summary>
