@@ -53,17 +53,8 @@ public static class MoneyHelper
     }
 
     /// <summary>
-    /// Thousands separated by spaces: 1234567 gives "1 234 567".
-    /// </summary>
-    public static string GetFormattedMoneyString(int money)
-    {
-        var format = new NumberFormatInfo { NumberGroupSeparator = " ", NumberDecimalDigits = 0 };
-        return money.ToString("N", format);
-    }
-
-    /// <summary>
-    /// The same, after "$ " when withDollarSign: 1234 gives "$ 1 234", as the silver line of the
-    /// mission results shows it beside "XP ".
+    /// Money as the one-argument form writes it, after "$ " when withDollarSign: 1234 gives "$ 1 234", as
+    /// the silver line of the mission results shows it beside "XP ".
     /// </summary>
     public static string GetFormattedMoneyString(int money, bool withDollarSign)
     {
@@ -77,5 +68,14 @@ public static class MoneyHelper
     public static bool CanMakePurchase
     {
         get { return StoreKitBinding.CanMakePayments(); }
+    }
+
+    /// <summary>
+    /// Thousands separated by spaces: 1234567 gives "1 234 567".
+    /// </summary>
+    public static string GetFormattedMoneyString(int money)
+    {
+        var format = new NumberFormatInfo { NumberGroupSeparator = " ", NumberDecimalDigits = 0 };
+        return money.ToString("N", format);
     }
 }
