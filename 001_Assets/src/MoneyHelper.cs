@@ -53,8 +53,8 @@ public static class MoneyHelper
     }
 
     /// <summary>
-    /// Money as the one-argument form writes it, after "$ " when withDollarSign: 1234 gives "$ 1 234", as
-    /// the silver line of the mission results shows it beside "XP ".
+    /// Money as the one-argument form writes it, after "$ " when withDollarSign: 1234 gives
+    /// "$ 1 234", as the silver line of the mission results shows it beside "XP ".
     /// </summary>
     public static string GetFormattedMoneyString(int money, bool withDollarSign)
     {
