@@ -183,7 +183,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                 DelayHelper.Add(delay, GoBackDelayed, null);
             }
 
-            public static void OnNextDialogClick(GameDialog gameDialog, float delay)
+            public static void OnNextDialogClick(GameDialog gameDialog, float delay = 0f)
             {
                 if (DialogsHelper.CurrentDialog == GameDialog.MainMenu)
                 {
