@@ -116,6 +116,15 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
             }
 
             /// <summary>
+            /// A right button whose place is given whole: at left, top, with no offsets and its
+            /// label centred (DailyBonusHelper's OK).
+            /// </summary>
+            public static void DrawRightButtonOnAnyWindow(Delegates.DelegateWithManyParameters onClick, object[] parameters, string label, int left, int top, int containerLeftNotScaleFrom, int containerTopNotScaleFrom)
+            {
+                DrawRightButtonOnAnyWindow(onClick, parameters, label, left, top, containerLeftNotScaleFrom, containerTopNotScaleFrom, 0, 0, TextAnchor.UpperCenter);
+            }
+
+            /// <summary>
             /// The faint stripes laid over the whole screen behind an in-game window.
             /// </summary>
             public static void DrawZebra()
