@@ -5,8 +5,8 @@ using Assets.Scripts.World;
 using Assets.Scripts.World.Players;
 using Assets.Scripts.World.Players.PilotData.UpgradeBonus;
 using Assets.Scripts.World.Players.Rewards;
-using Delegates;
-using Irrelevant.Assets.Scripts.GuiMenu.GuiMenuCommon;
+using static Delegates;
+using Irrelevant.Assets.Scripts.GuiMenu;
 using Irrelevant.Assets.Scripts.Menu;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using Assets.Scripts.World.Players;
-using Delegates;
-using Irrelevant.Assets.Scripts.GuiMenu.GuiMenuCommon;
+using static Delegates;
+using Irrelevant.Assets.Scripts.GuiMenu;
 
 /// <summary>
 /// Pause screen for single-player. The options box is drawn with the five navigation icons, which
