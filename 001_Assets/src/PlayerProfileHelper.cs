@@ -24,6 +24,18 @@ public static class PlayerProfileHelper
     }
 
     /// <summary>
+    /// Before the player buys, makes sure the profile the purchases go to is stored: stores it
+    /// once a run, when there is a pilot.
+    /// </summary>
+    public static void CheckIfProfileInGame()
+    {
+        if (!IsProfileWasStoredThisRun)
+        {
+            AutoStoreProfile();
+        }
+    }
+
+    /// <summary>
     /// Writes the whole profile, every pilot's data with it, and flushes it to disk.
     /// </summary>
     public static void StoreProfile(bool showMessage)

@@ -3,7 +3,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 	using System.Collections.Generic;
 	using System.Linq;
 	using Assets.Scripts.Common;
-	using Assets.Scripts.Localization;
+	using global::Assets.Scripts.Localization;
 	using Assets.Scripts.MobileVersion;
 	using Assets.Scripts.MobileVersion.FacebookIntegration;
 	using Assets.Scripts.SignalR;

@@ -11,6 +11,8 @@ namespace Assets.Scripts.World.Players.PilotData
     public class HelicopterData
     {
         private const string KeyHelicopterUpgradeLevel = "HelicopterUpgradeLevel_";
+        private const string KeyHelicopterSkin = "HelicopterSkin_";
+        private const string KeyHelicopterBoughtInStore = "HelicopterBoughtInStore_";
         private const string SubkeySeparator = "_";
 
         private readonly string pilotName;
@@ -35,6 +37,24 @@ namespace Assets.Scripts.World.Players.PilotData
         public int FragsInMultiplayer { get; set; }
 
         public int FragsInTournament { get; set; }
+
+        /// <summary>
+        /// The skin the pilot chose for this helicopter; Default until one is chosen.
+        /// </summary>
+        public Skin SelectedSkin
+        {
+            get { return (Skin)PlayerPrefsHelper.GetInt(KeyHelicopterSkin + GetSubkey(), (int)Skin.Default); }
+            set { PlayerPrefsHelper.SetInt(KeyHelicopterSkin + GetSubkey(), (int)value); }
+        }
+
+        /// <summary>
+        /// Whether the helicopter was bought in the device's store (for real money).
+        /// </summary>
+        public bool IsBoughtInStore
+        {
+            get { return PlayerPrefsHelper.GetInt(KeyHelicopterBoughtInStore + GetSubkey(), 0) == 1; }
+            set { PlayerPrefsHelper.SetInt(KeyHelicopterBoughtInStore + GetSubkey(), value ? 1 : 0); }
+        }
 
         /// <summary>
         /// The stored levels replace the entries of their type on every read; entries added since
@@ -76,6 +96,14 @@ namespace Assets.Scripts.World.Players.PilotData
             {
                 PlayerPrefsHelper.SetInt(GetKey(level.Key), (int)level.Value);
             }
+        }
+
+        /// <summary>
+        /// pilot_modelId, as the keys of this helicopter end.
+        /// </summary>
+        private string GetSubkey()
+        {
+            return pilotName + SubkeySeparator + (int)HelicopterModelType;
         }
 
         private string GetKey(HelicopterUpgradeType upgradeType)
