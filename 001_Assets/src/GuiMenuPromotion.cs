@@ -512,22 +512,22 @@ public static class GuiMenuPromotion
             texture = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuPromoSpeed"];
         }
 
-        if (upgradeType != null && upgradeType == (int) HelicopterUpgradeType.Armor)
+        if (upgradeType != null && upgradeType == (int) HelicopterUpgradeType.Strength)
         {
             texture = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuPromoShield"];
         }
 
-        if (upgradeType != null && upgradeType == (int) HelicopterUpgradeType.MachineGun)
+        if (upgradeType != null && upgradeType == (int) HelicopterUpgradeType.Bullet)
         {
             texture = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuPromoGun"];
         }
 
-        if (upgradeType != null && upgradeType == (int) HelicopterUpgradeType.Missile)
+        if (upgradeType != null && upgradeType == (int) HelicopterUpgradeType.Rocket)
         {
             texture = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuPromoRockets"];
         }
 
-        if (upgradeType != null && upgradeType == (int) HelicopterUpgradeType.AutoMissile)
+        if (upgradeType != null && upgradeType == (int) HelicopterUpgradeType.AutoAimingRocket)
         {
             texture = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuPromoAutoRockets"];
         }
@@ -679,7 +679,7 @@ public static class GuiMenuPromotion
         {
 			if (helicopterUpgradeLevel != HelicopterUpgradeLevel.WithoutUpgrade)
 			{
-				Profile.Pilot.Helicopter.Upgrades.Add(new PilotData.UpgradeData(helicopterUpgradeType, helicopterUpgradeLevel));
+				Profile.Pilot.Helicopter.Upgrades.Add(new Assets.Scripts.World.Players.PilotData.UpgradeData(helicopterUpgradeType, helicopterUpgradeLevel));
 			}
         }
     }

@@ -3,7 +3,19 @@
 /// </summary>
 public class ProfileData
 {
+	private const string KeyDownloadedApps = "DownloadedApps";
+
 	public Language Language { get; set; }
+
+	/// <summary>
+	/// The recommended applications whose download bonus was paid, each name between '|'; kept in
+	/// PlayerPrefs, so a bonus is paid once on this device.
+	/// </summary>
+	public string DownloadedApps
+	{
+		get { return PlayerPrefsHelper.GetString(KeyDownloadedApps); }
+		set { PlayerPrefsHelper.SetString(KeyDownloadedApps, value); }
+	}
 
 	/// <summary>
 	/// The multiplayer cloud region the player plays in; his tournaments are of that region.

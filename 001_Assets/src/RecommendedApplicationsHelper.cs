@@ -10,4 +10,26 @@ public static class RecommendedApplicationsHelper
     {
         return string.Format("{0}/RecommendedApplications", Application.persistentDataPath);
     }
+
+    /// <summary>
+    /// Where an application's icon is kept: the folder, the application's name and the extension
+    /// of the icon's web address ("Chaos" and ".../icon.png" give ".../RecommendedApplications/Chaos.png").
+    /// </summary>
+    public static string GetFullFilePathWithNameAndExtension(string webPath, string name)
+    {
+        return string.Format("{0}/{1}{2}", GetDirectoryFullPath(), name, System.IO.Path.GetExtension(webPath ?? string.Empty));
+    }
+
+    /// <summary>
+    /// Readies the folder that the recommended applications' icons are loaded into. The first
+    /// commit names no service that lists the applications, so there are none to load yet.
+    /// </summary>
+    public static void StartLoadingRecommendedApplications()
+    {
+        string directoryFullPath = GetDirectoryFullPath();
+        if (!DirectoryWrapper.Exists(directoryFullPath))
+        {
+            DirectoryWrapper.CreateDirectory(directoryFullPath);
+        }
+    }
 }

@@ -402,6 +402,43 @@ public static class UpgradeBonusHelper
     }
 
     /// <summary>
+    /// Asks the player to confirm buying the boost for the price: message, or when it is empty
+    /// "Do you really want to buy (name) for (price)?". Ok calls onOk with the parameters and, after
+    /// them, whether the boost is to be renewed automatically: false, as the confirmation window
+    /// has only Ok and Cancel. Cancel calls onCancel with cancelParameters.
+    /// </summary>
+    public static void ShowBuyUpgradeBonusMessage(UpgradeBonus upgradeBonus, int price, Delegates.DelegateWithManyParameters onOk, object[] parameters, Delegates.DelegateWithManyParameters onCancel, object[] cancelParameters, string message)
+    {
+        if (string.IsNullOrEmpty(message))
+        {
+            message = string.Format(LocalizationManager.ToLocalizedString(LocalizationKey.DoYouReallyWantToBuyFor), GetNameForUpgradeBonus(upgradeBonus), MoneyHelper.GetFormattedMoneyString(price));
+        }
+
+        var okParameters = new List<object>(parameters ?? new object[0]);
+        okParameters.Add(false);
+        AlertHelper.AddAlert(
+            LocalizationManager.ToLocalizedString(LocalizationKey.Confirmation),
+            message,
+            true,
+            delegate { if (onOk != null) onOk(okParameters.ToArray()); },
+            null,
+            delegate { if (onCancel != null) onCancel(cancelParameters); });
+    }
+
+    /// <summary>
+    /// Asks whether to turn off the automatic renewal of the boost; Ok turns it off.
+    /// </summary>
+    public static void ShowTurnOffAutoBuyUpgradeBonusMessage(UpgradeBonus upgradeBonus)
+    {
+        string message = string.Format(LocalizationManager.ToLocalizedString(LocalizationKey.DoYouReallyWantToTurnOffBoostAutoRenew), GetNameForUpgradeBonus(upgradeBonus));
+        AlertHelper.AddAlert(
+            LocalizationManager.ToLocalizedString(LocalizationKey.AutoRenew),
+            message,
+            true,
+            delegate { PlayerPrefsHelper.SetInt(GetKeyForAutoBuyPeriod(upgradeBonus), 0); });
+    }
+
+    /// <summary>
     /// Does nothing when gold is short. The boost replaces any entry of its kind and runs the whole
     /// period from now; with autoBuy the same period is bought again when it runs out, else
     /// auto-buy of the kind is turned off.
