@@ -27,6 +27,40 @@ public static class MoneyHelper
     }
 
     /// <summary>
+    /// A time with the localized units of the parts asked for, each part holding what the larger
+    /// ones leave: 5430 seconds give "1h 30m" with hours and minutes, "90m 30s" with minutes and
+    /// seconds.
+    /// </summary>
+    public static string GetFormattedTimeHourMinutesString(int seconds, bool withHours, bool withMinutes, bool withSeconds)
+    {
+        var parts = new System.Collections.Generic.List<string>();
+        int rest = seconds;
+        if (withHours)
+        {
+            parts.Add(rest / 3600 + LocalizationManager.ToLocalizedString(LocalizationKey.Hours));
+            rest %= 3600;
+        }
+        if (withMinutes)
+        {
+            parts.Add(rest / 60 + LocalizationManager.ToLocalizedString(LocalizationKey.Minutes));
+            rest %= 60;
+        }
+        if (withSeconds)
+        {
+            parts.Add(rest + LocalizationManager.ToLocalizedString(LocalizationKey.Seconds));
+        }
+        return string.Join(" ", parts.ToArray());
+    }
+
+    /// <summary>
+    /// A time as a clock shows it: 3725 seconds give "1:02:05".
+    /// </summary>
+    public static string GetFormattedTimeHourMinutesSecondsString(int seconds)
+    {
+        return string.Format("{0}:{1:00}:{2:00}", seconds / 3600, seconds % 3600 / 60, seconds % 60);
+    }
+
+    /// <summary>
     /// What the current pilot paid for the levels of one upgrade type on the helicopter flown.
     /// </summary>
     public static int GetCostOfAllUpgradesForCurrentPilotForUpgradeType(HelicopterUpgradeType helicopterUpgradeType)
@@ -60,39 +94,5 @@ public static class MoneyHelper
     {
         var format = new NumberFormatInfo { NumberGroupSeparator = " ", NumberDecimalDigits = 0 };
         return money.ToString("N", format);
-    }
-
-    /// <summary>
-    /// A time with the localized units of the parts asked for, each part holding what the larger
-    /// ones leave: 5430 seconds give "1h 30m" with hours and minutes, "90m 30s" with minutes and
-    /// seconds.
-    /// </summary>
-    public static string GetFormattedTimeHourMinutesString(int seconds, bool withHours, bool withMinutes, bool withSeconds)
-    {
-        var parts = new System.Collections.Generic.List<string>();
-        int rest = seconds;
-        if (withHours)
-        {
-            parts.Add(rest / 3600 + LocalizationManager.ToLocalizedString(LocalizationKey.Hours));
-            rest %= 3600;
-        }
-        if (withMinutes)
-        {
-            parts.Add(rest / 60 + LocalizationManager.ToLocalizedString(LocalizationKey.Minutes));
-            rest %= 60;
-        }
-        if (withSeconds)
-        {
-            parts.Add(rest + LocalizationManager.ToLocalizedString(LocalizationKey.Seconds));
-        }
-        return string.Join(" ", parts.ToArray());
-    }
-
-    /// <summary>
-    /// A time as a clock shows it: 3725 seconds give "1:02:05".
-    /// </summary>
-    public static string GetFormattedTimeHourMinutesSecondsString(int seconds)
-    {
-        return string.Format("{0}:{1:00}:{2:00}", seconds / 3600, seconds % 3600 / 60, seconds % 60);
     }
 }
