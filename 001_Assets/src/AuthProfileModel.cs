@@ -1,6 +1,6 @@
 public class AuthProfileModel
 {
-    public AuthProfileModel(string deviceId, string email, string password, string faceBookId)
+    public AuthProfileModel(string deviceId, string email, string password, string faceBookId = null)
     {
         DeviceId    =  deviceId;
         Email = email;

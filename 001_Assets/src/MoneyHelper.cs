@@ -1,4 +1,5 @@
 using System.Globalization;
+using Assets.Scripts.Localization;
 
 /// <summary>
 /// Prices of upgrades, what a sale gives back, the exchange of gold and silver, and money as text.
@@ -59,5 +60,14 @@ public static class MoneyHelper
     {
         var format = new NumberFormatInfo { NumberGroupSeparator = " ", NumberDecimalDigits = 0 };
         return money.ToString("N", format);
+    }
+
+    /// <summary>
+    /// A time in whole hours and minutes with the localized units: 3725 seconds give "1h 2m".
+    /// </summary>
+    public static string GetFormattedTimeHourMinutesString(int seconds)
+    {
+        return string.Format("{0}{1} {2}{3}", seconds / 3600, LocalizationManager.ToLocalizedString(LocalizationKey.Hours),
+            seconds % 3600 / 60, LocalizationManager.ToLocalizedString(LocalizationKey.Minutes));
     }
 }

@@ -21,6 +21,7 @@ public static class Profile
 	private const int IndexIfNoPilotIsSelected = -1;
 	private const string TagPilot = "pilot";
 	private const string TagProfile = "profile";
+	private const string KeyUserId = "UserId";
 
 	private static readonly ProfileData profileData = new ProfileData();
 
@@ -44,7 +45,14 @@ public static class Profile
 		get { return profileData; }
 	}
 
-	public static int UserId { get; set; }
+	/// <summary>
+	/// The account the player is signed in to on this device (PlayerProfileHelper); 0 for none.
+	/// </summary>
+	public static int UserId
+	{
+		get { return PlayerPrefsHelper.GetInt(KeyUserId, 0); }
+		set { PlayerPrefsHelper.SetInt(KeyUserId, value); }
+	}
 
 	/// <summary>
 	/// The pilots in the order of PilotsNames; the newest is inserted first.

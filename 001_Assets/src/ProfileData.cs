@@ -22,4 +22,13 @@ public class ProfileData
 	{
 		get { return Options.GameVersionTypeByBundle; }
 	}
+
+	/// <summary>
+	/// When the profile was last stored, as shown to the player; kept in the key Player uses.
+	/// </summary>
+	public string ProfileLastTimeSynchronized
+	{
+		get { return Player.AllPilots.ProfileLastTimeSynchronized; }
+		set { Player.AllPilots.ProfileLastTimeSynchronized = value; }
+	}
 }

@@ -198,6 +198,7 @@ namespace Assets.Scripts.World.Players.PilotData
             builder.AppendFormat("</{0}>", TagHelicopters);
 
             WriteUpgradeBonuses(builder);
+            WriteStatistics(builder);
 
             builder.AppendFormat("</{0}>", TagPilot);
             return builder.ToString();
@@ -241,6 +242,7 @@ namespace Assets.Scripts.World.Players.PilotData
             }
 
             pilotData.ReadUpgradeBonuses(pilot);
+            pilotData.ReadStatistics(pilot);
 
             return pilotData;
         }
@@ -271,5 +273,12 @@ namespace Assets.Scripts.World.Players.PilotData
         partial void WriteUpgradeBonuses(StringBuilder builder);
 
         partial void ReadUpgradeBonuses(XmlElement pilot);
+
+        /// <summary>
+        /// The statistics the profile screen shows live in PilotData.Statistics.cs.
+        /// </summary>
+        partial void WriteStatistics(StringBuilder builder);
+
+        partial void ReadStatistics(XmlElement pilot);
     }
 }
