@@ -51,6 +51,17 @@ public static class PlayerProfileHelper
     }
 
     /// <summary>
+    /// Asks the player before storing the profile's pilots; Ok stores them and says so.
+    /// </summary>
+    public static void StoreProfileConfirm()
+    {
+        AlertHelper.AddAlert(LocalizationManager.ToLocalizedString(LocalizationKey.Confirmation),
+                             string.Format(LocalizationManager.ToLocalizedString(LocalizationKey.WouldYouLikeToStore), Profile.PilotsCount),
+                             cancelButton: true,
+                             continueCallBack: parameters => StoreProfile(true));
+    }
+
+    /// <summary>
     /// Restores the stored profile (the backend asks for it with NEEDTORESTORE). The stored profile
     /// is the one on this device that the game runs on, so there is something to restore only when
     /// it holds pilots; with none the player is told so when showMessage is set.
