@@ -9,4 +9,12 @@ public static class GuiMenuLoadingLevel
     public static string Description { get; set; }
 
     public static bool ClickEnabled { get; set; }
+
+    /// <summary>
+    /// Whether the loading screen is up: the Loading level is the one loaded.
+    /// </summary>
+    public static bool IsShowing
+    {
+        get { return UnityEngine.Application.loadedLevelName == Level.Loading.ToString(); }
+    }
 }

@@ -125,11 +125,12 @@ public static class Profile
 	}
 
 	/// <summary>
-	/// From now on the profile is written only on demand.
+	/// Whether the profile is written only on demand from now on.
 	/// </summary>
-	public static void SynchronizeWithPlayerPrefsOnDemandOnly()
+	public static bool SynchronizeWithPlayerPrefsOnDemandOnly
 	{
-		onDemandOnly = true;
+		get { return onDemandOnly; }
+		set { onDemandOnly = value; }
 	}
 
 	/// <summary>

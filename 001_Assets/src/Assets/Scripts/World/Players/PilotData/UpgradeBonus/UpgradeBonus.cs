@@ -13,6 +13,7 @@ namespace Assets.Scripts.World.Players.PilotData.UpgradeBonus
         Shield,
         Gesture,
         Silver,
-        Radar        
+        Radar,
+        Experience = Xp
     }
 }

@@ -1,0 +1,44 @@
+/// <summary>
+/// The game's pause and its in-game dialogs: OnPauseClick pauses the running game and shows the
+/// paused dialog, HidePausedDialog closes it and the game goes on; ShowMissionCompleteDialog shows
+/// the mission's result. GuiMenuInGamePause draws and runs the dialog shown.
+/// </summary>
+public partial class GameContent
+{
+	private bool isPausedDialogShown;
+
+	public void OnPauseClick()
+	{
+		IsPaused = true;
+		GuiMenuInGamePause.Dialog = GuiMenuInGamePauseDialog.SingleplayerOptions;
+		isPausedDialogShown = true;
+	}
+
+	public void HidePausedDialog()
+	{
+		IsPaused = false;
+		isPausedDialogShown = false;
+	}
+
+	public void ShowMissionCompleteDialog()
+	{
+		GuiMenuInGamePause.Dialog = GuiMenuInGamePauseDialog.SingleplayerComplete;
+		isPausedDialogShown = true;
+	}
+
+	private void LateUpdate()
+	{
+		if (isPausedDialogShown)
+		{
+			GuiMenuInGamePause.Update();
+		}
+	}
+
+	private void OnGUI()
+	{
+		if (isPausedDialogShown)
+		{
+			GuiMenuInGamePause.OnGui();
+		}
+	}
+}

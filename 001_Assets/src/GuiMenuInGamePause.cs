@@ -1,0 +1,82 @@
+/// <summary>
+/// The in-game dialogs of a single-player game, over the paused game: Dialog is the one shown
+/// (GameContent shows and hides them); OnGui and Update run it. The singleplayer buttons leave the
+/// game for the menu or the missions, or play the mission again or the next one.
+/// </summary>
+public static partial class GuiMenuInGamePause
+{
+    public static GuiMenuInGamePauseDialog Dialog { get; set; }
+
+    public static void OnGui()
+    {
+        if (Dialog == GuiMenuInGamePauseDialog.SingleplayerComplete)
+        {
+            GuiMenuInGameSingleplayerComplete.OnGui();
+        }
+        else if (Dialog == GuiMenuInGamePauseDialog.SingleplayerOptions)
+        {
+            OnGuiSingleplayerOptions();
+        }
+    }
+
+    public static void Update()
+    {
+        if (Dialog == GuiMenuInGamePauseDialog.SingleplayerComplete)
+        {
+            GuiMenuInGameSingleplayerComplete.Update();
+        }
+        else if (Dialog == GuiMenuInGamePauseDialog.SingleplayerOptions)
+        {
+            UpdateSingleplayerOptions();
+        }
+    }
+
+    public static void OnSingleplayerMainMenuClick()
+    {
+        GameContent.Instance.HidePausedDialog();
+        PlayerFactory.GoToMenu();
+    }
+
+    public static void OnSingleplayerMissionsClick()
+    {
+        GameContent.Instance.HidePausedDialog();
+        PlayerFactory.GoToChooseMission();
+    }
+
+    /// <summary>
+    /// A tournament game's replay ends in the menu, where the tournaments are.
+    /// </summary>
+    public static void OnSingleplayerReturnToTournamentsClick()
+    {
+        GameContent.Instance.HidePausedDialog();
+        PlayerFactory.GoToMenu();
+    }
+
+    public static void OnSingleplayerRestartClick()
+    {
+        GameContent.Instance.HidePausedDialog();
+        Play(PlayerFactory.MissionDescription);
+    }
+
+    public static void OnSingleplayerPlayNextClick()
+    {
+        GameContent.Instance.HidePausedDialog();
+        Play(MissionManager.Instance.GetNextMission(PlayerFactory.MissionDescription));
+    }
+
+    private static void Play(MissionDescriptionBase missionDescription)
+    {
+        if (PlayerFactory.IsTrainingLoaded)
+        {
+            PlayerFactory.LoadTraining(missionDescription);
+        }
+        else
+        {
+            PlayerFactory.LoadMission(missionDescription, GameType.Mission);
+        }
+    }
+
+    static partial void OnGuiSingleplayerOptions();
+
+    static partial void UpdateSingleplayerOptions();
+}
