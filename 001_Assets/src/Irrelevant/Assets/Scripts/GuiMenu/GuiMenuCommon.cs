@@ -19,6 +19,7 @@ using Delegates = Irrelevant.Assets.Scripts.Utils.Delegates;
 
 namespace Irrelevant.Assets.Scripts.GuiMenu
 {
+    using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
     public static partial class GuiMenuCommon
     {
         /// <summary>
@@ -65,7 +66,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
         {
             public static void OnClick()
             {
-                global::Assets.Scripts.Other.AudioManager.Play(global::Assets.Scripts.Other.AudioEvent.MenuClick);
+                global::AudioManager.Play(global::AudioEvent.MenuClick);
             }
         }
 
@@ -182,7 +183,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                 DelayHelper.Add(delay, GoBackDelayed, null);
             }
 
-            public static void OnNextDialogClick(GameDialog gameDialog, float delay)
+            public static void OnNextDialogClick(GameDialog gameDialog, float delay = 0f)
             {
                 if (DialogsHelper.CurrentDialog == GameDialog.MainMenu)
                 {
