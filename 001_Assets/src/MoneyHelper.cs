@@ -119,7 +119,6 @@ public static class MoneyHelper
     /// </summary>
     public static string GetFormattedTimeHourMinutesString(int seconds)
     {
-        return string.Format("{0}{1} {2}{3}", seconds / 3600, LocalizationManager.ToLocalizedString(LocalizationKey.Hours),
-            seconds % 3600 / 60, LocalizationManager.ToLocalizedString(LocalizationKey.Minutes));
+        return GetFormattedTimeHourMinutesString(seconds, true, true, false);
     }
 }
