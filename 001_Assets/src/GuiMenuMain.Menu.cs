@@ -4,7 +4,8 @@ using Irrelevant.Assets.Scripts.Utils;
 
 /// <summary>
 /// The main menu's screen: an icon for each menu screen of the game (the profile and the
-/// purchase screen), which opens it.
+/// purchase screen), which opens it. While it is shown the game pings its backend every
+/// PingSeconds (NetworkManager.CheckInternetAvailability: internet, news, prices, bans).
 /// </summary>
 public static partial class GuiMenuMain
 {
@@ -14,9 +15,16 @@ public static partial class GuiMenuMain
 
     private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Shop };
 
+    private const int PingSeconds = 30;
+
     public static void Awake()
     {
         IsEnterKeyPressed = false;
+    }
+
+    public static void Update()
+    {
+        NetworkManager.CheckInternetAvailability(PingSeconds);
     }
 
     public static void OnGui()

@@ -22,6 +22,11 @@ public partial class GuiMenuManager
         GuiMenuMain.Awake();
     }
 
+    partial void UpdateMainMenu()
+    {
+        GuiMenuMain.Update();
+    }
+
     partial void OnGuiMainMenu()
     {
         GuiMenuMain.OnGui();

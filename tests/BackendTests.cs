@@ -1,0 +1,112 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Assets.Scripts.Localization;
+using Assets.Scripts.Utils.Price;
+using Assets.Scripts.World.Players.PilotData;
+using Services;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>NetworkManager's backend paths over real HTTP to the stand-in server (stubs/Services).</summary>
+    public class BackendTests : GameTest
+    {
+        private readonly GameServices services = GameServices.Start();
+
+        public BackendTests()
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
+            new GameObject("Network").AddComponent<NetworkManager>();
+            var pilot = new PilotData("Ace");
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            Profile.UserId = 7;
+        }
+
+        public override void Dispose()
+        {
+            services.Dispose();
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
+            base.Dispose();
+        }
+
+        [Fact]
+        public void PingSetsInternetAndReadsThePricesThenTheNews()
+        {
+            services.Backend.Prices = "190,250,0,0,0|372,0,0,0,0|300,100,1,0.99,10";
+            services.Backend.News = "Gold -50%";
+            PriceManager.QueuePricesReloading();
+            GuiMenuTournamentNotification.AkcijaMessage = null;
+
+            PingUntil(() => PriceManager.IsPricesSettedUp);
+            Assert.True(NetworkManager.IsInternetAvailable);
+            Assert.Equal(250, NetworkManager.BadPing);
+
+            PingUntil(() => GuiMenuTournamentNotification.AkcijaMessage != null);
+            Assert.Equal("Gold -50%", GuiMenuTournamentNotification.AkcijaMessage);
+        }
+
+        [Fact]
+        public void ChatBanAndProfileBanComeWithThePing()
+        {
+            services.Backend.BlockChat(7);
+            NetworkManager.DoCheckChatBanned();
+            Pump(() => NetworkManager.IsChatBlocked);
+
+            int windows = AlertHelper.AlertWindows.Count;
+            services.Backend.Block(Options.DeviceUniqueId, "cheating");
+            PingUntil(() => AlertHelper.AlertWindows.Count > windows);
+            Assert.False(NetworkManager.IsInternetAvailable);
+            Assert.Equal(LocalizationManager.ToLocalizedString(LocalizationKey.ProfileBannedMessage), AlertHelper.AlertWindows.Last().Value);
+        }
+
+        [Fact]
+        public void PurchaseIsLoggedAndAChatComplaintIsSentAndAnswered()
+        {
+            NetworkManager.SaveInGamePurchaseInfo("Xp", 5, true, false);
+            Pump(() => services.Backend.Purchases.Count == 1);
+            string[] purchase = services.Backend.Purchases[0].Split('|');
+            Assert.Equal(new[] { "Ace", "Xp", "5", "1" }, new[] { purchase[1], purchase[2], purchase[4], purchase[5] });
+
+            int notifications = AlertHelper.Notifications.Count;
+            NetworkManager.SendChatComplaint("9", "rude");
+            Pump(() => AlertHelper.Notifications.Count > notifications);
+            Assert.Equal("9|rude|7", services.Backend.Complaints.Single());
+            Assert.Equal(LocalizationManager.ToLocalizedString(LocalizationKey.ChatComplaintSuccess), AlertHelper.Notifications.Last());
+        }
+
+        [Fact]
+        public void WithNoServerThePingFindsNoInternetAndTheGameRuns()
+        {
+            services.Dispose();
+            PriceManager.QueuePricesReloading();
+            PingUntil(() => !NetworkManager.IsInternetAvailable);
+            int frame = Time.frameCount;
+            Engine.Frames(3);
+            Assert.Equal(frame + 3, Time.frameCount);
+        }
+
+        /// <summary>Pings (a ping is asked for each frame; one runs at a time) until done.</summary>
+        private static void PingUntil(Func<bool> done)
+        {
+            Pump(() =>
+            {
+                NetworkManager.CheckInternetAvailability(0);
+                return done();
+            });
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Engine.Frame();
+                Thread.Sleep(10);
+            }
+
+            Assert.True(done(), "no reply");
+        }
+    }
+}
