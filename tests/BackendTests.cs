@@ -80,8 +80,8 @@ namespace Tests
         [Fact]
         public void WithNoServerThePingFindsNoInternetAndTheGameRuns()
         {
+            PingUntil(() => NetworkManager.IsInternetAvailable);
             services.Dispose();
-            PriceManager.QueuePricesReloading();
             PingUntil(() => !NetworkManager.IsInternetAvailable);
             int frame = Time.frameCount;
             Engine.Frames(3);
