@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Assets.Scripts.MManager;
 using Assets.Scripts.World.Players;
+using Irrelevant.Assets.Scripts.GUI;
 using UnityEngine;
 
 /// <summary>
@@ -109,5 +110,37 @@ public class GuiManager : MonoBehaviour
     public void SetLivesText(string text)
     {
         LivesText = text;
+    }
+
+    /// <summary>
+    /// The lesson hint shown, none before a lesson shows one.
+    /// </summary>
+    public LearningMessageType? LearningMessage { get; private set; }
+
+    public void ShowLearningMessage(LearningMessageType type)
+    {
+        LearningMessage = type;
+    }
+
+    /// <summary>
+    /// The controls as the lessons read them, each from -1 to 1 as the texts name the keys: strafing
+    /// with A and D (X), forward and back with W and S (Z), turning with the mouse (rotation).
+    /// </summary>
+    public float GetAxisX()
+    {
+        return Input.GetAxis("Horizontal");
+    }
+
+    /// <summary>
+    /// Raw: the keys as held, without the engine's smoothing.
+    /// </summary>
+    public float GetAxisZ(bool raw)
+    {
+        return raw ? Input.GetAxisRaw("Vertical") : Input.GetAxis("Vertical");
+    }
+
+    public float GetAxisRotation()
+    {
+        return Mathf.Clamp(Input.GetAxis("Mouse X"), -1f, 1f);
     }
 }

@@ -54,6 +54,7 @@ namespace UnityEngine
     {
         private static readonly Queue<FrameInput> Pending = new Queue<FrameInput>();
         private static FrameInput current = new FrameInput();
+        private static float mouseDeltaX;
 
         public static Vector3 mousePosition { get; private set; }
 
@@ -132,6 +133,9 @@ namespace UnityEngine
                     return (GetKey(KeyCode.D) || GetKey(KeyCode.RightArrow) ? 1f : 0f) - (GetKey(KeyCode.A) || GetKey(KeyCode.LeftArrow) ? 1f : 0f);
                 case "Vertical":
                     return (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow) ? 1f : 0f) - (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow) ? 1f : 0f);
+                case "Mouse X":
+                    // The engine's default: the mouse's move in this frame, in pixels, times 0.1.
+                    return mouseDeltaX * 0.1f;
                 default:
                     return 0f;
             }
@@ -169,8 +173,10 @@ namespace UnityEngine
         internal static void BeginFrame()
         {
             current = Pending.Count > 0 ? Pending.Dequeue() : new FrameInput { Point = current.Point };
+            mouseDeltaX = 0f;
             if (current.Point.HasValue)
             {
+                mouseDeltaX = current.Point.Value.x - mousePosition.x;
                 mousePosition = new Vector3(current.Point.Value.x, Screen.height - current.Point.Value.y, 0f);
             }
         }
@@ -184,6 +190,7 @@ namespace UnityEngine
             Pending.Clear();
             current = new FrameInput();
             mousePosition = Vector3.zero;
+            mouseDeltaX = 0f;
         }
 
         private static Touch Finger(float x, float y, TouchPhase phase, Vector2 delta)

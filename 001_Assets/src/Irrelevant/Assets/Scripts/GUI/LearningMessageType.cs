@@ -16,6 +16,12 @@ namespace Irrelevant.Assets.Scripts.GUI
         AutoAimEnemy,
         Health,
         Calibrate,
-        Empty
+        Empty,
+        TutorialStrafe,
+        EvasionBullet,
+        EvasionTryAgain,
+        EvasionRocket,
+        EvasionAutoRocket,
+        EvasionAutoRocket2
     }
 }
