@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using Irrelevant.Assets.Scripts.World.Projectile;
 using UnityEngine;
 
 /// <summary>
@@ -26,6 +28,21 @@ public partial class Helicopter : MonoBehaviour
     public static HelicopterGameState MineHelicopterGameState = new HelicopterGameState();
 
     public HelicopterModel Model { get; set; }
+
+    /// <summary>
+    /// The controls locked for it (by a lesson).
+    /// </summary>
+    public HelicopterControlAxis ControlAxis { get; } = new HelicopterControlAxis();
+
+    public Transform Transform
+    {
+        get { return transform; }
+    }
+
+    /// <summary>
+    /// Each hit it takes, with the kind of shot (a lesson watches the player's helicopter).
+    /// </summary>
+    public event EventHandler<HitEventArgs> HelicopterHit;
 
     public HelicopterInfo HelicopterInfo { get; set; }
 
@@ -84,6 +101,11 @@ public partial class Helicopter : MonoBehaviour
             HelicopterInfo.SetDamage(damage);
         }
         OnHit(playerId, damage);
+        EventHandler<HitEventArgs> handler = HelicopterHit;
+        if (handler != null)
+        {
+            handler(this, new HitEventArgs((ProjectileType)projectileType));
+        }
     }
 
     /// <summary>
