@@ -25,9 +25,11 @@ namespace Tests
             Profile.UserId = 7;
         }
 
+        /// <summary>The game is left offline, as it starts.</summary>
         public override void Dispose()
         {
             services.Dispose();
+            PingUntil(() => !NetworkManager.IsInternetAvailable);
             Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
             base.Dispose();
         }

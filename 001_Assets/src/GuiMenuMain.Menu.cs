@@ -1,11 +1,12 @@
 using Assets.Scripts.Localization;
 using Irrelevant.Assets.Scripts.GuiMenu;
 using Irrelevant.Assets.Scripts.Utils;
+using UnityEngine;
 
 /// <summary>
 /// The main menu's screen: an icon for each menu screen of the game (the profile and the
 /// purchase screen), which opens it. While it is shown the game pings its backend every
-/// PingSeconds (NetworkManager.CheckInternetAvailability: internet, news, prices, bans).
+/// PingSeconds of game time (NetworkManager.CheckInternetAvailability: internet, news, prices, bans).
 /// </summary>
 public static partial class GuiMenuMain
 {
@@ -17,6 +18,8 @@ public static partial class GuiMenuMain
 
     private const int PingSeconds = 30;
 
+    private static float nextPingTime;
+
     public static void Awake()
     {
         IsEnterKeyPressed = false;
@@ -24,7 +27,11 @@ public static partial class GuiMenuMain
 
     public static void Update()
     {
-        NetworkManager.CheckInternetAvailability(PingSeconds);
+        if (Time.time >= nextPingTime)
+        {
+            nextPingTime = Time.time + PingSeconds;
+            NetworkManager.CheckInternetAvailability(0);
+        }
     }
 
     public static void OnGui()

@@ -2,8 +2,8 @@ using Irrelevant.Assets.Resources.Objects.Helicopters.Scripts;
 using UnityEngine;
 
 /// <summary>
-/// The model a Helicopter flies (Helicopter.Model): its type, its body in the scene and whether it
-/// is shown.
+/// The model a Helicopter flies (Helicopter.Model): its type, its body in the scene, whether it
+/// is shown and the point it aims at.
 /// </summary>
 public class HelicopterModel
 {
@@ -23,4 +23,14 @@ public class HelicopterModel
     public Transform Body { get; set; }
 
     public Renderer BodyRenderer { get; set; }
+
+    /// <summary>
+    /// Where it aims, once set.
+    /// </summary>
+    public Vector3? CrossHairPoint { get; private set; }
+
+    public void SetCrossHairPoint(Vector3 point)
+    {
+        CrossHairPoint = point;
+    }
 }

@@ -5,7 +5,7 @@ using System;
 /// the MissionManager: Init starts it, OnUpdate runs it each frame, and it reports its end through
 /// MissionStateEnded (done) or MissionStateFailed.
 /// </summary>
-public abstract class MissionStateBase
+public abstract partial class MissionStateBase
 {
     protected MissionManager Manager { get; private set; }
 
