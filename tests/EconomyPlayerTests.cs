@@ -16,33 +16,7 @@ namespace Tests
     {
         public EconomyPlayerTests()
         {
-            StartProgram();
             AlertHelper.Notifications.Clear();
-        }
-
-        private static void Restart()
-        {
-            Engine.Reset();
-            StartProgram();
-        }
-
-        private static void StartProgram()
-        {
-            PlayerPrefsHelper.ClearCache();
-            StartOver(typeof(Profile));
-        }
-
-        /// <summary>The static state of a class as a new process has it.</summary>
-        private static void StartOver(Type type)
-        {
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-            {
-                if (!field.IsLiteral && !field.IsInitOnly)
-                {
-                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-                }
-            }
-            type.TypeInitializer.Invoke(null, null);
         }
 
         [Fact]

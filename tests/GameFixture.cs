@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +8,8 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Base of the tests: a fresh engine and an empty data folder for each test.</summary>
+    /// <summary>Base of the tests: each starts as the program does (a fresh engine and profile, an empty data
+    /// folder), with no alert open.</summary>
     public abstract class GameTest : IDisposable
     {
         protected GameTest()
@@ -15,10 +17,35 @@ namespace Tests
             DataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataPath);
             Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
-            Engine.Reset();
+            Restart();
+            while (AlertHelper.IsActive)
+            {
+                AlertHelper.RemoveAlert();
+            }
         }
 
         protected string DataPath { get; }
+
+        /// <summary>A new start of the program: statics start over, PlayerPrefs is read from its file.</summary>
+        protected static void Restart()
+        {
+            Engine.Reset();
+            PlayerPrefsHelper.ClearCache();
+            StartOver(typeof(Profile));
+        }
+
+        /// <summary>The static state of a class as a new process has it.</summary>
+        protected static void StartOver(Type type)
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!field.IsLiteral && !field.IsInitOnly)
+                {
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                }
+            }
+            type.TypeInitializer.Invoke(null, null);
+        }
 
         public virtual void Dispose()
         {
