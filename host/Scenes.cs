@@ -17,21 +17,31 @@ namespace Host
             Engine.RegisterScene(Menu, BuildMenu);
         }
 
-        /// <summary>The game's first objects; until the game's starter compiles, those that do.</summary>
+        /// <summary>
+        /// The game's first objects: its starter (PlayerFactory, whose Start loads the menu) and the
+        /// managers it keeps through the scenes (web, Photon, the store).
+        /// </summary>
         private static void BuildBoot()
         {
             new GameObject("Level").AddComponent<LevelController>();
             new GameObject("Keeper").AddComponent<TestDontDestroyOnLoad>();
+            new GameObject("PlayerFactory").AddComponent<PlayerFactory>();
+            new GameObject("NetworkManager").AddComponent<NetworkManager>();
+            new GameObject("PhotonNetworkManager").AddComponent<Assets.Scripts.Utils.Network.PhotonNetworkManager>();
+            var rpc = new GameObject("PhotonRpcFunctions");
+            rpc.AddComponent<PhotonView>();
+            rpc.AddComponent<Assets.Scripts.Utils.Network.PhotonRpcFunctions>();
+            new GameObject("StoreKitManager").AddComponent<StoreKitManager>();
+        }
 
+        /// <summary>The menu: its driver, the object that the menu camera turns with, the camera with the
+        /// AudioListener, and the AudioSources.</summary>
+        private static void BuildMenu()
+        {
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
             mainCamera.AddComponent<Camera>();
             mainCamera.AddComponent<AudioListener>();
             new GameObject("AudioSources").AddComponent<AudioSources>();
-        }
-
-        /// <summary>The menu: its driver, and the object that the menu camera turns with.</summary>
-        private static void BuildMenu()
-        {
             var menuCamera = new GameObject("MenuCamera");
             var menu = new GameObject("GuiMenuManager").AddComponent<GuiMenuManager>();
             menu.CameraObject = menuCamera;

@@ -12,7 +12,7 @@ namespace Tests
         public void SoundPlayedOnceAndLoopedSoundStoppedShowInTheLogInOrder()
         {
             Host.Scenes.Register();
-            Engine.LoadScene(Host.Scenes.Boot);
+            Engine.LoadScene(Host.Scenes.Menu);
             Engine.TakeLog();
 
             AudioManager.Play(AudioEvent.MenuClick);
@@ -35,7 +35,7 @@ namespace Tests
         public void EveryClipPathTheSoundsUseGivesItsClipThroughResources()
         {
             Host.Scenes.Register();
-            Engine.LoadScene(Host.Scenes.Boot);
+            Engine.LoadScene(Host.Scenes.Menu);
 
             Type paths = typeof(AudioSources).Assembly.GetType("Assets.Scripts.AudioManager.AudioSrc");
             FieldInfo[] fields = paths.GetFields(BindingFlags.Public | BindingFlags.Static);

@@ -7,17 +7,19 @@ namespace Tests
     public class HostTests : GameTest
     {
         [Fact]
-        public void HostRunsFramesPrintsTheScreenAndStopsOnQuit()
+        public void HostStartsTheGameWhichLoadsTheMenuPrintsTheScreenAndStopsOnQuit()
         {
             var output = new StringWriter();
             Host.Program.Run(new StringReader("frames 3\nscreen\nlog\nquit\nframes 5\n"), output);
 
             string text = output.ToString();
-            Assert.Contains("-- end of screen (0 items, scene Boot, frame 3)", text);
+            Assert.Contains("-- end of screen (", text);
+            Assert.Contains(", scene Menu, frame 3)", text);
+            Assert.Contains(Assets.Scripts.Localization.LocalizationManager.ToLocalizedString(Assets.Scripts.Localization.LocalizationKey.Profile).ToUpper(), text);
             Assert.Contains("-- end of log", text);
             Assert.True(Engine.QuitRequested);
             Assert.Equal(3, Time.frameCount);
-            Assert.NotNull(GameObject.Find("Level"));
+            Assert.NotNull(GameObject.Find("PlayerFactory"));
         }
 
         [Fact]

@@ -21,8 +21,7 @@ namespace Tests
         public ServicesTests()
         {
             Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
-            // Does NetworkManager.Update's part (NetworkManager.cs:637) until NetworkManager comes in.
-            new GameObject("Web", typeof(WebPump));
+            new GameObject("Network").AddComponent<NetworkManager>();
         }
 
         public override void Dispose()
@@ -195,14 +194,6 @@ namespace Tests
             }
 
             Assert.True(done(), "no reply");
-        }
-
-        private sealed class WebPump : MonoBehaviour
-        {
-            private void Update()
-            {
-                WebRequestManager.Update();
-            }
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the engine's Resources: Load reads a TextAsset from a file under the game's Resources
 // folder (001_Assets/Resources, copied beside the program); any other asset that has no file is a
 // blank placeholder named after its path (a texture, clip, shader or font; an untyped load gives a prefab).
+// A placeholder texture is 64x64, so what the menus draw with it can be seen and clicked.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,6 +56,8 @@ namespace UnityEngine
             return placeholder;
         }
 
+        private const int PlaceholderSize = 64;
+
         private static Object Blank(string path, Type type)
         {
             if (type == typeof(GameObject))
@@ -64,7 +67,7 @@ namespace UnityEngine
 
             if (typeof(Texture).IsAssignableFrom(type))
             {
-                return new Texture2D(1, 1) { name = path };
+                return new Texture2D(PlaceholderSize, PlaceholderSize) { name = path };
             }
 
             if (typeof(ScriptableObject).IsAssignableFrom(type) || type.GetConstructor(Type.EmptyTypes) != null)
