@@ -4,6 +4,7 @@ using System.Threading;
 using Assets.Scripts.Localization;
 using Assets.Scripts.Utils.Price;
 using Assets.Scripts.World.Players.PilotData;
+using Assets.Scripts.World.Players.PilotData.UpgradeBonus;
 using Services;
 using UnityEngine;
 using Xunit;
@@ -65,12 +66,14 @@ namespace Tests
         }
 
         [Fact]
-        public void PurchaseIsLoggedAndAChatComplaintIsSentAndAnswered()
+        public void ABoostBoughtIsLoggedAndAChatComplaintIsSentAndAnswered()
         {
-            NetworkManager.SaveInGamePurchaseInfo("Xp", 5, true, false);
+            int price = UpgradeBonusHelper.GetPriceInGoldForUpgradeBonusForOneDay(UpgradeBonus.Xp);
+            Profile.Pilot.Gold = price;
+            UpgradeBonusHelper.BuyUpgradeBonusForOneDay(UpgradeBonus.Xp, true);
             Pump(() => services.Backend.Purchases.Count == 1);
             string[] purchase = services.Backend.Purchases[0].Split('|');
-            Assert.Equal(new[] { "Ace", "Xp", "5", "1" }, new[] { purchase[1], purchase[2], purchase[4], purchase[5] });
+            Assert.Equal(new[] { "Ace", "Xp_1", price.ToString(), "1" }, new[] { purchase[1], purchase[2], purchase[4], purchase[5] });
 
             int notifications = AlertHelper.Notifications.Count;
             NetworkManager.SendChatComplaint("9", "rude");

@@ -441,7 +441,8 @@ public static class UpgradeBonusHelper
     /// <summary>
     /// Does nothing when gold is short. The boost replaces any entry of its kind and runs the whole
     /// period from now; with autoBuy the same period is bought again when it runs out, else
-    /// auto-buy of the kind is turned off.
+    /// auto-buy of the kind is turned off. The purchase is logged on the backend (kept in a file
+    /// until the backend has it).
     /// </summary>
     private static void BuyUpgradeBonusForPeriod(UpgradeBonus upgradeBonus, int periodInDays, bool autoBuy)
     {
@@ -453,6 +454,7 @@ public static class UpgradeBonusHelper
             Profile.Pilot.Gold -= boost.PriceInGold;
             PlayerPrefsHelper.SetInt(GetKeyForAutoBuyPeriod(upgradeBonus), autoBuy ? periodInDays : 0);
             Profile.SynchronizeWithPlayerPrefs();
+            NetworkManager.SaveInGamePurchaseInfo(string.Format("{0}_{1}", upgradeBonus, periodInDays), boost.PriceInGold, autoBuy, true);
         }
     }
 
