@@ -1,25 +1,16 @@
 using System;
-using System.Security.Cryptography;
-using System.Text;
 using Assets.Scripts.Localization;
 using Irrelevant.Assets.Scripts.Menu;
 
 /// <summary>
 /// Storing and restoring the player's profile, and the player's account: register, log in, play
-/// as a guest, sign out. The first commit names no server that keeps a copy of a profile or the
-/// accounts, so both are kept where the game keeps the profile: on this device (PlayerPrefs,
-/// written to disk at once); a restore finds there what was stored, and an account registered
-/// here (an e-mail with a password, or a Facebook id) logs in to the profile of this device.
+/// as a guest, sign out. The first commit names no server that keeps a copy of a profile, so it is
+/// kept where the game keeps the profile: on this device (PlayerPrefs, written to disk at once); a
+/// restore finds there what was stored. Accounts belong to a sign-in service, which is not
+/// rebuilt: registering and logging in are refused.
 /// </summary>
 public static class PlayerProfileHelper
 {
-    private const string KeyAccountByEmail = "AccountByEmail_";
-    private const string KeyAccountByFacebook = "AccountByFacebook_";
-    private const string KeyAccountPassword = "AccountPassword_";
-    private const string KeyLastAccountId = "LastAccountId";
-    private const int MinPasswordLength = 6;
-    private const int MaxPasswordLength = 20;
-
     /// <summary>
     /// Set once the profile was stored in this run; the backend's ping stores it at most once a run.
     /// </summary>
@@ -96,93 +87,22 @@ public static class PlayerProfileHelper
     }
 
     /// <summary>
-    /// Registers an account for this device's profile with an e-mail and password, or a Facebook
-    /// id, or both; a player signed in to an account adds them to it (the profile is saved with
-    /// them). The player is then signed in to it. False, with the reason told, when the password
-    /// is too short or too long, or the e-mail or Facebook id belongs to another account.
+    /// Registering an account (an e-mail with a password, or a Facebook id). The accounts' service
+    /// is a sign-in service, which is not rebuilt: its stand-in here refuses, and the player is told.
     /// </summary>
     public static bool RegisterProfile(string email, string password, string facebookUserId)
     {
-        bool withEmail = !string.IsNullOrEmpty(email) && !string.IsNullOrEmpty(password);
-        bool withFacebook = !string.IsNullOrEmpty(facebookUserId);
-        int userId = Profile.UserId > 0 && !IsGameFreezing ? Profile.UserId : 0;
-
-        if (!withEmail && !withFacebook)
-        {
-            AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.RegisterFailed));
-            return false;
-        }
-
-        if (withEmail && (password.Length < MinPasswordLength || password.Length > MaxPasswordLength))
-        {
-            AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.PasswordIsSmall));
-            return false;
-        }
-
-        int emailOwner = withEmail ? PlayerPrefsHelper.GetInt(KeyAccountByEmail + email.ToLowerInvariant(), 0) : 0;
-        if (emailOwner != 0 && emailOwner != userId)
-        {
-            AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.EmailAlreadyExists));
-            return false;
-        }
-
-        int facebookOwner = withFacebook ? PlayerPrefsHelper.GetInt(KeyAccountByFacebook + facebookUserId, 0) : 0;
-        if (facebookOwner != 0 && facebookOwner != userId)
-        {
-            AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.FacebookUserAlreadyRegistered));
-            return false;
-        }
-
-        if (userId == 0)
-        {
-            userId = PlayerPrefsHelper.GetInt(KeyLastAccountId, 0) + 1;
-            PlayerPrefsHelper.SetInt(KeyLastAccountId, userId);
-        }
-
-        if (withEmail)
-        {
-            PlayerPrefsHelper.SetInt(KeyAccountByEmail + email.ToLowerInvariant(), userId);
-            PlayerPrefsHelper.SetString(KeyAccountPassword + userId, GetPasswordHash(password));
-        }
-
-        if (withFacebook)
-        {
-            PlayerPrefsHelper.SetInt(KeyAccountByFacebook + facebookUserId, userId);
-        }
-
-        SignIn(userId);
-        StoreProfile(true);
-        return true;
+        AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.RegisterFailed));
+        return false;
     }
 
     /// <summary>
-    /// Logs in to an account by its e-mail and password, or else by its Facebook id. False, with
-    /// the player told, when no account matches.
+    /// Logging in to an account: refused by the sign-in stand-in, as no account can be registered.
     /// </summary>
     public static bool LoadAuthProfile(AuthProfileModel authProfileModel)
     {
-        int userId = 0;
-        if (!string.IsNullOrEmpty(authProfileModel.Email) && !string.IsNullOrEmpty(authProfileModel.Password))
-        {
-            int emailOwner = PlayerPrefsHelper.GetInt(KeyAccountByEmail + authProfileModel.Email.ToLowerInvariant(), 0);
-            if (emailOwner != 0 && PlayerPrefsHelper.GetString(KeyAccountPassword + emailOwner) == GetPasswordHash(authProfileModel.Password))
-            {
-                userId = emailOwner;
-            }
-        }
-        else if (!string.IsNullOrEmpty(authProfileModel.FaceBookId))
-        {
-            userId = PlayerPrefsHelper.GetInt(KeyAccountByFacebook + authProfileModel.FaceBookId, 0);
-        }
-
-        if (userId == 0)
-        {
-            AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.UserNotFound));
-            return false;
-        }
-
-        SignIn(userId);
-        return true;
+        AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.UserNotFound));
+        return false;
     }
 
     /// <summary>
@@ -248,21 +168,6 @@ public static class PlayerProfileHelper
 
             Profile.Pilot.HelicopterModelType = flown;
             Profile.SynchronizeWithPlayerPrefs(true);
-        }
-    }
-
-    private static void SignIn(int userId)
-    {
-        Profile.UserId = userId;
-        ProfileDataLocal.ProfileData.IsGuest = false;
-        ProfileDataLocal.ProfileData.IsAuthorizedUser = true;
-    }
-
-    private static string GetPasswordHash(string password)
-    {
-        using (SHA256 sha256 = SHA256.Create())
-        {
-            return Convert.ToBase64String(sha256.ComputeHash(Encoding.UTF8.GetBytes(password)));
         }
     }
 }
