@@ -67,6 +67,12 @@ public class CommonGameObject : MonoBehaviour
     public GameDialog MenuToLoadOnAwake { get; set; }
 
     /// <summary>
+    /// Whether the menu opens on the tournament screen when it loads (the player chose to play his
+    /// tournament game from a match).
+    /// </summary>
+    public bool NeedToShowTournamentMenuOnAwake { get; set; }
+
+    /// <summary>
     /// Whether the loading screen is up: from the moment a level or a network game is asked for
     /// until the game starts.
     /// </summary>

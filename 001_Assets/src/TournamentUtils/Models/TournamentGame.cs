@@ -1,16 +1,28 @@
+using System;
 using System.Collections.Generic;
 
 namespace TournamentUtils.Models
 {
 	/// <summary>
-	/// One game of a tournament, as the tournament service sends it. Only the members the
-	/// areas in the build read are here yet.
+	/// One game of a tournament, as the tournament service sends it.
 	/// </summary>
 	public class TournamentGame
 	{
 		public int Id { get; set; }
 
 		public int TournamentId { get; set; }
+
+		/// <summary>
+		/// The round: 0 is the final, 1 the semifinal, ... 5 the qualifying round.
+		/// </summary>
+		public int RoundLevel { get; set; }
+
+		public TournamentGameStatus Status { get; set; }
+
+		/// <summary>
+		/// When the game starts, in UTC.
+		/// </summary>
+		public DateTime StartTime { get; set; }
 
 		/// <summary>
 		/// The game's length in seconds (the round's timer).

@@ -25,7 +25,7 @@ namespace Plugins.Tournament
             StartRequest(string.Format("{0}&userUniqueId={1}&userName={2}", GetPathWithSecureToken("Tournament/GetAllFinishedTournaments", userUniqueId, userName), userUniqueId, Uri.EscapeDataString(userName)), endWebRequestHandler);
         }
 
-        public static void GetAvailableTournaments(string userUniqueId, string userName, int regionId, EndWwwRequestHandler endWebRequestHandler)
+        public static void GetAvailableTournaments(int userUniqueId, string userName, int regionId, EndWwwRequestHandler endWebRequestHandler)
         {
             StartRequest(string.Format("{0}&userUniqueId={1}&userName={2}&regionId={3}", GetPathWithSecureToken("Tournament/GetAvailableTournaments", userUniqueId, userName, regionId), userUniqueId, Uri.EscapeDataString(userName), regionId), endWebRequestHandler);
         }
@@ -45,7 +45,7 @@ namespace Plugins.Tournament
             StartRequest(string.Format("{0}&tournamentId={1}", GetPathWithSecureToken("Tournament/GetTournamentDetails", tournamentId), tournamentId), endWebRequestHandler);
         }
 
-        public static void GetUserTournaments(string userUniqueId, string userName, EndWwwRequestHandler endWebRequestHandler)
+        public static void GetUserTournaments(int userUniqueId, string userName, EndWwwRequestHandler endWebRequestHandler)
         {
             StartRequest(string.Format("{0}&userUniqueId={1}&userName={2}", GetPathWithSecureToken("Tournament/GetUserTournaments", userUniqueId, userName), userUniqueId, Uri.EscapeDataString(userName)), endWebRequestHandler);
         }
@@ -61,7 +61,7 @@ namespace Plugins.Tournament
             StartRequest(string.Format("{0}&gameId={1}&ipAddress={2}&port={3}&tournamentId={4}", GetPathWithSecureToken("Tournament/MarkGameServerAsStarted", tournamentId, gameId, ipAddress, port), gameId, Uri.EscapeDataString(ipAddress), port, tournamentId), endWebRequestHandler);
         }
 
-        public static void RegisterOnTournament(string userUniqueId, string userName, int tournamentId, string pushToken, bool isHdVersion, EndWwwRequestHandler endWebRequestHandler)
+        public static void RegisterOnTournament(int userUniqueId, string userName, int tournamentId, string pushToken, bool isHdVersion, EndWwwRequestHandler endWebRequestHandler)
         {
             StartRequest(string.Format("{0}&userUniqueId={1}&userName={2}&tournamentId={3}&pushToken={4}&isHdVersion={5}&gameVersion={6}", GetPathWithSecureToken("Tournament/RegisterOnTournament", userUniqueId, userName, tournamentId, pushToken), userUniqueId, Uri.EscapeDataString(userName), tournamentId, pushToken, isHdVersion, GameVersion), endWebRequestHandler);
         }
@@ -71,7 +71,7 @@ namespace Plugins.Tournament
             StartRequest(string.Format("{0}&gameResults={1}&tournamentId={2}", GetPathWithSecureToken("Tournament/StoreGameResults", gameResults, tournamentId), Uri.EscapeDataString(gameResults), tournamentId), endWebRequestHandler);
         }
 
-        public static void UnregisterFromTournament(string userUniqueId, string userName, int tournamentId, EndWwwRequestHandler endWebRequestHandler)
+        public static void UnregisterFromTournament(int userUniqueId, string userName, int tournamentId, EndWwwRequestHandler endWebRequestHandler)
         {
             StartRequest(string.Format("{0}&userUniqueId={1}&userName={2}&tournamentId={3}", GetPathWithSecureToken("Tournament/UnregisterFromTournament", userUniqueId, userName, tournamentId), userUniqueId, Uri.EscapeDataString(userName), tournamentId), endWebRequestHandler);
         }

@@ -1,0 +1,4 @@
+// The server client's namespace, which GuiTournamentWin imports and does not use.
+namespace Plugins.ServerClient
+{
+}
