@@ -2,7 +2,7 @@
 // free port chosen at start, answering the paths the game's code calls from in-memory state:
 // UserService.svc (users, friends, messages and commands, search), the leaderboard
 // (GetTopScores.ashx, SnapshotService.svc) and the backend (LastVersion.ashx,
-// SaveInGamePurchaseInfo.ashx, ComplaintChat.ashx). Point GAME_SERVICES_URL at BaseUrl.
+// SaveInGamePurchaseInfo.ashx, ComplaintChat.ashx) and TournamentService.svc. Point GAME_SERVICES_URL at BaseUrl.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -32,6 +32,8 @@ namespace Services
         public Leaderboard Leaderboard { get; } = new Leaderboard();
 
         public Backend Backend { get; } = new Backend();
+
+        public Tournaments Tournaments { get; } = new Tournaments();
 
         public static GameServices Start()
         {
@@ -87,7 +89,8 @@ namespace Services
             NameValueCollection query = HttpUtility.ParseQueryString(context.Request.Url.Query);
             string reply = Users.Answer(path, query)
                 ?? Leaderboard.Answer(path, query)
-                ?? Backend.Answer(path, query, body);
+                ?? Backend.Answer(path, query, body)
+                ?? Tournaments.Answer(path, query);
 
             context.Response.StatusCode = reply == null ? 404 : 200;
             byte[] bytes = Encoding.UTF8.GetBytes(reply ?? "Not found: " + path);
