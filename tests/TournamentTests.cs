@@ -120,7 +120,64 @@ namespace Tests
             Assert.DoesNotContain(Engine.Screen, e => e.Text == "150");
         }
 
+        [Fact]
+        public void GameInfoOpensThePlayersNextGameAndTheTreeOpensAGamesResults()
+        {
+            int id = services.Tournaments.AddTournament("Spring Cup", "Four rounds", DateTime.UtcNow.AddMinutes(-30), Price(50));
+            foreach (string name in new[] { "Ace", "Bee", "Cat", "Dan", "Fox", "Gus" })
+            {
+                services.Tournaments.AddPlayer(id, name == "Ace" ? 7 : name[0], name);
+            }
+            services.Tournaments.SetStatus(id, Tournaments.Active);
+            int quarter = services.Tournaments.AddGame(id, 2, Tournaments.GameFinished, DateTime.UtcNow.AddMinutes(-20), 300, "Dan", "Cat", "Bee", "Ace");
+            services.Tournaments.SetResult(quarter, "Ace", 1, 5, 1, 1.5);
+            services.Tournaments.SetResult(quarter, "Bee", 2, 4, 2, 0.5);
+            services.Tournaments.SetResult(quarter, "Cat", 3, 2, 3, -0.5);
+            services.Tournaments.SetResult(quarter, "Dan", 4, 0, 5, -1.5);
+            services.Tournaments.AddGame(id, 1, Tournaments.GameAnnounced, DateTime.UtcNow.AddMinutes(10), 300, "Ace", "Bee", "Fox", "Gus");
+            BuildIconPrefabs();
+            Screens screens = BuildScreens();
+
+            Pump(() => screens.StatusAction.text == LocalizationManager.ToLocalizedString(LocalizationKey.StatusActionGameInfo));
+            Assert.Equal(LocalizationManager.ToLocalizedString(LocalizationKey.StatusGameAnnounced), screens.StatusDescription.text);
+            Click(screens.StatusButton);
+            GuiTournamentView view = screens.Main.TournamentView;
+            Assert.True(view.gameObject.activeInHierarchy);
+            Assert.Equal(new[] { "Ace", "Bee", "Fox", "Gus" }, view.ResultItems.Select(r => r.LabelName.text));
+            Assert.Equal("-", view.ResultItems[0].LabelFrags.text);
+
+            screens.Main.LoadTournamentInfo(GuiTournamentUpdater.CurrentTournament, GuiTournamentViewState.Tree);
+            Engine.Frame();
+            Transform quarterTile = view.Tree.transform.FindChild("Round 2").GetChild(0);
+            Assert.Equal(new[] { "Ace", "Bee", "Cat", "Dan" }, Enumerable.Range(1, 4).Select(i => quarterTile.FindChild("Label Name " + i).GetComponent<UILabel>().text));
+            Transform semiTile = view.Tree.transform.FindChild("Round 1").GetChild(0);
+            Assert.Equal("Fox", semiTile.FindChild("Label Name 3").GetComponent<UILabel>().text);
+            Assert.Equal(1, view.Tree.transform.FindChild("Round 0").childCount);
+
+            Click(quarterTile.FindChild("Button"));
+            Assert.False(view.Tree.gameObject.activeSelf);
+            Assert.Equal(new[] { "Ace", "Bee", "Cat", "Dan" }, view.ResultItems.Select(r => r.LabelName.text));
+            Assert.Equal(new[] { "1.", "2.", "3.", "4." }, view.ResultItems.Select(r => r.LabelPlace.text));
+            Assert.Equal("5", view.ResultItems[0].LabelFrags.text);
+        }
+
         private const int GameStartedStatus = Tournaments.GameStarted;
+
+        /// <summary>The bracket tiles' prefabs, as the game's assets hold them.</summary>
+        private static void BuildIconPrefabs()
+        {
+            foreach (string path in new[] { "GUI/Prefabs/Tournament Game Icon Small", "GUI/Prefabs/Tournament Game Icon", "GUI/Prefabs/Tournament Game Icon Final" })
+            {
+                var prefab = (GameObject)Resources.Load(path);
+                prefab.AddComponent<GuiTournamentGameIconSmall>();
+                Add<ButtonBehavior>(prefab.transform, "Button").gameObject.AddComponent<UIDragObject>();
+                Add<UISlicedSprite>(prefab.transform, "Sprite Border").gameObject.AddComponent<TweenColor>();
+                foreach (string name in new[] { "Label Name", "Label Name 1", "Label Name 2", "Label Name 3", "Label Name 4" })
+                {
+                    Add<UILabel>(prefab.transform, name);
+                }
+            }
+        }
 
         private static Dictionary<string, object> Price(decimal price)
         {
@@ -140,6 +197,7 @@ namespace Tests
             public UILabel StatusAction;
             public Transform StatusButton;
             public MessageGui Message;
+            public GuiTournamentMain Main;
             public GuiTournamentWin Win;
         }
 
@@ -178,6 +236,7 @@ namespace Tests
             }
             main.TournamentView.ResultItems = Enumerable.Range(1, 4).Select(i => ResultRow(main.TournamentView.transform, "Result " + i)).ToArray();
             main.Lobby = Child(main.transform, "Lobby").gameObject;
+            screens.Main = main;
 
             GuiTournamentStatus status = Add<GuiTournamentStatus>(root.transform, "Tournament Status");
             Transform statusButton = Button(status.transform, "Button Status Action");
