@@ -53,7 +53,7 @@ namespace Tests
         }
 
         [Fact]
-        public void RegisteringTakesTheStakeAndTheStatusShowsRegistered()
+        public void RegisteringTakesTheStakeTheStatusShowsRegisteredAndUnregisteringGivesItBack()
         {
             int id = services.Tournaments.AddTournament("Spring Cup", "Four rounds", DateTime.UtcNow.AddHours(2), Price(50));
             pilot.Gold = 20;
@@ -79,6 +79,14 @@ namespace Tests
             Assert.Equal(id, pilot.LastTournamentId);
             Assert.Equal(id, GuiTournamentUpdater.CurrentTournament.Id);
             Assert.Equal(LocalizationManager.ToLocalizedString(LocalizationKey.StatusActionUnregister), screens.StatusAction.text);
+            Engine.Frame();
+            Assert.Equal(MoneyHelper.GetFormattedMoneyString(30), screens.ProfileGold.text);
+
+            Click(screens.StatusButton);
+            Click(screens.Message.ButtonYes);
+            Pump(() => !services.Tournaments.IsRegistered(id, 7, "Ace") && GuiTournamentUpdater.CurrentTournament == null);
+            Assert.Equal(80, pilot.Gold);
+            Assert.Equal(0, pilot.LastTournamentCost);
         }
 
         [Fact]
@@ -198,6 +206,7 @@ namespace Tests
             public Transform StatusButton;
             public MessageGui Message;
             public GuiTournamentMain Main;
+            public UILabel ProfileGold;
             public GuiTournamentWin Win;
         }
 
@@ -247,6 +256,13 @@ namespace Tests
             screens.StatusButton = statusButton;
             screens.StatusAction = status.LabelStatusAction;
             screens.StatusDescription = status.LabelStatusDescription;
+
+            GuiTournamentProfile profile = Add<GuiTournamentProfile>(root.transform, "Tournament Profile");
+            foreach (string name in new[] { "Profile Name", "Silver", "Gold" })
+            {
+                Add<UILabel>(Child(profile.transform, name), "Label");
+            }
+            screens.ProfileGold = profile.transform.FindChild("Gold").FindChild("Label").GetComponent<UILabel>();
 
             GuiTournamentWin win = Add<GuiTournamentWin>(root.transform, "Tournament Win");
             win.gameObject.AddComponent<UIPanel>();
