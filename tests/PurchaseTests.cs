@@ -58,19 +58,60 @@ namespace Tests
             Assert.InRange(UpgradeBonusHelper.GetSecondsLeftForUpgradeBonusInstalled(UpgradeBonus.Xp), 86000, 86400);
         }
 
+        [Fact]
+        public void WithoutStorePaymentsTheScreenExchangesSilverForGoldInWholeStepsOf10000()
+        {
+            StoreKitBinding.PaymentsDisabled = true;
+            pilot.Money = 100000;
+            pilot.Gold = 0;
+            GuiMenuCommon.Click.OnNextDialogClick(GameDialog.Purchase, 0.5f);
+            Engine.Frames(20);
+
+            // The slider runs from 10 000 to the pilot's 100 000: 30% along it asks 37 000, which the
+            // screen takes down to whole steps of 10 000.
+            GuiEntry slider = Engine.Screen.Single(e => e.Kind == "Slider");
+            Engine.Click(slider.Rect.x + slider.Rect.width * 0.3f, slider.Rect.y + slider.Rect.height / 2);
+            Engine.Frames(20);
+
+            // The alert's Ok comes up over this button in the frame of the click, and a click of the engine
+            // stand-in reaches every button under it: Confirm is clicked near its corner, clear of the Ok.
+            ClickButtonOf(LocalizationManager.ToLocalizedString(LocalizationKey.Confirm), 0.1f);
+            Assert.True(AlertHelper.IsActive);
+            Assert.Contains("30 000", AlertHelper.CurrentAlert.Text);
+            Assert.Equal(100000, pilot.Money);
+            ClickOk();
+
+            Assert.Equal(70000, pilot.Money);
+            Assert.Equal(3, pilot.Gold);
+        }
+
+        public override void Dispose()
+        {
+            StoreKitBinding.PaymentsDisabled = false;
+            StoreKitManager.CleareCanMakePayments();
+            base.Dispose();
+        }
+
         private static void ClickTexture(string text)
         {
             GuiEntry entry = Engine.Screen.First(e => e.Kind == "Texture" && e.Text == text);
             Click(entry.Rect);
         }
 
-        /// <summary>The alert's Ok: the button drawn just before its label.</summary>
+        /// <summary>The alert's Ok.</summary>
         private static void ClickOk()
         {
-            string ok = LocalizationManager.ToLocalizedString(LocalizationKey.Ok);
-            int label = Engine.Screen.FindLastIndex(e => e.Kind == "Label" && e.Text == ok);
-            GuiEntry button = Engine.Screen.Take(label).Last(e => e.Kind == "Button");
-            Click(button.Rect);
+            ClickButtonOf(LocalizationManager.ToLocalizedString(LocalizationKey.Ok), 0.5f);
+        }
+
+        /// <summary>The button drawn just before the last label with the text, at a share of its width and
+        /// height from its top left corner.</summary>
+        private static void ClickButtonOf(string label, float at)
+        {
+            int index = Engine.Screen.FindLastIndex(e => e.Kind == "Label" && e.Text == label);
+            Rect rect = Engine.Screen.Take(index).Last(e => e.Kind == "Button").Rect;
+            Engine.Click(rect.x + rect.width * at, rect.y + rect.height * at);
+            Engine.Frames(20);
         }
 
         /// <summary>A click, then frames enough for the screen's slider to settle after it.</summary>
