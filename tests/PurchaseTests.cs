@@ -36,6 +36,11 @@ namespace Tests
             Assert.Equal(GameDialog.Purchase, DialogsHelper.CurrentDialog);
             Assert.Equal(GuiMenuPurchase.Tab.DownloadApps, GuiMenuPurchase.CurrentTab);
 
+            // The first page holds Xp for a day, a week and a month, then Repair for a day and a week.
+            string xp = UpgradeBonusHelper.GetDescriptionForUpgradeBonus(UpgradeBonus.Xp);
+            string repair = UpgradeBonusHelper.GetDescriptionForUpgradeBonus(UpgradeBonus.Repair);
+            Assert.Equal(new[] { xp, xp, xp, repair, repair }, Engine.Screen.Where(e => e.Text == xp || e.Text == repair).Select(e => e.Text).Take(5));
+
             // Short of gold: told so, nothing is bought.
             ClickTexture(BuyButton);
             Assert.True(AlertHelper.IsActive);

@@ -377,7 +377,7 @@ public static class GuiMenuInGameSingleplayerComplete
             Profile.Pilot.Money += price;
         }
 
-        if (upgradeBonus == UpgradeBonus.Experience)
+        if (upgradeBonus == UpgradeBonus.Xp)
         {
             Profile.Pilot.Experience += price;
         }

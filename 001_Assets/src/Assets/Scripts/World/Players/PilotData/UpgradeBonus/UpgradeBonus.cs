@@ -13,7 +13,6 @@ namespace Assets.Scripts.World.Players.PilotData.UpgradeBonus
         Shield,
         Gesture,
         Silver,
-        Radar,
-        Experience = Xp
+        Radar        
     }
 }
