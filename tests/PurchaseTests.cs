@@ -17,6 +17,7 @@ namespace Tests
 
         public PurchaseTests()
         {
+            BackToMainMenu();
             Profile.Pilots.Insert(0, pilot);
             Profile.Pilot = pilot;
             Host.Scenes.Register();
@@ -30,10 +31,10 @@ namespace Tests
             int price = UpgradeBonusHelper.GetPriceInGoldForUpgradeBonusForOneDay(UpgradeBonus.Xp);
             pilot.Gold = price - 1;
 
-            // Offline the screen opens on the Boosts tab; its first buy button is Xp for one day.
             GuiMenuCommon.Click.OnNextDialogClick(GameDialog.Purchase, 0.5f);
             Engine.Frames(20);
             Assert.Equal(GameDialog.Purchase, DialogsHelper.CurrentDialog);
+            ClickButtonOf(LocalizationManager.ToLocalizedString(LocalizationKey.Boosts), 0.5f);
             Assert.Equal(GuiMenuPurchase.Tab.DownloadApps, GuiMenuPurchase.CurrentTab);
 
             // The first page holds Xp for a day, a week and a month, then Repair for a day and a week.
@@ -94,7 +95,17 @@ namespace Tests
         {
             StoreKitBinding.PaymentsDisabled = false;
             StoreKitManager.CleareCanMakePayments();
+            BackToMainMenu();
             base.Dispose();
+        }
+
+        /// <summary>The screens' way back is kept across tests: each test starts and ends on the main menu.</summary>
+        private static void BackToMainMenu()
+        {
+            while (DialogsHelper.CurrentDialog != GameDialog.MainMenu)
+            {
+                DialogsHelper.PopLastDialog();
+            }
         }
 
         private static void ClickTexture(string text)
