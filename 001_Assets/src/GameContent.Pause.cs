@@ -1,7 +1,10 @@
+using UnityEngine;
+
 /// <summary>
 /// The game's pause and its in-game dialogs: OnPauseClick pauses the running game and shows the
 /// paused dialog, HidePausedDialog closes it and the game goes on; ShowMissionCompleteDialog shows
-/// the mission's result. GuiMenuInGamePause draws and runs the dialog shown.
+/// the mission's result. GuiMenuInGamePause draws and runs the dialog shown. In a single-player
+/// game Esc pauses it (the help's keyboard controls: "Esc – enter menu").
 /// </summary>
 public partial class GameContent
 {
@@ -28,6 +31,10 @@ public partial class GameContent
 
 	private void LateUpdate()
 	{
+		if (!isPausedDialogShown && PlayerFactory.IsTrainingLoaded && Input.GetKeyDown(KeyCode.Escape))
+		{
+			OnPauseClick();
+		}
 		if (isPausedDialogShown)
 		{
 			GuiMenuInGamePause.Update();
