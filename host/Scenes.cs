@@ -15,6 +15,14 @@ namespace Host
         {
             Engine.RegisterScene(Boot, BuildBoot);
             Engine.RegisterScene(Menu, BuildMenu);
+            Engine.RegisterScene(Level.Loading.ToString(), BuildLoading);
+            foreach (Level map in System.Enum.GetValues(typeof(Level)))
+            {
+                if (map > Level.Menu && map != Level.NotImplemented)
+                {
+                    Engine.RegisterScene(map.ToString(), BuildMap);
+                }
+            }
         }
 
         /// <summary>
@@ -45,6 +53,24 @@ namespace Host
             var menuCamera = new GameObject("MenuCamera");
             var menu = new GameObject("GuiMenuManager").AddComponent<GuiMenuManager>();
             menu.CameraObject = menuCamera;
+        }
+
+        /// <summary>The loading screen between two levels: the camera only (the game draws the rest).</summary>
+        private static void BuildLoading()
+        {
+            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        }
+
+        /// <summary>A map: the camera with the AudioListener, the AudioSources, the HUD (GuiManager) and the
+        /// game's driver (GameContent), which starts the game PlayerFactory asked for.</summary>
+        private static void BuildMap()
+        {
+            var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
+            mainCamera.AddComponent<Camera>();
+            mainCamera.AddComponent<AudioListener>();
+            new GameObject("AudioSources").AddComponent<AudioSources>();
+            new GameObject("Gui").AddComponent<GuiManager>();
+            new GameObject("Game").AddComponent<GameContent>();
         }
     }
 }

@@ -22,14 +22,7 @@ namespace Tests
             Engine.Frames(3);
             Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);
 
-            // The map's scene holds the game's driver, the HUD and the camera.
             PlayerFactory.LoadTraining(new MissionDescriptionTrainingFreeFly());
-            Engine.RegisterScene(GuiMenuLoadingLevel.LevelToLoad.ToString(), () =>
-            {
-                new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-                new GameObject("Gui").AddComponent<GuiManager>();
-                new GameObject("Game").AddComponent<GameContent>();
-            });
             Engine.Frames(5);
             Assert.True(GameContent.Instance.IsHelicopterInstantiated);
             Assert.False(GameContent.Instance.IsPaused);

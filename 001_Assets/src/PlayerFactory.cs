@@ -479,7 +479,7 @@ public class PlayerFactory : UnityBehaviour
     public static List<MActor> GetVisibleActors(Team team)
     {
         var list = new List<MActor>();
-        List<MActor> actors = GetActorsList();
+        List<MActor> actors = GetActorsList() ?? new List<MActor>();
         foreach (var actor in actors)
         {
             if (actor != null && actor._fraction == (int)team)
