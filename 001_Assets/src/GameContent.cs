@@ -16,6 +16,11 @@ public partial class GameContent : UnityBehaviour
 	/// </summary>
 	public Camera _gameCamera;
 
+	/// <summary>
+	/// The far top corner of the map's flying area (set in the map's scene): nothing flies above its y.
+	/// </summary>
+	public Vector3 MapLimitMax;
+
 	public static GameContent Instance { get; private set; }
 
 	public bool IsPaused { get; private set; }

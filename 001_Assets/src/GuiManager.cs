@@ -143,4 +143,23 @@ public class GuiManager : MonoBehaviour
     {
         return Mathf.Clamp(Input.GetAxis("Mouse X"), -1f, 1f);
     }
+
+    /// <summary>
+    /// The parking sensor (ParkingManager) while flying backwards: shown, and how close the
+    /// obstacle behind is, from 0 (far) to 1 (touching).
+    /// </summary>
+    public bool IsParktronicShown { get; private set; }
+
+    public float ParktronicDistance { get; private set; }
+
+    public void SetParktronicDistance(float closeness)
+    {
+        ParktronicDistance = closeness;
+        ShowParktronic(true);
+    }
+
+    public void ShowParktronic(bool show)
+    {
+        IsParktronicShown = show;
+    }
 }

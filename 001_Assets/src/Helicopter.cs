@@ -68,6 +68,11 @@ public partial class Helicopter : MonoBehaviour
 
     public bool IsLocal { get; set; }
 
+    /// <summary>
+    /// Flying backwards: the parking sensor (ParkingManager) watches behind it then.
+    /// </summary>
+    public bool IsDrivingBack { get; set; }
+
     public bool IsAi { get; set; }
 
     public bool IsMine

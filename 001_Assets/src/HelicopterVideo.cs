@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Assets.Resources.Objects.Helicopters.Scripts;
 using Assets.Resources.Objects.Helicopters.Scripts.Info;
 using Assets.Scripts.Utils.GameVideo;
-using Assets.Scripts.World.Players.PilotData.Skins;
 using UnityEngine;
 using Irrelevant.Assets.Scripts.Utils;
 

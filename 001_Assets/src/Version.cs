@@ -16,6 +16,11 @@ public static class Version
         get { return Application.platform == RuntimePlatform.Android; }
     }
 
+    public static bool IsMac
+    {
+        get { return Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.OSXEditor; }
+    }
+
     public static bool IsMobileOs
     {
         get { return IsIOs || IsAndroid; }

@@ -1,6 +1,7 @@
 // Stand-in for the engine's Resources: Load reads a TextAsset from a file under the game's Resources
 // folder (001_Assets/Resources, copied beside the program); any other asset that has no file is a
-// blank placeholder named after its path (a texture, clip, shader or font; an untyped load gives a prefab).
+// blank placeholder named after its path (a texture, clip, shader or font; an untyped load gives a prefab,
+// or a texture or shader by its folder: Visual.cs).
 // A placeholder texture is 64x64, so what the menus draw with it can be seen and clicked.
 using System;
 using System.Collections.Generic;
@@ -46,7 +47,7 @@ namespace UnityEngine
                 return null;
             }
 
-            Type type = systemTypeInstance == typeof(Object) ? typeof(GameObject) : systemTypeInstance;
+            Type type = systemTypeInstance == typeof(Object) ? UntypedAsset(path) : systemTypeInstance;
             if (!Placeholders.TryGetValue((path, type), out Object placeholder) || placeholder == null)
             {
                 placeholder = Blank(path, type);

@@ -1,3 +1,5 @@
+// HelicopterVideo names the prefab lookup from the Assets.Resources.Objects.Helicopters namespace.
+global using HelicopterUtils = Irrelevant.Assets.Resources.Objects.Helicopters.Scripts.HelicopterUtils;
 using System;
 
 namespace Irrelevant.Assets.Resources.Objects.Helicopters.Scripts
