@@ -109,7 +109,7 @@ namespace Tests
             {
                 var prefab = (GameObject)Resources.Load(effect);
                 var flash = new GameObject("flash");
-                flash.AddComponent<MeshRenderer>().enabled = false;
+                flash.AddComponent<ParticleSystem>();
                 flash.transform.parent = prefab.transform;
                 prefab.AddComponent(effect.EndsWith("bullet_start") ? typeof(EffFire) : typeof(EffRocketStart));
             }
@@ -121,24 +121,31 @@ namespace Tests
 
             var video = new GameObject("Replay").AddComponent<HelicopterVideo>();
             video.LoadHelicopterModel(7, HelicopterModelType.Md500, Skin.Default);
-            var frame1 = new HelicopterFrameData { Visible = true, Position = new Vector3(100, 50, 0), Rotation = Quaternion.identity, BodyRotation = Quaternion.identity, CrossHairPoint = new Vector3(100, 50, 500), IsFireBullet = true };
+            var frame1 = new HelicopterFrameData { Visible = true, Position = new Vector3(100, 50, 0), Rotation = Quaternion.identity, BodyRotation = Quaternion.identity, CrossHairPoint = new Vector3(100, 50, 500) };
             var frame2 = new HelicopterFrameData { Visible = true, Position = new Vector3(110, 50, 0), Rotation = Quaternion.identity, BodyRotation = Quaternion.identity, CrossHairPoint = new Vector3(110, 50, 500) };
 
             video.UpdateVideoData(frame1, frame2, 0.5f);
-            Engine.Frames(2);
+            Engine.Frames(3);
 
-            // Far from its last place, it jumps to halfway between the two frames.
+            // Far from its last place, it jumps to halfway between the two frames; it holds fire.
             Assert.Equal(new Vector3(105, 50, 0), video.transform.position);
             Assert.True(video.IsVisible);
-            Assert.Contains(video.GetComponentsInChildren<EffFire>(), f => f.GetComponentInChildren<MeshRenderer>().enabled);
+            Assert.DoesNotContain(MuzzleFlashes(video), p => p.isPlaying);
 
-            frame1.IsFireBullet = false;
+            frame1.IsFireBullet = true;
             frame1.ShowDeathEffect = true;
             video.UpdateVideoData(frame1, frame2, 0.5f);
             Engine.Frames(3);
 
-            Assert.All(video.GetComponentsInChildren<EffFire>(), f => Assert.False(f.GetComponentInChildren<MeshRenderer>().enabled));
-            Assert.True(video.GetComponentInChildren<ParticleSystem>().isPlaying);
+            // The gun fires from both muzzles in turn, and the helicopter smokes.
+            Assert.Equal(2, MuzzleFlashes(video).Length);
+            Assert.All(MuzzleFlashes(video), p => Assert.True(p.isPlaying));
+            Assert.Contains(video.GetComponentsInChildren<ParticleSystem>(), p => p.gameObject.name.StartsWith("eff heli_smoke") && p.isPlaying);
+        }
+
+        private static ParticleSystem[] MuzzleFlashes(HelicopterVideo video)
+        {
+            return video.GetComponentsInChildren<EffFire>().Where(f => !(f is EffRocketStart)).SelectMany(f => f.GetComponentsInChildren<ParticleSystem>()).ToArray();
         }
 
         [Fact]

@@ -1,38 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// A muzzle flash parented to a gun's muzzle: Shoot shows it for one short flash, then it hides
-/// again.
+/// The flash at a gun's muzzle (the prefab "Prefabs/eff bullet_start" under a weapon's end): Shoot
+/// plays it once per shot.
 /// </summary>
 public class EffFire : MonoBehaviour
 {
-	private const float FlashTime = 0.05f;
-
-	private float flashLeft;
-
-	public void Shoot()
-	{
-		flashLeft = FlashTime;
-		ShowFlash(true);
-	}
-
-	private void Update()
-	{
-		if (flashLeft > 0f)
-		{
-			flashLeft -= Time.deltaTime;
-			if (flashLeft <= 0f)
-			{
-				ShowFlash(false);
-			}
-		}
-	}
-
-	private void ShowFlash(bool visible)
-	{
-		foreach (Renderer flash in GetComponentsInChildren<Renderer>())
-		{
-			flash.enabled = visible;
-		}
-	}
+    public void Shoot()
+    {
+        foreach (ParticleSystem particles in GetComponentsInChildren<ParticleSystem>())
+        {
+            particles.Play();
+        }
+    }
 }

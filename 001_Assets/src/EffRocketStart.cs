@@ -1,6 +1,6 @@
 /// <summary>
-/// The flash at a rocket pod when a rocket leaves it: a muzzle flash (EffFire) of the rocket
-/// launchers.
+/// The flame at a rocket launcher's end as a rocket leaves ("Prefabs/eff rocket_start"): a muzzle
+/// effect like the gun's, played by Shoot.
 /// </summary>
 public class EffRocketStart : EffFire
 {

@@ -92,11 +92,6 @@ namespace UnityEngine
         public Vector2[] uv1 { get; set; } = new Vector2[0];
     }
 
-    public partial class MeshFilter : Component
-    {
-        public Mesh mesh { get; set; } = new Mesh();
-    }
-
     public partial class Skybox : Behaviour
     {
         public Material material { get; set; }
@@ -128,17 +123,10 @@ namespace UnityEngine
     {
         public bool enableEmission { get; set; } = true;
 
-        public bool isPlaying { get; private set; }
-
         public void Play(bool withChildren)
         {
-            isPlaying = true;
+            Play();
         }
-    }
-
-    public partial class ParticleEmitter : Component
-    {
-        public bool emit { get; set; } = true;
     }
 
     public partial class Component
@@ -151,11 +139,6 @@ namespace UnityEngine
         public ParticleEmitter particleEmitter
         {
             get { return GetComponent<ParticleEmitter>(); }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return GetComponent<Rigidbody>(); }
         }
     }
 
@@ -202,6 +185,36 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             return false;
+        }
+    }
+
+    // The same members as the mission objects' stubs/UnityEngine/MissionObjects.cs: once both are
+    // merged, this block goes.
+    public partial class MeshFilter : Component
+    {
+        public Mesh mesh { get; set; }
+    }
+
+    public partial class ParticleEmitter : Component
+    {
+        public bool emit { get; set; } = true;
+    }
+
+    public partial class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+
+        public void Play()
+        {
+            isPlaying = true;
+        }
+    }
+
+    public partial class Component
+    {
+        public Rigidbody rigidbody
+        {
+            get { return GetComponent<Rigidbody>(); }
         }
     }
 }
