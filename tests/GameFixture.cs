@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>Base of the tests: each starts as the program does (a fresh engine and profile, an empty data
-    /// folder), with no alert open.</summary>
+    /// folder), on the main menu with no alert open.</summary>
     public abstract class GameTest : IDisposable
     {
         protected GameTest()
@@ -21,6 +21,11 @@ namespace Tests
             while (AlertHelper.IsActive)
             {
                 AlertHelper.RemoveAlert();
+            }
+
+            while (DialogsHelper.CurrentDialog != GameDialog.MainMenu || DialogsHelper.PreviousDialog != GameDialog.MainMenu)
+            {
+                DialogsHelper.PopLastDialog();
             }
         }
 

@@ -30,7 +30,8 @@ namespace Tests
             int price = UpgradeBonusHelper.GetPriceInGoldForUpgradeBonusForOneDay(UpgradeBonus.Xp);
             pilot.Gold = price - 1;
 
-            // Offline the screen opens on the Boosts tab; its first buy button is Xp for one day.
+            // On the Boosts tab the first buy button is Xp for one day.
+            GuiMenuPurchase.CurrentTab = GuiMenuPurchase.Tab.DownloadApps;
             GuiMenuCommon.Click.OnNextDialogClick(GameDialog.Purchase, 0.5f);
             Engine.Frames(20);
             Assert.Equal(GameDialog.Purchase, DialogsHelper.CurrentDialog);
