@@ -28,11 +28,11 @@ public partial class HelicopterAI
     }
 
     /// <summary>
-    /// Towards the cross-hair point, else straight ahead.
+    /// Towards the cross-hair point once set, else straight ahead.
     /// </summary>
     private Vector3 GetAim()
     {
-        Vector3 aim = Model != null && Model.CrossHairPoint.HasValue ? Model.CrossHairPoint.Value - transform.position : transform.forward;
+        Vector3 aim = Model != null && Model.CrossHairPoint != Vector3.zero ? Model.CrossHairPoint - transform.position : transform.forward;
         return aim.normalized;
     }
 }

@@ -25,12 +25,29 @@ public class HelicopterModel
     public Renderer BodyRenderer { get; set; }
 
     /// <summary>
-    /// Where it aims, once set.
+    /// The object that carries the body: its local rotation is the body's tilt, which aims the guns.
     /// </summary>
-    public Vector3? CrossHairPoint { get; private set; }
+    public Transform BodyObject { get; set; }
+
+    /// <summary>
+    /// Where it aims; zero until set.
+    /// </summary>
+    public Vector3 CrossHairPoint { get; set; }
 
     public void SetCrossHairPoint(Vector3 point)
     {
         CrossHairPoint = point;
+    }
+
+    /// <summary>
+    /// Back as new after a respawn: the body level, aiming nowhere.
+    /// </summary>
+    public void Respawn()
+    {
+        if (BodyObject != null)
+        {
+            BodyObject.localRotation = Quaternion.identity;
+        }
+        CrossHairPoint = Vector3.zero;
     }
 }

@@ -46,6 +46,15 @@ public static class Profile
 	}
 
 	/// <summary>
+	/// The cloud region with the lowest ping (CheckBestServer): the region the player plays in.
+	/// </summary>
+	public static int BestRegion
+	{
+		get { return (int)profileData.RegionalServerType; }
+		set { profileData.RegionalServerType = (CloudServerRegion)value; }
+	}
+
+	/// <summary>
 	/// The account the player is signed in to on this device (PlayerProfileHelper); 0 for none.
 	/// </summary>
 	public static int UserId

@@ -1,5 +1,5 @@
 // Stand-in for the Photon PUN plug-in (multiplayer): one client in this process and a server that
-// lives in memory. ConnectToBestCloudServer connects to it at once; rooms are kept in a list;
+// lives in memory. ConnectToBestCloudServer connects to it at once (OnConnectedToPhoton); rooms are kept in a list;
 // CreateRoom / JoinRoom / JoinRandomRoom / LeaveRoom / Disconnect answer through the callbacks
 // (OnCreatedRoom, OnJoinedRoom, OnPhotonRandomJoinFailed, ...) on every live behaviour; the creator
 // of a room is its master; PhotonView.RPC calls the [RPC] methods by reflection on this client (the
@@ -98,6 +98,7 @@ public static partial class PhotonNetwork
         if (connectionState == ConnectionState.Disconnected)
         {
             connectionState = ConnectionState.Connected;
+            Callback("OnConnectedToPhoton");
         }
     }
 
@@ -372,7 +373,7 @@ public class RPCAttribute : Attribute
 /// <summary>
 /// A networked object's view: RPC calls the [RPC] method of that name on the object's components.
 /// </summary>
-public class PhotonView : UnityEngine.MonoBehaviour
+public partial class PhotonView : UnityEngine.MonoBehaviour
 {
     public int group;
 

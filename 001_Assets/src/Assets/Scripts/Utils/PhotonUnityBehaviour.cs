@@ -53,6 +53,14 @@ namespace Assets.Scripts.Utils
 		{
 		}
 
+		protected virtual void OnConnectedToPhoton()
+		{
+		}
+
+		protected virtual void OnFailedToConnectToPhoton(ExitGames.Client.Photon.StatusCode status)
+		{
+		}
+
 		protected virtual void OnDisconnectedFromPhoton()
 		{
 		}
@@ -70,6 +78,10 @@ namespace Assets.Scripts.Utils
 		}
 
 		protected virtual void OnPhotonInstantiate(PhotonMessageInfo info)
+		{
+		}
+
+		protected virtual void OnPhotonSerializeView(PhotonStream stream, PhotonMessageInfo info)
 		{
 		}
 	}
