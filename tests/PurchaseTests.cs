@@ -17,7 +17,6 @@ namespace Tests
 
         public PurchaseTests()
         {
-            BackToMainMenu();
             Profile.Pilots.Insert(0, pilot);
             Profile.Pilot = pilot;
             Host.Scenes.Register();
@@ -31,6 +30,8 @@ namespace Tests
             int price = UpgradeBonusHelper.GetPriceInGoldForUpgradeBonusForOneDay(UpgradeBonus.Xp);
             pilot.Gold = price - 1;
 
+            // On the Boosts tab the first buy button is Xp for one day.
+            GuiMenuPurchase.CurrentTab = GuiMenuPurchase.Tab.DownloadApps;
             GuiMenuCommon.Click.OnNextDialogClick(GameDialog.Purchase, 0.5f);
             Engine.Frames(20);
             Assert.Equal(GameDialog.Purchase, DialogsHelper.CurrentDialog);
@@ -95,17 +96,7 @@ namespace Tests
         {
             StoreKitBinding.PaymentsDisabled = false;
             StoreKitManager.CleareCanMakePayments();
-            BackToMainMenu();
             base.Dispose();
-        }
-
-        /// <summary>The screens' way back is kept across tests: each test starts and ends on the main menu.</summary>
-        private static void BackToMainMenu()
-        {
-            while (DialogsHelper.CurrentDialog != GameDialog.MainMenu)
-            {
-                DialogsHelper.PopLastDialog();
-            }
         }
 
         private static void ClickTexture(string text)
