@@ -53,4 +53,9 @@ public partial class GameContent : UnityBehaviour
 	/// Whether a cut scene is playing (the mission's dialogs are hidden then).
 	/// </summary>
 	public static bool Cinema;
+
+	/// <summary>
+	/// The explosion a sinking ship makes (a prefab that the game scene gives).
+	/// </summary>
+	public GameObject SeacraftExplosion;
 }

@@ -139,6 +139,21 @@ public class GuiManager : MonoBehaviour
         return raw ? Input.GetAxisRaw("Vertical") : Input.GetAxis("Vertical");
     }
 
+    /// <summary>
+    /// The health labels ("health/max") of the mission objects that show theirs.
+    /// </summary>
+    public Dictionary<MissionObject, string> MissionObjectHealths { get; } = new Dictionary<MissionObject, string>();
+
+    public void UpdateMissionObjectHealth(MissionObject missionObject, string text)
+    {
+        MissionObjectHealths[missionObject] = text;
+    }
+
+    public void DestroyMissionObjectHealth(MissionObject missionObject)
+    {
+        MissionObjectHealths.Remove(missionObject);
+    }
+
     public float GetAxisRotation()
     {
         return Mathf.Clamp(Input.GetAxis("Mouse X"), -1f, 1f);

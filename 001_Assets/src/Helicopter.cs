@@ -85,6 +85,14 @@ public partial class Helicopter : MonoBehaviour
     /// </summary>
     public int LastHitByUserId { get; private set; }
 
+    /// <summary>
+    /// In play: not shot down and waiting for its respawn.
+    /// </summary>
+    public bool IsActive
+    {
+        get { return !IsRespawnQueued; }
+    }
+
     public void QueueRespawn()
     {
         IsRespawnQueued = true;

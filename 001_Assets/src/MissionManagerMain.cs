@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Assets.Scripts.MManager;
 using Irrelevant.Assets.Scripts.Menu;
 using UnityEngine;
@@ -19,6 +20,14 @@ public class MissionManagerMain : MonoBehaviour
     {
         END = false;
         gameObject.AddComponent<MMissionManager>().Init(this, MissionName, Difficulty);
+    }
+
+    /// <summary>
+    /// The units of the mission being played (none while none is loaded).
+    /// </summary>
+    public static List<MActor> GetActors()
+    {
+        return MMissionManager._mission != null ? MMissionManager._mission.ACTORS : null;
     }
 
     public void WIN()

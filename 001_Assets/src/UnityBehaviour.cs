@@ -39,6 +39,10 @@ public class UnityBehaviour : MonoBehaviour
 	{
 	}
 
+	protected virtual void OnCollisionEnter(Collision collision)
+	{
+	}
+
 	/// <summary>
 	/// Instantiates a prefab (a GameObject) at a place and gives its component of type T.
 	/// </summary>

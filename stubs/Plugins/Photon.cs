@@ -372,7 +372,7 @@ public class RPCAttribute : Attribute
 /// <summary>
 /// A networked object's view: RPC calls the [RPC] method of that name on the object's components.
 /// </summary>
-public class PhotonView : UnityEngine.MonoBehaviour
+public partial class PhotonView : UnityEngine.MonoBehaviour
 {
     public int group;
 

@@ -27,5 +27,16 @@ namespace Assets.Scripts.MManager
             go.transform.position = trigger._position;
             return go;
         }
+
+        /// <summary>
+        /// An artillery shell's blast where it came down, turned as the shell flew (the rocket's blast
+        /// effect, an object's explosion sound).
+        /// </summary>
+        public GameObject CreateArtilleryExplosion(Vector3 position, Transform shell)
+        {
+            GameObject explosion = (GameObject)Object.Instantiate(UnityEngine.Resources.Load("Prefabs/eff rocket_kill"), position, shell.rotation);
+            global::AudioManager.Play(AudioEvent.ExplosionObject, position);
+            return explosion;
+        }
     }
 }
