@@ -154,6 +154,21 @@ public class GuiManager : MonoBehaviour
         MissionObjectHealths.Remove(missionObject);
     }
 
+    /// <summary>
+    /// The rescue mission's count on the HUD ("saved/all"), null while hidden.
+    /// </summary>
+    public string SaveStatistics { get; private set; }
+
+    public void ShowSaveStatistics(int saved, int total)
+    {
+        SaveStatistics = string.Format("{0}/{1}", saved, total);
+    }
+
+    public void HideSaveStatistics()
+    {
+        SaveStatistics = null;
+    }
+
     public float GetAxisRotation()
     {
         return Mathf.Clamp(Input.GetAxis("Mouse X"), -1f, 1f);

@@ -6,6 +6,12 @@ namespace Assets.Scripts.MManager
     /// </summary>
     public static class MReference
     {
+        /// <summary>
+        /// The name of the mission editor's root object in the scene (its actor models are its
+        /// children).
+        /// </summary>
+        public const string EXTENSION_NAME = "MEditorExtension";
+
         public enum ActorType
         {
             UNIT,
