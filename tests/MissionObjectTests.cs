@@ -39,6 +39,7 @@ namespace Tests
 
             Assert.True(destroyed);
             Assert.Null(manager.GetMissionObjectById(ship.UserId));
+            Assert.False(GuiManager.Instance.MissionObjectHealths.ContainsKey(ship));
             Assert.False(ship);
             Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(GameObject)), o => o.name == "SeacraftExplosion(Clone)");
             Assert.Contains("Audio: Play AudioSources/Blow1", Engine.TakeLog());

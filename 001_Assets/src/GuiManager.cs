@@ -140,13 +140,17 @@ public class GuiManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The health labels ("health/max") of the mission objects that show theirs.
+    /// The health labels ("health/max") of the mission objects that show theirs; a destroyed one
+    /// (no health left) shows none.
     /// </summary>
     public Dictionary<MissionObject, string> MissionObjectHealths { get; } = new Dictionary<MissionObject, string>();
 
     public void UpdateMissionObjectHealth(MissionObject missionObject, string text)
     {
-        MissionObjectHealths[missionObject] = text;
+        if (missionObject.Health <= 0)
+            MissionObjectHealths.Remove(missionObject);
+        else
+            MissionObjectHealths[missionObject] = text;
     }
 
     public void DestroyMissionObjectHealth(MissionObject missionObject)
