@@ -139,6 +139,40 @@ public class GuiManager : MonoBehaviour
         return raw ? Input.GetAxisRaw("Vertical") : Input.GetAxis("Vertical");
     }
 
+    /// <summary>
+    /// The health labels ("health/max") of the mission objects that show theirs; a destroyed one
+    /// (no health left) shows none.
+    /// </summary>
+    public Dictionary<MissionObject, string> MissionObjectHealths { get; } = new Dictionary<MissionObject, string>();
+
+    public void UpdateMissionObjectHealth(MissionObject missionObject, string text)
+    {
+        if (missionObject.Health <= 0)
+            MissionObjectHealths.Remove(missionObject);
+        else
+            MissionObjectHealths[missionObject] = text;
+    }
+
+    public void DestroyMissionObjectHealth(MissionObject missionObject)
+    {
+        MissionObjectHealths.Remove(missionObject);
+    }
+
+    /// <summary>
+    /// The rescue mission's count on the HUD ("saved/all"), null while hidden.
+    /// </summary>
+    public string SaveStatistics { get; private set; }
+
+    public void ShowSaveStatistics(int saved, int total)
+    {
+        SaveStatistics = string.Format("{0}/{1}", saved, total);
+    }
+
+    public void HideSaveStatistics()
+    {
+        SaveStatistics = null;
+    }
+
     public float GetAxisRotation()
     {
         return Mathf.Clamp(Input.GetAxis("Mouse X"), -1f, 1f);

@@ -187,34 +187,4 @@ namespace UnityEngine
             return false;
         }
     }
-
-    // The same members as the mission objects' stubs/UnityEngine/MissionObjects.cs: once both are
-    // merged, this block goes.
-    public partial class MeshFilter : Component
-    {
-        public Mesh mesh { get; set; }
-    }
-
-    public partial class ParticleEmitter : Component
-    {
-        public bool emit { get; set; } = true;
-    }
-
-    public partial class ParticleSystem : Component
-    {
-        public bool isPlaying { get; private set; }
-
-        public void Play()
-        {
-            isPlaying = true;
-        }
-    }
-
-    public partial class Component
-    {
-        public Rigidbody rigidbody
-        {
-            get { return GetComponent<Rigidbody>(); }
-        }
-    }
 }
