@@ -16,6 +16,11 @@ public partial class GameContent : UnityBehaviour
 	/// </summary>
 	public Camera _gameCamera;
 
+	/// <summary>
+	/// The far top corner of the map's flying area (set in the map's scene): nothing flies above its y.
+	/// </summary>
+	public Vector3 MapLimitMax;
+
 	public static GameContent Instance { get; private set; }
 
 	public bool IsPaused { get; private set; }
@@ -53,4 +58,9 @@ public partial class GameContent : UnityBehaviour
 	/// Whether a cut scene is playing (the mission's dialogs are hidden then).
 	/// </summary>
 	public static bool Cinema;
+
+	/// <summary>
+	/// The explosion a sinking ship makes (a prefab that the game scene gives).
+	/// </summary>
+	public GameObject SeacraftExplosion;
 }

@@ -68,6 +68,11 @@ public partial class Helicopter : MonoBehaviour
 
     public bool IsLocal { get; set; }
 
+    /// <summary>
+    /// Flying backwards: the parking sensor (ParkingManager) watches behind it then.
+    /// </summary>
+    public bool IsDrivingBack { get; set; }
+
     public bool IsAi { get; set; }
 
     public bool IsMine
@@ -84,6 +89,14 @@ public partial class Helicopter : MonoBehaviour
     /// The user id of the player whose hit came last.
     /// </summary>
     public int LastHitByUserId { get; private set; }
+
+    /// <summary>
+    /// In play: not shot down and waiting for its respawn.
+    /// </summary>
+    public bool IsActive
+    {
+        get { return !IsRespawnQueued; }
+    }
 
     public void QueueRespawn()
     {
