@@ -45,6 +45,18 @@ public partial class GameContent : UnityBehaviour
 	}
 
 	/// <summary>
+	/// No game runs once its object is gone: the menus' background work (the tournament updater)
+	/// reads Instance off the main thread, where a destroyed object is not null.
+	/// </summary>
+	protected void OnDestroy()
+	{
+		if (ReferenceEquals(Instance, this))
+		{
+			Instance = null;
+		}
+	}
+
+	/// <summary>
 	/// The scripted mission being played (set by MMissionManager once it is loaded).
 	/// </summary>
 	public Assets.Scripts.MManager.MMission _Mission;
