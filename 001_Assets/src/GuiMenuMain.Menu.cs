@@ -42,8 +42,11 @@ public static partial class GuiMenuMain
         }
     }
 
+    /// <summary>
+    /// With no pilot yet, every screen waits for one: the profile screen opens, where one is made.
+    /// </summary>
     private static void OnDialogClick(object[] parameters)
     {
-        GuiMenuCommon.Click.OnNextDialogClick((GameDialog)parameters[0], 0f);
+        GuiMenuCommon.Click.OnNextDialogClick(Profile.NoPilots ? GameDialog.Profile : (GameDialog)parameters[0], 0f);
     }
 }
