@@ -1,8 +1,9 @@
+using Assets.Scripts.Localization;
 using Irrelevant.Assets.Scripts.GuiMenu;
 
 /// <summary>
-/// The menu driver's common part: the shared menu updates and the alert window, drawn as the
-/// menus' confirmation window.
+/// The menu driver's common part: the shared menu updates, the alert window (drawn as the menus'
+/// confirmation window), the main menu, and the way back from a screen that is not in the code.
 /// </summary>
 public partial class GuiMenuManager
 {
@@ -15,6 +16,11 @@ public partial class GuiMenuManager
     partial void OnGuiAlert(AlertHelper.Alert alert)
     {
         GuiMenuCommon.Draw.DrawConfirmation(AlertHelper.OnOkClick, null, AlertHelper.OnCancelClick, null, alert.Title, alert.Text, false, alert.CancelButton);
+    }
+
+    partial void OnGuiScreenNotInCode()
+    {
+        GuiMenuCommon.Draw.DrawMainTopButton(LocalizationManager.ToLocalizedString(LocalizationKey.Back), GuiMenuCommon.Click.OnBackClick, null);
     }
 
     partial void AwakeMainMenu()

@@ -10,7 +10,8 @@ using UnityEngine;
 /// menus' text style. Each frame it runs the delayed calls and the screen chosen by
 /// DialogsHelper.CurrentDialog (its Update, then its OnGui), then the alert and the newest
 /// notification over it; AwakeDialog wakes the screen that has just become current. Each screen
-/// is joined in its own part of this class (GuiMenuManager.Profile.cs, ...).
+/// is joined in its own part of this class (GuiMenuManager.Profile.cs, ...); a dialog whose screen
+/// is not in the code (the shop, the missions, multiplayer, ...) shows only the way back.
 /// </summary>
 public partial class GuiMenuManager : MonoBehaviour
 {
@@ -101,6 +102,9 @@ public partial class GuiMenuManager : MonoBehaviour
             case GameDialog.Purchase:
                 OnGuiPurchase();
                 break;
+            default:
+                OnGuiScreenNotInCode();
+                break;
         }
 
         ButtonHelper.NeedToDrawButton = true;
@@ -119,6 +123,8 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void UpdateCommon();
 
     partial void OnGuiAlert(AlertHelper.Alert alert);
+
+    partial void OnGuiScreenNotInCode();
 
     partial void AwakeMainMenu();
 
