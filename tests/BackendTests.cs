@@ -92,26 +92,5 @@ namespace Tests
             Engine.Frames(3);
             Assert.Equal(frame + 3, Time.frameCount);
         }
-
-        /// <summary>Pings (a ping is asked for each frame; one runs at a time) until done.</summary>
-        private static void PingUntil(Func<bool> done)
-        {
-            Pump(() =>
-            {
-                NetworkManager.CheckInternetAvailability(0);
-                return done();
-            });
-        }
-
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Engine.Frame();
-                Thread.Sleep(10);
-            }
-
-            Assert.True(done(), "no reply");
-        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -50,6 +51,28 @@ namespace Tests
                 }
             }
             type.TypeInitializer.Invoke(null, null);
+        }
+
+        /// <summary>Runs frames until done.</summary>
+        protected static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Engine.Frame();
+                Thread.Sleep(10);
+            }
+
+            Assert.True(done(), "no reply");
+        }
+
+        /// <summary>Pings (a ping is asked for each frame; one runs at a time) until done.</summary>
+        protected static void PingUntil(Func<bool> done)
+        {
+            Pump(() =>
+            {
+                NetworkManager.CheckInternetAvailability(0);
+                return done();
+            });
         }
 
         public virtual void Dispose()

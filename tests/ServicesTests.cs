@@ -183,17 +183,5 @@ namespace Tests
             Profile.UserId = userId;
             TopScoresManager.ClearCashe();
         }
-
-        /// <summary>Runs frames until done.</summary>
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Engine.Frame();
-                Thread.Sleep(10);
-            }
-
-            Assert.True(done(), "no reply");
-        }
     }
 }

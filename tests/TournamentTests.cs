@@ -346,25 +346,5 @@ namespace Tests
         {
             return Child(parent, name).gameObject.AddComponent<T>();
         }
-
-        private static void PingUntil(Func<bool> done)
-        {
-            Pump(() =>
-            {
-                NetworkManager.CheckInternetAvailability(0);
-                return done();
-            });
-        }
-
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Engine.Frame();
-                Thread.Sleep(10);
-            }
-
-            Assert.True(done(), "no reply");
-        }
     }
 }
