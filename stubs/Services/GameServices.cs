@@ -4,11 +4,14 @@
 // (GetTopScores.ashx, SnapshotService.svc) and the backend (LastVersion.ashx,
 // SaveInGamePurchaseInfo.ashx, ComplaintChat.ashx) and TournamentService.svc. Point GAME_SERVICES_URL at BaseUrl.
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 using System.Web;
 
@@ -57,6 +60,19 @@ namespace Services
             catch (ObjectDisposedException)
             {
             }
+        }
+
+        /// <summary>A query's whole number; 0 where it is missing or no number.</summary>
+        internal static int Int(string text)
+        {
+            int value;
+            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        /// <summary>The error reply that the game's clients read as HasError with its text.</summary>
+        internal static string Error(string text)
+        {
+            return JsonSerializer.Serialize(new Dictionary<string, string> { { "Error", text } });
         }
 
         private async Task Listen()

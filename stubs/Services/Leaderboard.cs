@@ -8,6 +8,7 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.Linq;
 using System.Text.Json;
+using static Services.GameServices;
 
 namespace Services
 {
@@ -64,12 +65,6 @@ namespace Services
                         return null;
                 }
             }
-        }
-
-        private static int Int(string text)
-        {
-            int value;
-            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
         }
 
         private static string Write(Score score)

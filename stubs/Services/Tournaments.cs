@@ -10,6 +10,7 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.Linq;
 using System.Text.Json;
+using static Services.GameServices;
 
 namespace Services
 {
@@ -288,17 +289,6 @@ namespace Services
         private static DateTime Utc(DateTime time)
         {
             return time.Kind == DateTimeKind.Local ? time.ToUniversalTime() : DateTime.SpecifyKind(time, DateTimeKind.Utc);
-        }
-
-        private static int Int(string text)
-        {
-            int value;
-            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
-        }
-
-        private static string Error(string text)
-        {
-            return JsonSerializer.Serialize(new Dictionary<string, string> { { "Error", text } });
         }
 
         private sealed class Cup

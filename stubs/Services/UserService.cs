@@ -6,6 +6,7 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.Linq;
 using System.Text.Json;
+using static Services.GameServices;
 
 namespace Services
 {
@@ -82,17 +83,6 @@ namespace Services
                         return null;
                 }
             }
-        }
-
-        private static int Int(string text)
-        {
-            int value;
-            return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
-        }
-
-        private static string Error(string text)
-        {
-            return JsonSerializer.Serialize(new Dictionary<string, string> { { "Error", text } });
         }
 
         private static string Done(int ignored = 0)
