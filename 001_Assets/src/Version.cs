@@ -81,20 +81,6 @@ public static class Version
     /// </summary>
     public static bool CanRunGame
     {
-        get
-        {
-            switch (Application.platform)
-            {
-                case RuntimePlatform.IPhonePlayer:
-                case RuntimePlatform.Android:
-                case RuntimePlatform.OSXPlayer:
-                case RuntimePlatform.OSXEditor:
-                case RuntimePlatform.WindowsPlayer:
-                case RuntimePlatform.WindowsEditor:
-                case RuntimePlatform.LinuxPlayer:
-                    return true;
-            }
-            return false;
-        }
+        get { return IsMobileOs || IsStandalone; }
     }
 }
