@@ -190,8 +190,6 @@ namespace ExitGames.Client.Photon
     /// <summary>Why a connection ended or failed.</summary>
     public enum StatusCode
     {
-        ExceptionOnConnect = 1023,
-        Connect = 1024,
         Disconnect = 1025
     }
 }

@@ -23,11 +23,6 @@ namespace UnityEngine
             get { return RuntimePlatform.WindowsPlayer; }
         }
 
-        public static bool isEditor
-        {
-            get { return false; }
-        }
-
         public static string persistentDataPath
         {
             get
@@ -47,10 +42,6 @@ namespace UnityEngine
         {
             get { return Engine.LoadedScene; }
         }
-
-        public static int targetFrameRate { get; set; }
-
-        public static bool runInBackground { get; set; }
 
         public static void LoadLevel(string name)
         {

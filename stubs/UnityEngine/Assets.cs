@@ -6,10 +6,8 @@ namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
         RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
+        RGBA32 = 4
     }
 
     public enum FilterMode
@@ -17,12 +15,6 @@ namespace UnityEngine
         Point,
         Bilinear,
         Trilinear
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat,
-        Clamp
     }
 
     public partial class Texture : Object
@@ -33,7 +25,6 @@ namespace UnityEngine
 
         public FilterMode filterMode { get; set; }
 
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public partial class Texture2D : Texture
@@ -60,11 +51,6 @@ namespace UnityEngine
             {
                 pixels[y * width + x] = color;
             }
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            return x >= 0 && y >= 0 && x < width && y < height ? pixels[y * width + x] : Color.clear;
         }
 
         public void SetPixels(Color[] colors)

@@ -27,8 +27,6 @@ namespace UnityEngine
 
         public bool loop { get; set; }
 
-        public bool mute { get; set; }
-
         public bool playOnAwake { get; set; } = true;
 
         public float minDistance { get; set; } = 1f;

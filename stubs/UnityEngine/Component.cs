@@ -101,11 +101,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled
-        {
-            get { return enabledFlag && gameObject != null && gameObject.activeInHierarchy && !IsDestroyed; }
-        }
-
         internal void ActivationChanged()
         {
             if (IsDestroyed || gameObject == null)
@@ -138,8 +133,6 @@ namespace UnityEngine
 
     public partial class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout { get; set; } = true;
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Engine.StartCoroutine(this, routine);
@@ -170,19 +163,9 @@ namespace UnityEngine
             Engine.StopCoroutines(this, c => c.MethodName == methodName);
         }
 
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this, c => true);
-        }
-
         public void Invoke(string methodName, float time)
         {
-            Engine.Schedule(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Engine.Schedule(this, methodName, time, repeatRate);
+            Engine.Schedule(this, methodName, time);
         }
 
         public void CancelInvoke()
@@ -193,11 +176,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             Engine.CancelScheduled(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.IsScheduled(this, methodName);
         }
 
         public static void print(object message)

@@ -36,8 +36,6 @@ namespace UnityEngine
             get { return isDone ? 1f : 0f; }
         }
 
-        public bool allowSceneActivation { get; set; } = true;
-
         internal void Complete()
         {
             isDone = true;

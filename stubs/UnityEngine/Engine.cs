@@ -13,7 +13,7 @@ namespace UnityEngine
         private static readonly List<GameObject> Objects = new List<GameObject>();
         private static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         private static readonly List<Coroutine> Coroutines = new List<Coroutine>();
-        private static readonly List<(MonoBehaviour Target, string Method, float Time, float Repeat)> Scheduled = new List<(MonoBehaviour, string, float, float)>();
+        private static readonly List<(MonoBehaviour Target, string Method, float Time)> Scheduled = new List<(MonoBehaviour, string, float)>();
         private static readonly List<(Object Target, float Time)> PendingDestroy = new List<(Object, float)>();
         private static readonly List<string> LogLines = new List<string>();
         private static readonly List<Action> MainThreadQueue = new List<Action>();
@@ -102,8 +102,6 @@ namespace UnityEngine
                 LoadScene(scene);
                 operation.Complete();
             }
-
-            Input.EndFrame();
         }
 
         /// <summary>A click at screen point (x, y), y from the top as GUI rects are, in the next frame.</summary>
@@ -416,9 +414,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void Schedule(MonoBehaviour target, string method, float delay, float repeat)
+        internal static void Schedule(MonoBehaviour target, string method, float delay)
         {
-            Scheduled.Add((target, method, Time.time + delay, repeat));
+            Scheduled.Add((target, method, Time.time + delay));
         }
 
         internal static void CancelScheduled(MonoBehaviour target, string method)
@@ -426,21 +424,11 @@ namespace UnityEngine
             Scheduled.RemoveAll(s => s.Target == target && (method == null || s.Method == method));
         }
 
-        internal static bool IsScheduled(MonoBehaviour target, string method)
-        {
-            return Scheduled.Any(s => s.Target == target && s.Method == method);
-        }
-
         private static void RunScheduled()
         {
             foreach (var s in Scheduled.Where(s => s.Time <= Time.time).ToList())
             {
                 Scheduled.Remove(s);
-                if (s.Repeat > 0)
-                {
-                    Scheduled.Add((s.Target, s.Method, s.Time + s.Repeat, s.Repeat));
-                }
-
                 if (Runs(s.Target))
                 {
                     Messages.Send(s.Target, s.Method);

@@ -406,8 +406,6 @@ namespace UnityEngine
         MouseDown = 0,
         MouseUp = 1,
         MouseDrag = 3,
-        KeyDown = 4,
-        KeyUp = 5,
         Repaint = 7,
         Layout = 8,
         Used = 12
@@ -432,11 +430,6 @@ namespace UnityEngine
         public int button
         {
             get { return 0; }
-        }
-
-        public bool isMouse
-        {
-            get { return type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag; }
         }
 
         public void Use()

@@ -171,17 +171,11 @@ namespace UnityEngine
 
         public bool richText { get; set; }
 
-        public bool stretchWidth { get; set; }
-
-        public bool stretchHeight { get; set; }
-
         public float fixedWidth { get; set; }
 
         public float fixedHeight { get; set; }
 
         public ImagePosition imagePosition { get; set; }
-
-        public Vector2 contentOffset { get; set; }
 
         public GUIStyleState normal { get; set; } = new GUIStyleState();
 

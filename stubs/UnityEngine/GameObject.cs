@@ -216,9 +216,5 @@ namespace UnityEngine
             return Engine.LiveObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectsWithTag(tag).FirstOrDefault();
-        }
     }
 }

@@ -31,7 +31,6 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Backspace = 8,
         Tab = 9,
         Return = 13,
         Escape = 27,
@@ -45,7 +44,6 @@ namespace UnityEngine
         DownArrow = 274,
         RightArrow = 275,
         LeftArrow = 276,
-        Mouse0 = 323,
         Joystick1Button4 = 354,
         Joystick1Button5 = 355
     }
@@ -70,11 +68,6 @@ namespace UnityEngine
             get { return current.Touches.ToArray(); }
         }
 
-        public static bool anyKeyDown
-        {
-            get { return current.Keys.Count > 0 || current.MouseDown; }
-        }
-
         public static Touch GetTouch(int index)
         {
             return current.Touches[index];
@@ -83,16 +76,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button)
         {
             return button == 0 && current.MouseHeld;
-        }
-
-        public static bool GetMouseButtonDown(int button)
-        {
-            return button == 0 && current.MouseDown;
-        }
-
-        public static bool GetMouseButtonUp(int button)
-        {
-            return button == 0 && current.MouseUp;
         }
 
         public static bool GetKey(KeyCode key)
@@ -149,14 +132,14 @@ namespace UnityEngine
         /// <summary>The host's click at screen point (x, y), y counted from the top as GUI rects are.</summary>
         internal static void Click(float x, float y)
         {
-            Pending.Enqueue(new FrameInput { Point = new Vector2(x, y), MouseDown = true, MouseHeld = true, MouseUp = true });
+            Pending.Enqueue(new FrameInput { Point = new Vector2(x, y), MouseDown = true, MouseHeld = true });
         }
 
         internal static void Drag(float x1, float y1, float x2, float y2)
         {
             Pending.Enqueue(new FrameInput { Point = new Vector2(x1, y1), MouseDown = true, MouseHeld = true, Touches = { Finger(x1, y1, TouchPhase.Began, Vector2.zero) } });
             Pending.Enqueue(new FrameInput { Point = new Vector2(x2, y2), MouseHeld = true, Touches = { Finger(x2, y2, TouchPhase.Moved, new Vector2(x2 - x1, y1 - y2)) } });
-            Pending.Enqueue(new FrameInput { Point = new Vector2(x2, y2), MouseUp = true, Touches = { Finger(x2, y2, TouchPhase.Ended, Vector2.zero) } });
+            Pending.Enqueue(new FrameInput { Point = new Vector2(x2, y2), Touches = { Finger(x2, y2, TouchPhase.Ended, Vector2.zero) } });
         }
 
         internal static void Key(KeyCode key)
@@ -181,10 +164,6 @@ namespace UnityEngine
             }
         }
 
-        internal static void EndFrame()
-        {
-        }
-
         internal static void Reset()
         {
             Pending.Clear();
@@ -203,7 +182,6 @@ namespace UnityEngine
             public Vector2? Point;
             public bool MouseDown;
             public bool MouseHeld;
-            public bool MouseUp;
             public List<Touch> Touches = new List<Touch>();
             public HashSet<KeyCode> Keys = new HashSet<KeyCode>();
         }

@@ -13,12 +13,7 @@ namespace UnityEngine
     {
         public Vector3 velocity { get; set; }
 
-        public Vector3 angularVelocity { get; set; }
-
         public float mass { get; set; } = 1f;
 
-        public bool isKinematic { get; set; }
-
-        public bool useGravity { get; set; } = true;
     }
 }

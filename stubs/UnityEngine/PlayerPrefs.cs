@@ -97,12 +97,6 @@ namespace UnityEngine
             }
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
-
         public static void Save()
         {
             File.WriteAllText(FilePath, JsonConvert.SerializeObject(Values, Formatting.Indented));

@@ -7,13 +7,5 @@ namespace UnityEngine
 
         public static int height { get; set; } = 768;
 
-        public static float dpi
-        {
-            get { return 96f; }
-        }
-
-        public static bool fullScreen { get; set; }
-
-        public static int sleepTimeout { get; set; }
     }
 }

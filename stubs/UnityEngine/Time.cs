@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public static partial class Time
     {
-        private static readonly System.Diagnostics.Stopwatch Clock = System.Diagnostics.Stopwatch.StartNew();
-
         public static float time { get; private set; }
 
         public static float deltaTime { get; private set; }
@@ -14,16 +12,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
 
         public static int frameCount { get; private set; }
-
-        public static float timeSinceLevelLoad
-        {
-            get { return time; }
-        }
-
-        public static float realtimeSinceStartup
-        {
-            get { return (float)Clock.Elapsed.TotalSeconds; }
-        }
 
         internal static void Advance(float step)
         {

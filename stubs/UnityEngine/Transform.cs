@@ -51,12 +51,6 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
@@ -112,11 +106,6 @@ namespace UnityEngine
         public Vector3 InverseTransformPoint(Vector3 point)
         {
             return Quaternion.Inverse(rotation) * (point - position);
-        }
-
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
         }
 
         public Vector3 InverseTransformDirection(Vector3 direction)

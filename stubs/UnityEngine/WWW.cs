@@ -81,11 +81,6 @@ namespace UnityEngine
             tex.LoadImage(bytes);
         }
 
-        public static string EscapeURL(string s)
-        {
-            return Uri.EscapeDataString(s ?? string.Empty);
-        }
-
         public void Dispose()
         {
         }
