@@ -6,10 +6,7 @@ namespace UnityEngine
     {
         public AndroidJavaObject(string className, params object[] args)
         {
-            ClassName = className;
         }
-
-        public string ClassName { get; private set; }
 
         public void Call(string methodName, params object[] args)
         {

@@ -106,22 +106,11 @@ namespace UnityEngine
 
     public partial class Shader : Object
     {
-        public static Shader Find(string name)
-        {
-            return new Shader { name = name };
-        }
     }
 
     public partial class Material : Object
     {
-        public Material(Shader shader)
-        {
-            this.shader = shader;
-        }
-
         public Shader shader { get; set; }
-
-        public Color color { get; set; } = Color.white;
 
         public Texture mainTexture { get; set; }
     }

@@ -14,9 +14,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)]
     public sealed partial class AddComponentMenu : Attribute
     {
-        public AddComponentMenu(string menuName)
-        {
-        }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

@@ -13,8 +13,6 @@ namespace UnityEngine
     public partial class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
-
-        public static bool pause { get; set; }
     }
 
     public partial class AudioSource : Behaviour
@@ -23,13 +21,9 @@ namespace UnityEngine
 
         public float volume { get; set; } = 1f;
 
-        public float pitch { get; set; } = 1f;
-
         public bool loop { get; set; }
 
         public bool playOnAwake { get; set; } = true;
-
-        public float minDistance { get; set; } = 1f;
 
         public float maxDistance { get; set; } = 500f;
 
@@ -51,16 +45,6 @@ namespace UnityEngine
             Engine.Log("Audio: Play" + (loop ? " loop " : " ") + ClipName(clip));
         }
 
-        public void PlayOneShot(AudioClip oneShot)
-        {
-            Engine.Log("Audio: PlayOneShot " + ClipName(oneShot));
-        }
-
-        public void PlayOneShot(AudioClip oneShot, float volumeScale)
-        {
-            PlayOneShot(oneShot);
-        }
-
         public void Stop()
         {
             if (isPlaying)
@@ -68,11 +52,6 @@ namespace UnityEngine
                 playing = false;
                 Engine.Log("Audio: Stop " + ClipName(clip));
             }
-        }
-
-        public void Pause()
-        {
-            playing = false;
         }
 
         private void OnDisable()

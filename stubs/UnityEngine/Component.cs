@@ -47,34 +47,14 @@ namespace UnityEngine
             return owner.GetComponent<T>();
         }
 
-        public T[] GetComponents<T>()
-        {
-            return owner.GetComponents<T>();
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return owner.GetComponentInChildren<T>();
-        }
-
         public T[] GetComponentsInChildren<T>()
         {
             return owner.GetComponentsInChildren<T>();
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            return owner.GetComponentsInChildren<T>(includeInactive);
-        }
-
         public void SendMessage(string methodName)
         {
             owner.SendMessage(methodName, null);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            owner.SendMessage(methodName, value);
         }
     }
 
@@ -138,49 +118,5 @@ namespace UnityEngine
             return Engine.StartCoroutine(this, routine);
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            return StartCoroutine((IEnumerator)Messages.Send(this, methodName, value));
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            Engine.StopCoroutines(this, c => c == routine);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Engine.StopCoroutines(this, c => c.Routine == routine);
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            Engine.StopCoroutines(this, c => c.MethodName == methodName);
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            Engine.Schedule(this, methodName, time);
-        }
-
-        public void CancelInvoke()
-        {
-            Engine.CancelScheduled(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            Engine.CancelScheduled(this, methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 }

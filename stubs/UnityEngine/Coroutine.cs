@@ -31,11 +31,6 @@ namespace UnityEngine
     {
         public bool isDone { get; private set; }
 
-        public float progress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
-
         internal void Complete()
         {
             isDone = true;
@@ -52,33 +47,15 @@ namespace UnityEngine
         {
             Owner = owner;
             this.routine = routine;
-            MethodName = routine?.GetType().Name;
-            int end = MethodName == null ? -1 : MethodName.IndexOf('>');
-            if (MethodName != null && MethodName.StartsWith("<") && end > 1)
-            {
-                MethodName = MethodName.Substring(1, end - 1);
-            }
         }
 
         internal MonoBehaviour Owner { get; }
-
-        internal IEnumerator Routine
-        {
-            get { return routine; }
-        }
-
-        internal string MethodName { get; }
 
         internal bool Done { get; private set; }
 
         internal bool WaitsForEndOfFrame
         {
             get { return waitingFor is WaitForEndOfFrame; }
-        }
-
-        internal void Stop()
-        {
-            Done = true;
         }
 
         internal bool Ready()

@@ -13,7 +13,6 @@ namespace UnityEngine
         private static readonly List<GameObject> Objects = new List<GameObject>();
         private static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         private static readonly List<Coroutine> Coroutines = new List<Coroutine>();
-        private static readonly List<(MonoBehaviour Target, string Method, float Time)> Scheduled = new List<(MonoBehaviour, string, float)>();
         private static readonly List<(Object Target, float Time)> PendingDestroy = new List<(Object, float)>();
         private static readonly List<string> LogLines = new List<string>();
         private static readonly List<Action> MainThreadQueue = new List<Action>();
@@ -79,7 +78,6 @@ namespace UnityEngine
 
             SendAll("FixedUpdate");
             SendAll("Update");
-            RunScheduled();
             RunCoroutines(false);
             SendAll("LateUpdate");
 
@@ -164,7 +162,6 @@ namespace UnityEngine
             Objects.Clear();
             Scenes.Clear();
             Coroutines.Clear();
-            Scheduled.Clear();
             PendingDestroy.Clear();
             lock (MainThreadQueue)
             {
@@ -319,7 +316,6 @@ namespace UnityEngine
                 }
 
                 Coroutines.RemoveAll(r => r.Owner == b);
-                Scheduled.RemoveAll(s => s.Target == b);
             }
 
             c.IsDestroyed = true;
@@ -388,15 +384,6 @@ namespace UnityEngine
             return coroutine;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
-        {
-            foreach (Coroutine c in Coroutines.Where(c => c.Owner == owner && which(c)).ToList())
-            {
-                c.Stop();
-                Coroutines.Remove(c);
-            }
-        }
-
         private static void RunCoroutines(bool endOfFrame)
         {
             foreach (Coroutine c in Coroutines.ToList())
@@ -410,28 +397,6 @@ namespace UnityEngine
                 if (c.WaitsForEndOfFrame == endOfFrame && c.Ready() && !c.Step())
                 {
                     Coroutines.Remove(c);
-                }
-            }
-        }
-
-        internal static void Schedule(MonoBehaviour target, string method, float delay)
-        {
-            Scheduled.Add((target, method, Time.time + delay));
-        }
-
-        internal static void CancelScheduled(MonoBehaviour target, string method)
-        {
-            Scheduled.RemoveAll(s => s.Target == target && (method == null || s.Method == method));
-        }
-
-        private static void RunScheduled()
-        {
-            foreach (var s in Scheduled.Where(s => s.Time <= Time.time).ToList())
-            {
-                Scheduled.Remove(s);
-                if (Runs(s.Target))
-                {
-                    Messages.Send(s.Target, s.Method);
                 }
             }
         }

@@ -61,8 +61,6 @@ namespace UnityEngine
 
         public static bool enabled { get; set; } = true;
 
-        public static int depth { get; set; }
-
         public static bool changed { get; set; }
 
         internal static void BeginFrame()
@@ -136,21 +134,6 @@ namespace UnityEngine
             Draw("Label", position, text);
         }
 
-        public static void Label(Rect position, Texture image)
-        {
-            Draw("Label", position, Describe(image));
-        }
-
-        public static void Label(Rect position, Texture image, GUIStyle style)
-        {
-            Draw("Label", position, Describe(image));
-        }
-
-        public static void Label(Rect position, GUIContent content)
-        {
-            Draw("Label", position, Describe(content));
-        }
-
         public static void Label(Rect position, GUIContent content, GUIStyle style)
         {
             Draw("Label", position, Describe(content));
@@ -161,37 +144,12 @@ namespace UnityEngine
             Draw("Box", position, text);
         }
 
-        public static void Box(Rect position, string text, GUIStyle style)
-        {
-            Draw("Box", position, text);
-        }
-
-        public static void Box(Rect position, Texture image)
-        {
-            Draw("Box", position, Describe(image));
-        }
-
-        public static void Box(Rect position, GUIContent content, GUIStyle style)
-        {
-            Draw("Box", position, Describe(content));
-        }
-
         public static void DrawTexture(Rect position, Texture image)
         {
             Draw("Texture", position, Describe(image));
         }
 
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode)
-        {
-            Draw("Texture", position, Describe(image));
-        }
-
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend)
-        {
-            Draw("Texture", position, Describe(image));
-        }
-
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect)
         {
             Draw("Texture", position, Describe(image));
         }
@@ -206,46 +164,6 @@ namespace UnityEngine
             return Clicked(Draw("Button", position, text));
         }
 
-        public static bool Button(Rect position, Texture image)
-        {
-            return Clicked(Draw("Button", position, Describe(image)));
-        }
-
-        public static bool Button(Rect position, Texture image, GUIStyle style)
-        {
-            return Clicked(Draw("Button", position, Describe(image)));
-        }
-
-        public static bool Button(Rect position, GUIContent content)
-        {
-            return Clicked(Draw("Button", position, Describe(content)));
-        }
-
-        public static bool Button(Rect position, GUIContent content, GUIStyle style)
-        {
-            return Clicked(Draw("Button", position, Describe(content)));
-        }
-
-        public static bool RepeatButton(Rect position, string text)
-        {
-            return Clicked(Draw("RepeatButton", position, text));
-        }
-
-        public static bool RepeatButton(Rect position, Texture image, GUIStyle style)
-        {
-            return Clicked(Draw("RepeatButton", position, Describe(image)));
-        }
-
-        public static bool Toggle(Rect position, bool value, string text)
-        {
-            return Clicked(Draw("Toggle", position, (value ? "[x] " : "[ ] ") + text)) ? !value : value;
-        }
-
-        public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
-        {
-            return Toggle(position, value, text);
-        }
-
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
         {
             Rect onScreen = Draw("Slider", position, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -258,29 +176,14 @@ namespace UnityEngine
             return value;
         }
 
-        public static string TextField(Rect position, string text)
-        {
-            return Field("TextField", position, text, -1);
-        }
-
         public static string TextField(Rect position, string text, int maxLength)
         {
             return Field("TextField", position, text, maxLength);
         }
 
-        public static string TextField(Rect position, string text, GUIStyle style)
-        {
-            return Field("TextField", position, text, -1);
-        }
-
         public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
         {
             return Field("TextField", position, text, maxLength);
-        }
-
-        public static string TextArea(Rect position, string text, GUIStyle style)
-        {
-            return Field("TextArea", position, text, -1);
         }
 
         public static string PasswordField(Rect position, string password, char maskChar, int maxLength, GUIStyle style)
@@ -404,10 +307,7 @@ namespace UnityEngine
     public enum EventType
     {
         MouseDown = 0,
-        MouseUp = 1,
-        MouseDrag = 3,
         Repaint = 7,
-        Layout = 8,
         Used = 12
     }
 
@@ -427,14 +327,5 @@ namespace UnityEngine
 
         public KeyCode keyCode { get; set; }
 
-        public int button
-        {
-            get { return 0; }
-        }
-
-        public void Use()
-        {
-            type = EventType.Used;
-        }
     }
 }

@@ -35,14 +35,6 @@ namespace UnityEngine
 
     public partial class Font : Object
     {
-        public Font()
-        {
-        }
-
-        public Font(string name)
-        {
-            this.name = name;
-        }
     }
 
     public partial class GUIContent
@@ -57,29 +49,9 @@ namespace UnityEngine
             this.text = text;
         }
 
-        public GUIContent(Texture image)
-        {
-            this.image = image;
-            text = string.Empty;
-        }
-
-        public GUIContent(string text, Texture image)
-        {
-            this.text = text;
-            this.image = image;
-        }
-
-        public GUIContent(string text, string tooltip)
-        {
-            this.text = text;
-            this.tooltip = tooltip;
-        }
-
         public string text { get; set; }
 
         public Texture image { get; set; }
-
-        public string tooltip { get; set; }
     }
 
     public partial class GUIStyleState
@@ -136,20 +108,16 @@ namespace UnityEngine
             }
 
             name = other.name;
-            font = other.font;
             fontSize = other.fontSize;
             fontStyle = other.fontStyle;
             alignment = other.alignment;
             wordWrap = other.wordWrap;
-            richText = other.richText;
             fixedWidth = other.fixedWidth;
             fixedHeight = other.fixedHeight;
             normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
             hover = new GUIStyleState { textColor = other.hover.textColor, background = other.hover.background };
             active = new GUIStyleState { textColor = other.active.textColor, background = other.active.background };
             padding = new RectOffset(other.padding.left, other.padding.right, other.padding.top, other.padding.bottom);
-            margin = new RectOffset(other.margin.left, other.margin.right, other.margin.top, other.margin.bottom);
-            border = new RectOffset(other.border.left, other.border.right, other.border.top, other.border.bottom);
         }
 
         public static GUIStyle none
@@ -159,8 +127,6 @@ namespace UnityEngine
 
         public string name { get; set; } = string.Empty;
 
-        public Font font { get; set; }
-
         public int fontSize { get; set; }
 
         public FontStyle fontStyle { get; set; }
@@ -168,8 +134,6 @@ namespace UnityEngine
         public TextAnchor alignment { get; set; }
 
         public bool wordWrap { get; set; }
-
-        public bool richText { get; set; }
 
         public float fixedWidth { get; set; }
 
@@ -186,12 +150,6 @@ namespace UnityEngine
         public GUIStyleState focused { get; set; } = new GUIStyleState();
 
         public RectOffset padding { get; set; } = new RectOffset();
-
-        public RectOffset margin { get; set; } = new RectOffset();
-
-        public RectOffset border { get; set; } = new RectOffset();
-
-        public RectOffset overflow { get; set; } = new RectOffset();
 
         public float lineHeight
         {
@@ -242,31 +200,11 @@ namespace UnityEngine
 
         public GUIStyle label { get; set; } = new GUIStyle { name = "label", wordWrap = true };
 
-        public GUIStyle button { get; set; } = new GUIStyle { name = "button", alignment = TextAnchor.MiddleCenter };
-
-        public GUIStyle box { get; set; } = new GUIStyle { name = "box", alignment = TextAnchor.UpperCenter };
-
-        public GUIStyle textField { get; set; } = new GUIStyle { name = "textfield" };
-
         public GUIStyle textArea { get; set; } = new GUIStyle { name = "textarea", wordWrap = true };
-
-        public GUIStyle window { get; set; } = new GUIStyle { name = "window" };
-
-        public GUIStyle toggle { get; set; } = new GUIStyle { name = "toggle" };
-
-        public GUIStyle[] customStyles { get; set; } = new GUIStyle[0];
 
         public GUIStyle GetStyle(string styleName)
         {
-            foreach (GUIStyle s in new[] { label, button, box, textField, textArea, window, toggle })
-            {
-                if (string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase))
-                {
-                    return s;
-                }
-            }
-
-            foreach (GUIStyle s in customStyles)
+            foreach (GUIStyle s in new[] { label, textArea })
             {
                 if (string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase))
                 {

@@ -19,14 +19,6 @@ namespace UnityEngine
         {
         }
 
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components)
-            {
-                AddComponent(t);
-            }
-        }
-
         internal GameObject(string name, bool inScene)
         {
             this.name = name;
@@ -43,11 +35,6 @@ namespace UnityEngine
         internal bool KeptOnLoad { get; set; }
 
         public Transform transform { get; }
-
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
 
         public int layer { get; set; }
 
@@ -159,19 +146,9 @@ namespace UnityEngine
             return (T)(object)GetComponent(typeof(T));
         }
 
-        public Component GetComponent(string type)
-        {
-            return Components.FirstOrDefault(c => c.GetType().Name == type && !c.IsDestroyed);
-        }
-
         public T[] GetComponents<T>()
         {
             return Components.Where(c => c is T && !c.IsDestroyed).Cast<T>().ToArray();
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return GetComponentsInChildren<T>().FirstOrDefault();
         }
 
         public T[] GetComponentsInChildren<T>()
@@ -183,11 +160,6 @@ namespace UnityEngine
         {
             return Hierarchy().Where(g => includeInactive || g.activeInHierarchy)
                 .SelectMany(g => g.GetComponents<T>()).ToArray();
-        }
-
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null);
         }
 
         public void SendMessage(string methodName, object value)
@@ -209,11 +181,6 @@ namespace UnityEngine
             }
 
             return Engine.LiveObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Engine.LiveObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
         }
 
     }

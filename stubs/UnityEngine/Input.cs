@@ -30,8 +30,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
-        Tab = 9,
         Return = 13,
         Escape = 27,
         Space = 32,
@@ -63,11 +61,6 @@ namespace UnityEngine
             get { return current.Touches.Count; }
         }
 
-        public static Touch[] touches
-        {
-            get { return current.Touches.ToArray(); }
-        }
-
         public static Touch GetTouch(int index)
         {
             return current.Touches[index];
@@ -91,16 +84,6 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key)
         {
             return current.Keys.Contains(key);
-        }
-
-        public static bool GetKey(string name)
-        {
-            return Enum.TryParse(name, true, out KeyCode key) && GetKey(key);
-        }
-
-        public static bool GetKeyDown(string name)
-        {
-            return GetKey(name);
         }
 
         public static bool GetButton(string name)

@@ -16,11 +16,6 @@ namespace UnityEngine
         }
 
         public GameObject gameObject { get; private set; }
-
-        public Transform transform
-        {
-            get { return gameObject.transform; }
-        }
     }
 
     public partial class BoxCollider : Collider

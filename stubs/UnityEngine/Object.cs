@@ -99,14 +99,5 @@ namespace UnityEngine
             return Engine.LiveObjects().SelectMany(g => g.ObjectsOf(type)).ToArray();
         }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            return FindObjectsOfType(type).FirstOrDefault();
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
     }
 }

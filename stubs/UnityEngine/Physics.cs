@@ -4,8 +4,6 @@ namespace UnityEngine
 {
     public partial class Collider : Component
     {
-        public bool enabled { get; set; } = true;
-
         public bool isTrigger { get; set; }
     }
 

@@ -64,11 +64,6 @@ namespace UnityEngine
             return Values.TryGetValue(key, out object v) && v is long l ? (int)l : defaultValue;
         }
 
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
-        }
-
         public static float GetFloat(string key, float defaultValue)
         {
             return Values.TryGetValue(key, out object v) && v is double d ? (float)d : defaultValue;

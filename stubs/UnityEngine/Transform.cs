@@ -45,12 +45,6 @@ namespace UnityEngine
             set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
@@ -121,11 +115,6 @@ namespace UnityEngine
         public void Rotate(Vector3 eulerAngles)
         {
             localRotation = localRotation * Quaternion.Euler(eulerAngles);
-        }
-
-        public void Rotate(float x, float y, float z)
-        {
-            Rotate(new Vector3(x, y, z));
         }
 
         public void RotateAround(Vector3 point, Vector3 axis, float angle)

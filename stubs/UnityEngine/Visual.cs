@@ -11,7 +11,6 @@ namespace UnityEngine
 {
     public enum HideFlags
     {
-        None = 0,
         DontSave = 4
     }
 
@@ -27,10 +26,7 @@ namespace UnityEngine
         {
             this.width = width;
             this.height = height;
-            this.depth = depth;
         }
-
-        public int depth { get; set; }
 
         public HideFlags hideFlags { get; set; }
     }
@@ -39,10 +35,6 @@ namespace UnityEngine
     {
         private readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         private readonly Dictionary<string, Vector2> textureOffsets = new Dictionary<string, Vector2>();
-
-        public Material()
-        {
-        }
 
         public void SetTexture(string propertyName, Texture texture)
         {

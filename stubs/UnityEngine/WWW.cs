@@ -20,10 +20,6 @@ namespace UnityEngine
         {
         }
 
-        public WWW(string url, WWWForm form) : this(url, form?.Data ?? new byte[0], form?.Headers)
-        {
-        }
-
         public WWW(string url, byte[] postData) : this(url, postData, null)
         {
         }
@@ -51,11 +47,6 @@ namespace UnityEngine
             get { return task.IsCompleted; }
         }
 
-        public float progress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
-
         public string error
         {
             get { return isDone ? failure : null; }
@@ -69,11 +60,6 @@ namespace UnityEngine
         public string text
         {
             get { return isDone ? Encoding.UTF8.GetString(body) : string.Empty; }
-        }
-
-        public Texture2D texture
-        {
-            get { return new Texture2D(1, 1) { name = url }; }
         }
 
         public void LoadImageIntoTexture(Texture2D tex)
@@ -142,11 +128,6 @@ namespace UnityEngine
         public void AddField(string fieldName, string value)
         {
             fields.Add(new KeyValuePair<string, string>(fieldName, value ?? string.Empty));
-        }
-
-        public void AddField(string fieldName, int value)
-        {
-            AddField(fieldName, value.ToString());
         }
     }
 }

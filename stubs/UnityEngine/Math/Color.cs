@@ -51,9 +51,5 @@ namespace UnityEngine
         }
 
         // Fully transparent black.
-        public static Color clear
-        {
-            get { return new Color(0f, 0f, 0f, 0f); }
-        }
     }
 }
