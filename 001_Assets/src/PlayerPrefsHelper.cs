@@ -38,11 +38,6 @@ public static class PlayerPrefsHelper
         return result;
     }
 
-    public static float GetFloat(string key)
-    {
-        return GetFloat(key, 0f);
-    }
-
     public static float GetFloat(string key, float defaultValue)
     {
         object value;
