@@ -1,4 +1,4 @@
-// Stand-in for the engine's audio: nothing is heard; AudioSource.Play, PlayOneShot and Stop write the
+// Stand-in for the engine's audio: nothing is heard; AudioSource.Play and Stop write the
 // clip's name to the log (Engine.TakeLog), so sound events can be seen. A clip that does not loop ends
 // once its length has passed; a source that is disabled or destroyed while it plays stops.
 namespace UnityEngine
