@@ -43,8 +43,9 @@ namespace Tests
             string repair = UpgradeBonusHelper.GetDescriptionForUpgradeBonus(UpgradeBonus.Repair);
             Assert.Equal(new[] { xp, xp, xp, repair, repair }, Engine.Screen.Where(e => e.Text == xp || e.Text == repair).Select(e => e.Text).Take(5));
 
-            // Short of gold: told so, nothing is bought.
+            // Short of gold: told so, nothing is bought; the click is heard.
             ClickTexture(BuyButton);
+            Assert.Contains("Audio: Play AudioSources/Click1", Engine.TakeLog());
             Assert.True(AlertHelper.IsActive);
             Assert.Contains(Engine.Screen, e => e.Text.Contains(LocalizationManager.ToLocalizedString(LocalizationKey.Gold)));
             ClickOk();
@@ -80,9 +81,8 @@ namespace Tests
             Engine.Click(slider.Rect.x + slider.Rect.width * 0.3f, slider.Rect.y + slider.Rect.height / 2);
             Engine.Frames(20);
 
-            // The alert's Ok comes up over this button in the frame of the click, and a click of the engine
-            // stand-in reaches every button under it: Confirm is clicked near its corner, clear of the Ok.
-            ClickButtonOf(LocalizationManager.ToLocalizedString(LocalizationKey.Confirm), 0.1f);
+            // The alert's Ok comes up over this button in the frame of the click: the click is Confirm's alone.
+            ClickButtonOf(LocalizationManager.ToLocalizedString(LocalizationKey.Confirm), 0.5f);
             Assert.True(AlertHelper.IsActive);
             Assert.Contains("30 000", AlertHelper.CurrentAlert.Text);
             Assert.Equal(100000, pilot.Money);

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The menus' buttons: an invisible hit area over what the caller draws. A click in it calls the
 /// callback and the button reports true in that frame. While NeedToDrawButton is false (a window
-/// over the screen) only buttons made with createButtonAnyway answer.
+/// over the screen) only buttons made with createButtonAnyway answer; a button that can't answer
+/// takes no click from the buttons under it. A click plays the menu's click sound.
 /// </summary>
 public static class ButtonHelper
 {
@@ -61,7 +62,15 @@ public static class ButtonHelper
         {
             hitRect = new Rect(hitRect.x + touchOffset.Value.x, hitRect.y + touchOffset.Value.y, hitRect.width, hitRect.height);
         }
+        if (!isClickable || !(NeedToDrawButton || createButtonAnyway))
+        {
+            return false;
+        }
         bool isClicked = GUI.Button(hitRect, newFeatureName ?? string.Empty, GUIStyle.none);
-        return isClicked && isClickable && (NeedToDrawButton || createButtonAnyway);
+        if (isClicked)
+        {
+            Irrelevant.Assets.Scripts.GuiMenu.GuiMenuCommon.Audio.OnClick();
+        }
+        return isClicked;
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the engine's immediate-mode GUI: each draw call appends to the frame's screen log
 // (Engine.Screen); Button, RepeatButton and Toggle answer true when this frame's click falls in their
-// rect (group and scroll offsets applied); TextField gives the text the host typed into the focused
+// rect (group and scroll offsets applied), and the first control that takes the click uses it up; TextField gives the text the host typed into the focused
 // field. Nothing is rendered.
 using System;
 using System.Collections.Generic;
@@ -46,6 +46,7 @@ namespace UnityEngine
         private static Rect? focusedRect;
         private static string pendingText;
         private static GUISkin guiSkin;
+        private static bool clickUsed;
 
         public static GUISkin skin
         {
@@ -68,6 +69,7 @@ namespace UnityEngine
             Offsets.Clear();
             Offsets.Push(Vector2.zero);
             Event.current = new Event(Input.ClickPoint);
+            clickUsed = false;
             if (pendingText != null && focusedRect == null && focusedControl == null)
             {
                 pendingText = null;
@@ -106,7 +108,14 @@ namespace UnityEngine
         private static bool Clicked(Rect onScreen)
         {
             Vector2? point = Input.ClickPoint;
-            return enabled && point.HasValue && onScreen.Contains(point.Value);
+            if (clickUsed || !enabled || !point.HasValue || !onScreen.Contains(point.Value))
+            {
+                return false;
+            }
+
+            clickUsed = true;
+            Event.current.type = EventType.Used;
+            return true;
         }
 
         private static string Describe(GUIContent content)
