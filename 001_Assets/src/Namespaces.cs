@@ -1,0 +1,213 @@
+// Namespaces that the game's files import and use nothing from: declared empty so that their using
+// directives resolve. Each group names the files that import it.
+
+// GuiMenuCommon's files (GuiMenuCommon.cs, .2, .3, .Draw, GuiMenuCommonOld.cs)
+namespace Assets.Resources.Objects.Helicopters.Scripts.SpecialItems
+{
+}
+
+namespace Assets.Resources.Objects.Scripts
+{
+}
+
+namespace Assets.Scripts.Backend
+{
+}
+
+namespace Assets.Scripts.Battle.Logic
+{
+}
+
+namespace Assets.Scripts.GuiMenu.Main
+{
+}
+
+namespace Assets.Scripts.GuiMenu.Missions
+{
+}
+
+namespace Assets.Scripts.GuiMenu.Profile
+{
+}
+
+namespace Assets.Scripts.GuiMenu.Purchase
+{
+}
+
+namespace Assets.Scripts.GuiMenu.Rounds
+{
+}
+
+namespace Assets.Scripts.Misc
+{
+}
+
+namespace Assets.Scripts.Other
+{
+}
+
+namespace Assets.Scripts.Payments
+{
+}
+
+namespace Assets.Scripts.PrefabBuilders
+{
+}
+
+namespace Assets.Scripts.Tutorial
+{
+}
+
+namespace Assets.Scripts.World.Missions.MissionObjects
+{
+}
+
+namespace Assets.Scripts.World.Players.RoundResults
+{
+}
+
+namespace Extensions.ExitGames.Client.Photon
+{
+}
+
+namespace Irrelevant.Assets.Scripts.GameHelpers
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Utils.Health
+{
+}
+
+namespace Plugins.Backend
+{
+}
+
+namespace Plugins.Example.Payments.Scripts
+{
+}
+
+namespace Plugins.Facebook
+{
+}
+
+namespace Plugins.TournamentUtils
+{
+}
+
+// the mission files (MissionLearningAccel.cs; the mission editor's controller and GUI, MDecal.cs)
+namespace Irrelevant.Assets.Resources.Objects.MissionObjects.Scripts
+{
+}
+
+namespace Assets.Scripts.MController
+{
+}
+
+namespace Assets.Scripts.MGUI
+{
+}
+
+// GuiMenuPurchase.cs and ChaosRecommendedApplication.cs (GuiMenuPurchase.cs writes its usings inside
+// namespace Irrelevant.Assets.Scripts.GuiMenu, where `Assets.` means Irrelevant.Assets)
+namespace Irrelevant.Assets.Scripts.GuiMenu
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Common
+{
+}
+
+namespace Irrelevant.Assets.Scripts.MobileVersion.FacebookIntegration
+{
+}
+
+namespace Irrelevant.Assets.Scripts.SignalR
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Utils.StoreKit
+{
+}
+
+namespace Irrelevant.Assets.Scripts.World.Organization.DailyBonus
+{
+}
+
+namespace Irrelevant.Assets.Scripts.World.Players.PilotData.UpgradeBonus
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Multiplayer.Network
+{
+}
+
+// GuiTournamentWin.cs (the server client's namespace)
+namespace Plugins.ServerClient
+{
+}
+
+// GuiMenuProfile.cs
+namespace Assets.Scripts.Multibot
+{
+}
+
+// GuiMenuProfile.cs
+namespace Irrelevant.Assets.Scripts.Multibot
+{
+}
+
+// GuiMenuProfile.cs
+namespace Assets.Scripts.Helpers
+{
+}
+
+// PlayerFactory.cs
+namespace yet
+{
+}
+
+namespace Scripts.Utils
+{
+}
+
+// MViewer.cs
+namespace yet
+{
+}
+
+namespace Irrelevant.Utils
+{
+}
+
+// PlayerFactory.cs (the mission descriptions are global classes, as their other callers name them)
+namespace and
+{
+}
+
+namespace Assets.Resources.Objects.Missions.Scripts.MissionDescriptions
+{
+}
+
+// LocalizationManager.cs
+namespace and
+{
+}
+
+namespace Assets.Scripts.Chat
+{
+}
+
+// LocalizationManager.cs
+namespace and
+{
+}
+
+namespace Assets.Scripts.UI.Tournaments
+{
+}
+
+// the files that use the web layer, beside Plugins.GameCenter.Web (where WwwRequest, WebRequestData
+// and WebRequestManager are)
+namespace Plugins.LorroBexCenter.Web
+{
+}
