@@ -44,12 +44,12 @@ public static partial class GuiMenuInGamePause
     }
 
     /// <summary>
-    /// A tournament game's replay ends in the menu, where the tournaments are.
+    /// A tournament game's replay ends in the menu, which opens on the tournaments.
     /// </summary>
     public static void OnSingleplayerReturnToTournamentsClick()
     {
-        GameContent.Instance.HidePausedDialog();
-        PlayerFactory.GoToMenu();
+        CommonGameObject.Instance.NeedToShowTournamentMenuOnAwake = true;
+        OnSingleplayerMainMenuClick();
     }
 
     public static void OnSingleplayerRestartClick()
