@@ -162,19 +162,11 @@ namespace Assets.Scripts.Helpers
 }
 
 // PlayerFactory.cs
-namespace yet
-{
-}
-
 namespace Scripts.Utils
 {
 }
 
 // MViewer.cs
-namespace yet
-{
-}
-
 namespace Irrelevant.Utils
 {
 }
@@ -209,5 +201,75 @@ namespace Assets.Scripts.UI.Tournaments
 // the files that use the web layer, beside Plugins.GameCenter.Web (where WwwRequest, WebRequestData
 // and WebRequestManager are)
 namespace Plugins.LorroBexCenter.Web
+{
+}
+
+// PhotonNetworkManager.cs and PhotonRpcFunctions.cs
+namespace Assets.Scripts.Config
+{
+}
+
+namespace Irrelevant.Assets.Scripts.World.BonusObject
+{
+}
+
+// PhotonRpcFunctions.cs
+namespace Assets.Scripts.GameStartEvent
+{
+}
+
+// PlayerFactory.cs
+namespace Assets.Scripts.Inputs
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Utils.Extensions
+{
+}
+
+namespace Irrelevant.Assets.Scripts.World.Players
+{
+}
+
+// PhotonNetworkManager.cs
+namespace Assets.Scripts.Models
+{
+}
+
+namespace Assets.Scripts.Store
+{
+}
+
+namespace Assets.Scripts.UI.GUIStyles
+{
+}
+
+namespace Assets.Scripts.UI.Loading
+{
+}
+
+namespace Assets.Scripts.UI.Menu
+{
+}
+
+namespace Assets.Scripts.UI.Screens.TournamentScreen
+{
+}
+
+namespace Assets.Scripts.Utils.Notifications
+{
+}
+
+// MMissionManager.cs
+namespace Assets.Scripts.UI._2D.Hud
+{
+}
+
+// GuiMenuProfile.cs
+namespace Irrelevant.Assets.Scripts.Localization
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Utils.Versioning
 {
 }

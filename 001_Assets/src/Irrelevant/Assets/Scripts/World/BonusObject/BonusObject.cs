@@ -1,5 +1,0 @@
-// No class of these scripts is in this namespace; PhotonNetworkManager.cs and
-// PhotonRpcFunctions.cs import it and use nothing from it.
-namespace Irrelevant.Assets.Scripts.World.BonusObject
-{
-}
