@@ -31,8 +31,6 @@ namespace Host
         /// </summary>
         private static void BuildBoot()
         {
-            new GameObject("Level").AddComponent<LevelController>();
-            new GameObject("Keeper").AddComponent<TestDontDestroyOnLoad>();
             new GameObject("PlayerFactory").AddComponent<PlayerFactory>();
             new GameObject("NetworkManager").AddComponent<NetworkManager>();
             new GameObject("PhotonNetworkManager").AddComponent<Assets.Scripts.Utils.Network.PhotonNetworkManager>();
