@@ -3,8 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game's object that lives through every scene and holds the shared assets: engine sounds of
-/// the helicopters and the menu and game textures by path. Only the members the economy reads are
-/// here yet.
+/// the helicopters and the menu and game textures by path.
 /// </summary>
 public class CommonGameObject : MonoBehaviour
 {

@@ -21,8 +21,7 @@ public static class RecommendedApplicationsHelper
     }
 
     /// <summary>
-    /// Readies the folder that the recommended applications' icons are loaded into. The first
-    /// commit names no service that lists the applications, so there are none to load yet.
+    /// Readies the folder that the recommended applications' icons are loaded into.
     /// </summary>
     public static void StartLoadingRecommendedApplications()
     {

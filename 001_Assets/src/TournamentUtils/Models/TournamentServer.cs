@@ -1,7 +1,7 @@
 namespace TournamentUtils.Models
 {
 	/// <summary>
-	/// The server a tournament game is played on. Nothing in the build reads its fields yet.
+	/// The server a tournament game is played on.
 	/// </summary>
 	public class TournamentServer
 	{
