@@ -11,7 +11,7 @@ using UnityEngine;
 /// DialogsHelper.CurrentDialog (its Update, then its OnGui), then the alert and the newest
 /// notification over it; AwakeDialog wakes the screen that has just become current. Each screen
 /// is joined in its own part of this class (GuiMenuManager.Profile.cs, ...); a dialog whose screen
-/// is not in the code (the shop, the missions, multiplayer, ...) shows only the way back.
+/// is not in the code (the missions, multiplayer, ...) shows only the way back.
 /// </summary>
 public partial class GuiMenuManager : MonoBehaviour
 {
@@ -49,6 +49,12 @@ public partial class GuiMenuManager : MonoBehaviour
                 break;
             case GameDialog.Purchase:
                 AwakePurchase();
+                break;
+            case GameDialog.Helicopter:
+                AwakeHelicopter();
+                break;
+            case GameDialog.Shop:
+                AwakeShop();
                 break;
         }
     }
@@ -102,6 +108,12 @@ public partial class GuiMenuManager : MonoBehaviour
             case GameDialog.Purchase:
                 OnGuiPurchase();
                 break;
+            case GameDialog.Helicopter:
+                OnGuiHelicopter();
+                break;
+            case GameDialog.Shop:
+                OnGuiShop();
+                break;
             default:
                 OnGuiScreenNotInCode();
                 break;
@@ -143,4 +155,12 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void UpdatePurchase();
 
     partial void OnGuiPurchase();
+
+    partial void AwakeHelicopter();
+
+    partial void OnGuiHelicopter();
+
+    partial void AwakeShop();
+
+    partial void OnGuiShop();
 }
