@@ -27,19 +27,36 @@ namespace Host
 
         /// <summary>
         /// The game's first objects: its starter (PlayerFactory, whose Start loads the menu) and the
-        /// managers it keeps through the scenes (web, Photon, the store).
+        /// managers it keeps through the scenes (web, Photon, the store). The PC loader's
+        /// CheckBestServer wakes the Photon object (which connects), keeps the region it reached and
+        /// only then wakes the starter (PcLoader.CanLoadGame).
         /// </summary>
         private static void BuildBoot()
         {
             new GameObject("Level").AddComponent<LevelController>();
             new GameObject("Keeper").AddComponent<TestDontDestroyOnLoad>();
-            new GameObject("PlayerFactory").AddComponent<PlayerFactory>();
+            var starter = Inactive("PlayerFactory");
+            starter.AddComponent<PlayerFactory>();
             new GameObject("NetworkManager").AddComponent<NetworkManager>();
-            new GameObject("PhotonNetworkManager").AddComponent<Assets.Scripts.Utils.Network.PhotonNetworkManager>();
+            var photon = Inactive("PhotonNetworkManager");
+            photon.AddComponent<Assets.Scripts.Utils.Network.PhotonNetworkManager>();
             var rpc = new GameObject("PhotonRpcFunctions");
             rpc.AddComponent<PhotonView>();
             rpc.AddComponent<Assets.Scripts.Utils.Network.PhotonRpcFunctions>();
             new GameObject("StoreKitManager").AddComponent<StoreKitManager>();
+            var loader = Inactive("PcLoader");
+            var check = loader.AddComponent<CheckBestServer>();
+            check.photonGameObject = photon;
+            check.commonGameObject = starter;
+            loader.SetActive(true);
+        }
+
+        /// <summary>An object of the scene that stays asleep until the loader wakes it.</summary>
+        private static GameObject Inactive(string name)
+        {
+            var gameObject = new GameObject(name);
+            gameObject.SetActive(false);
+            return gameObject;
         }
 
         /// <summary>The menu: its driver, the object that the menu camera turns with, the camera with the

@@ -19,7 +19,7 @@ namespace Tests
             Profile.Pilot = pilot;
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Boot);
-            Engine.Frames(3);
+            Engine.Frames(100);
             Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);
 
             PlayerFactory.LoadTraining(new MissionDescriptionTrainingFreeFly());
