@@ -67,6 +67,7 @@ public partial class GameContent
 		}
 		PlayersRating = new PlayersRating(PlayerFactory.HelicoptersInScene, RoundTimeLeft, startRating);
 		PlayersRating.RoundFinished += OnRoundFinished;
+		PlayersRating.IsUserCustomServer = PhotonNetworkManager.IsUserCustomServer;
 		MineHelicopterRoundRewards = new HelicopterRoundRewards();
 		MyCrashesByThisRound = Profile.Pilot.Crashes;
 		RoundResults = null;
@@ -134,7 +135,9 @@ public partial class GameContent
 
 	public void AddChatMessage(int userId, string message)
 	{
-		GuiManager.Instance.AddMessage(string.Format("{0}: {1}", PlayerFactory.GetLastUserName(userId), message));
+		string userName = PlayerFactory.GetLastUserName(userId);
+		Chat.AddMessage(userName, message);
+		GuiManager.Instance.AddMessage(string.Format("{0}: {1}", userName, message));
 	}
 
 	protected override void Update()

@@ -28,6 +28,11 @@ namespace Assets.Scripts.Utils.Network
 		public const int MaxRoomPlayers = 8;
 		private const int TimeToJoinRoomInSeconds = 3 * 60;
 
+		/// <summary>
+		/// The stake of a quick game's round: the one a personal server gets (GuiMenuCommon.CreateNewServer).
+		/// </summary>
+		private const int GeneralGameRoundStake = 10000;
+
 		private static Action _actionAfterLeftRoom;
 
 		private readonly ActionTimer<object> _reconnectToServerTimer = new ActionTimer<object>(o =>
@@ -174,6 +179,11 @@ namespace Assets.Scripts.Utils.Network
 
 		protected override void OnPhotonRandomJoinFailed()
 		{
+			// No room to join: this player hosts the quick game, a rated round as long as the span in
+			// which its room takes players (jt); the master hands these to each player who joins (SetGameInfo).
+			Options.GameType = GameType.Standart;
+			Options.GameTime = TimeToJoinRoomInSeconds;
+			Options.RoundStake = GeneralGameRoundStake;
 			string[] lobbyPropertiesForRandomSearch = { "jt", "l", "tp", "cjg" };
 			var roomPropertiesForCurrentUser = GetRoomPropertiesForCurrentUser(ServerType.General);
 			roomPropertiesForCurrentUser.Add("m", (int) LevelHelper.GetNewMap());

@@ -157,6 +157,7 @@ namespace Assets.Scripts.Utils.Network
 					ProfileUserId = profileUserId,
 					FacebookUserId = facebookUserId
 				});
+			PlayerFactory.UpdateUserName(userId, userName);
 		}
 
 		[RPC]

@@ -1,0 +1,120 @@
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.Utils.Network;
+using Assets.Scripts.World.Players.PilotData;
+using Irrelevant.Assets.Resources.Objects.Helicopters.Scripts;
+using Irrelevant.Assets.Scripts.GuiMenu;
+using Irrelevant.Assets.Scripts.World.Projectile;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Multiplayer rounds from the menu's public calls: the quick game, a personal server, the chat.
+    /// </summary>
+    public class RoundTests : GameTest
+    {
+        private const int OpponentId = 2;
+
+        private readonly PilotData pilot;
+
+        public RoundTests()
+        {
+            pilot = new PilotData("Ace");
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            Host.Scenes.Register();
+            Engine.LoadScene(Host.Scenes.Boot);
+            // The loader's check, the menu, then Photon connects again.
+            for (int i = 0; i < 600 && !(Engine.LoadedScene == Host.Scenes.Menu && PhotonNetwork.connected); i++)
+            {
+                Engine.Frame();
+            }
+        }
+
+        [Fact]
+        public void AQuickGameIsARatedRoundOnAMapThatEndsOnItsTimerAndPaysByTheRating()
+        {
+            NetworkManager.JoinGame(ServerType.General, null);
+            Engine.Frames(60);
+
+            Assert.NotNull(PhotonNetwork.room);
+            Assert.True(Options.SelectedLevel > Level.Menu);
+            Assert.Equal(Options.SelectedLevel.ToString(), Engine.LoadedScene);
+            GameContent content = GameContent.Instance;
+            Assert.InRange(GuiManager.Instance.Timer, 170, 180);
+            Helicopter mine = Helicopter.MineHelicopter;
+            AddOpponent(mine);
+            PhotonRpcFunctions.HitHelicopter(OpponentId, mine.UserId, 100, ProjectileType.Bullet);
+            PhotonRpcFunctions.AddScore(mine.UserId, OpponentId, 1);
+            int money = pilot.Money;
+
+            while (PhotonNetwork.time - Options.StartTime < 178)
+            {
+                Engine.Frame();
+            }
+            Assert.Null(content.RoundResults);
+            Engine.Frames(90);
+
+            var own = content.RoundResults[mine.UserId];
+            string wire = content.PlayersRating.GetRatingString();
+            long allHits = long.Parse(wire.Substring(wire.LastIndexOf('|') + 1));
+            Assert.True(allHits > 0);
+            // The round's pay grows with the damage done against the stake; the leader (1 above the
+            // last, -0.5) takes the most of it.
+            float round = 26000 - 25000 * Mathf.Pow(1 + 1f / 10000, -allHits);
+            float expected = (round - (round - 1000) * Mathf.Pow(1.4f, -1.5f)) * RankHelper.GetHelicopterExperienceMultiplier(mine.HelicopterModelType.GetValueOrDefault());
+            Assert.Equal(expected, own.Experience, 1f);
+            Assert.Equal(money + own.Money, pilot.Money);
+            Assert.Equal(1, pilot.DeathMatchWonNotOnlyBot);
+        }
+
+        [Fact]
+        public void APersonalServersRoundIsNotCountedAsARatedWin()
+        {
+            Options.GameType = GameType.Standart;
+            Options.GameTime = 60;
+            Options.SelectedLevel = Level.Menu + 1;
+            Options.NewServerName = "Mine";
+            GuiMenuCommon.CreateNewServer();
+            Engine.Frames(60);
+            Assert.True(PhotonNetworkManager.IsUserCustomServer);
+            AddOpponent(Helicopter.MineHelicopter);
+            PhotonRpcFunctions.AddScore(Helicopter.MineHelicopter.UserId, OpponentId, 1);
+
+            Engine.Frames(30 * 60);
+
+            Assert.NotNull(GameContent.Instance.RoundResults);
+            Assert.Equal(0, pilot.DeathMatchWonNotOnlyBot);
+        }
+
+        [Fact]
+        public void AChatLineShowsInTheChatAndOnTheHudWithItsSendersName()
+        {
+            NetworkManager.JoinGame(ServerType.General, null);
+            Engine.Frames(60);
+            // Another player's options come before his lines, as his game sends them on joining.
+            PhotonRpcFunctions.StoreHelicopterOptions(new HelicopterInitialParameters { UserId = OpponentId, UserName = "Red" });
+
+            PlayerFactory.SendChatMessage("hello");
+            PhotonRpcFunctions.AddChatMessage(OpponentId, "gg");
+
+            Assert.Equal(new[] { new KeyValuePair<string, string>("Ace", "hello"), new KeyValuePair<string, string>("Red", "gg") }, Chat.Messages.ToArray());
+            Assert.Contains("Ace: hello", GuiManager.Instance.Messages);
+            Assert.Contains("Red: gg", GuiManager.Instance.Messages);
+        }
+
+        /// <summary>A player of another device, as his helicopter stands in this scene.</summary>
+        private static void AddOpponent(Helicopter mine)
+        {
+            var opponent = new GameObject("Opponent").AddComponent<Helicopter>();
+            opponent.UserId = OpponentId;
+            opponent.UserName = "Red";
+            opponent.HelicopterModelType = mine.HelicopterModelType;
+            opponent.Model = new HelicopterModel(mine.Model.Type);
+            PlayerFactory.HelicopterCreated(opponent);
+            Engine.Frame();
+        }
+    }
+}
