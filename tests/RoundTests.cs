@@ -44,6 +44,7 @@ namespace Tests
             Assert.Equal(Options.SelectedLevel.ToString(), Engine.LoadedScene);
             GameContent content = GameContent.Instance;
             Assert.InRange(GuiManager.Instance.Timer, 170, 180);
+            Assert.DoesNotContain(Engine.TakeLog(), line => line.StartsWith("Exception"));
             Helicopter mine = Helicopter.MineHelicopter;
             AddOpponent(mine);
             PhotonRpcFunctions.HitHelicopter(OpponentId, mine.UserId, 100, ProjectileType.Bullet);
@@ -68,6 +69,7 @@ namespace Tests
             Assert.Equal(expected, own.Experience, 1f);
             Assert.Equal(money + own.Money, pilot.Money);
             Assert.Equal(1, pilot.DeathMatchWonNotOnlyBot);
+            Assert.DoesNotContain(Engine.TakeLog(), line => line.StartsWith("Exception"));
         }
 
         [Fact]
@@ -112,7 +114,7 @@ namespace Tests
             opponent.UserId = OpponentId;
             opponent.UserName = "Red";
             opponent.HelicopterModelType = mine.HelicopterModelType;
-            opponent.Model = new HelicopterModel(mine.Model.Type);
+            opponent.Model = new HelicopterModel(mine.Model.Type) { BodyRenderer = opponent.gameObject.AddComponent<MeshRenderer>() };
             PlayerFactory.HelicopterCreated(opponent);
             Engine.Frame();
         }
