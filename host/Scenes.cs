@@ -43,7 +43,7 @@ namespace Host
         }
 
         /// <summary>The menu: its driver, the object that the menu camera turns with, the camera with the
-        /// AudioListener, and the AudioSources.</summary>
+        /// AudioListener, the AudioSources, and the tournament objects (TournamentScene).</summary>
         private static void BuildMenu()
         {
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -53,6 +53,7 @@ namespace Host
             var menuCamera = new GameObject("MenuCamera");
             var menu = new GameObject("GuiMenuManager").AddComponent<GuiMenuManager>();
             menu.CameraObject = menuCamera;
+            TournamentScene.Build();
         }
 
         /// <summary>The loading screen between two levels: the camera only (the game draws the rest).</summary>

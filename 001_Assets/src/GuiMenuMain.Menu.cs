@@ -40,6 +40,8 @@ public static partial class GuiMenuMain
         {
             GuiMenuCommon.Draw.DrawIcon(GuiMenuManager.Instance.MainMenuTextures[Icons[i]], LocalizationManager.ToLocalizedString(Labels[i]).ToUpper(), OnDialogClick, new object[] { Dialogs[i] }, i, Dialogs.Length, false);
         }
+
+        DrawTournamentButton();
     }
 
     /// <summary>

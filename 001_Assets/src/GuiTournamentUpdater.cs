@@ -79,8 +79,12 @@ public class GuiTournamentUpdater : MonoBehaviour
             }
             if (sender.HasError)
             {
-                GuiTournamentLoading.Instance.Hide();
+                if (GuiTournamentLoading.Instance != null)
+                {
+                    GuiTournamentLoading.Instance.Hide();
+                }
                 GuiTournamentMessage.Instance.ShowOk(sender.Error, ExitOnLoading);
+                return;
             }
 
             List<Tournament> userTournaments = JsonUtils.DeserializeJsonList<Tournament>(result);

@@ -1,8 +1,11 @@
 // Stand-in for the NGUI plug-in (its widgets, panel, button, colour tween and drag script): plain
 // components that keep the values the game sets. Nothing is rendered; a label that is visible (its
 // object active, no disabled UIPanel above it) writes its text to the frame's screen log as a
-// Label, at the rect its position gives (NGUI's units are pixels around the screen's centre, y up).
-// A click reaches a button as NGUI's camera sends it: the message "OnClick" to the object clicked.
+// Label, a visible sprite its name as a Sprite, at the rect its position gives (NGUI's units are
+// pixels around the screen's centre, y up). A click reaches a button as NGUI's camera (UICamera)
+// sends it: the message "OnClick" to the topmost object with a collider whose visible widgets lie
+// under the clicked point.
+using System.Linq;
 using UnityEngine;
 
 /// <summary>NGUI's base of what is drawn: colour, cached transform and the size in local units.</summary>
@@ -81,6 +84,14 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	public string spriteName = string.Empty;
+
+	protected void OnGUI()
+	{
+		if (IsVisible)
+		{
+			Engine.Screen.Add(new GuiEntry("Sprite", ScreenRect, spriteName));
+		}
+	}
 }
 
 /// <summary>A sprite drawn in nine slices.</summary>
@@ -126,4 +137,43 @@ public class TweenColor : MonoBehaviour
 public class UIDragObject : MonoBehaviour
 {
 	public Transform target;
+}
+
+/// <summary>
+/// NGUI's event camera. A click goes once, as the message "OnClick", to the object with a collider
+/// nearest the camera (lowest z; of equals, the one made last) whose visible widgets, its own and
+/// its children's, cover the clicked point: the bounds NGUI sizes a widget's collider to.
+/// </summary>
+public class UICamera : MonoBehaviour
+{
+	private static int lastClickFrame = -1;
+
+	protected void Update()
+	{
+		Vector2? point = Input.ClickPoint;
+		if (!point.HasValue || lastClickFrame == Time.frameCount)
+		{
+			return;
+		}
+
+		lastClickFrame = Time.frameCount;
+		Collider hit = null;
+		foreach (Collider collider in Object.FindObjectsOfType(typeof(Collider)).Cast<Collider>())
+		{
+			if (collider.gameObject.activeInHierarchy && Covers(collider, point.Value) && (hit == null || collider.transform.position.z <= hit.transform.position.z))
+			{
+				hit = collider;
+			}
+		}
+
+		if (hit != null)
+		{
+			hit.SendMessage("OnClick");
+		}
+	}
+
+	private static bool Covers(Collider collider, Vector2 point)
+	{
+		return collider.GetComponentsInChildren<UIWidget>().Any(w => w.IsVisible && w.ScreenRect.Contains(point));
+	}
 }
