@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Assets.Scripts.Localization;
 using Assets.Scripts.World.Players.PilotData;
 using Services;
@@ -143,6 +144,30 @@ namespace Tests
             Engine.Frames(30);
             Assert.Equal(180, pilot.Gold);
             Assert.Equal(0, pilot.LastTournamentCost);
+        }
+
+        /// <summary>The pilot comes once the game is online (the last ping back) and the services are gone.</summary>
+        [Fact]
+        public void AnHttpErrorOfTheTournamentsIsShownWithNoLoadingSignAndTheUpdaterGoesNoFurther()
+        {
+            Profile.Pilots.Remove(pilot);
+            StartGame();
+            Thread.Sleep(300);
+            Engine.Frame();
+            GameServices gone = GameServices.Start();
+            gone.Dispose();
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", gone.BaseUrl);
+            Engine.TakeLog();
+            UnityEngine.Object.Destroy(GameObject.Find("Tournament Loading"));
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+
+            Pump(() => MessageGui.Instance.GuiCamera.gameObject.activeSelf);
+            Engine.Frames(5);
+            Assert.Null(GuiTournamentUpdater.Instance.ActiveTournaments);
+            Assert.DoesNotContain(Engine.TakeLog(), line => line.Contains("Exception"));
+            ClickOn(Text(LocalizationKey.Ok));
+            Assert.False(MessageGui.Instance.GuiCamera.gameObject.activeSelf);
         }
 
         /// <summary>The host's start: the boot scene, then the menu, online.</summary>
