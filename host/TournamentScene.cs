@@ -198,7 +198,10 @@ namespace Host
                 button.gameObject.AddComponent<UIDragObject>();
                 button.gameObject.AddComponent<BoxCollider>();
                 Sprite(button, "Background", 0, 0, 84, 76, "tile");
-                Add<UISlicedSprite>(prefab.transform, "Sprite Border", 0, 0).gameObject.AddComponent<TweenColor>();
+                UISlicedSprite border = Add<UISlicedSprite>(prefab.transform, "Sprite Border", 0, 0);
+                border.transform.localScale = new Vector3(84, 76, 1);
+                border.spriteName = "tile border";
+                border.gameObject.AddComponent<TweenColor>();
                 Label(prefab.transform, "Label Name", 0, 30, 12);
                 for (int i = 1; i <= 4; i++)
                 {
