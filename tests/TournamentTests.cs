@@ -115,6 +115,21 @@ namespace Tests
         }
 
         [Fact]
+        public void TheMenuOpensOnTheTournamentWhenThePlayerChoseToPlayHisGameFromAMatch()
+        {
+            int id = services.Tournaments.AddTournament("Spring Cup", "Four rounds", DateTime.UtcNow.AddHours(2), Price(50));
+            services.Tournaments.AddPlayer(id, 7, "Ace");
+            StartGame();
+            Pump(() => GuiTournamentUpdater.CurrentTournament != null);
+            Assert.False(Shows("Spring Cup"));
+
+            CommonGameObject.Instance.NeedToShowTournamentMenuOnAwake = true;
+            PlayerFactory.GoToMenu();
+            Pump(() => Shows("Four rounds"));
+            Assert.False(CommonGameObject.Instance.NeedToShowTournamentMenuOnAwake);
+        }
+
+        [Fact]
         public void TheWinPopUpPaysTheStakeTimesTheRoundReachedOnce()
         {
             int id = services.Tournaments.AddTournament("Spring Cup", "Four rounds", DateTime.UtcNow.AddMinutes(-30), Price(50));

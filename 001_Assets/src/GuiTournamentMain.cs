@@ -126,6 +126,19 @@ public class GuiTournamentMain : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The menu opens on the tournament screen when the player chose to play his tournament game
+	/// from a match.
+	/// </summary>
+	protected void Start()
+	{
+		if (CommonGameObject.Instance.NeedToShowTournamentMenuOnAwake)
+		{
+			CommonGameObject.Instance.NeedToShowTournamentMenuOnAwake = false;
+			GoToBaseState(true);
+		}
+	}
+
 	protected void OnDestroy()
 	{
 		if (instance == this)
