@@ -140,23 +140,21 @@ public class UIDragObject : MonoBehaviour
 }
 
 /// <summary>
-/// NGUI's event camera. A click goes once, as the message "OnClick", to the object with a collider
-/// nearest the camera (lowest z; of equals, the one made last) whose visible widgets, its own and
-/// its children's, cover the clicked point: the bounds NGUI sizes a widget's collider to.
+/// NGUI's event camera (of several, the first live one answers). A click goes, as the message
+/// "OnClick", to the object with a collider nearest the camera (lowest z; of equals, the one made
+/// last) whose visible widgets, its own and its children's, cover the clicked point: the bounds
+/// NGUI sizes a widget's collider to.
 /// </summary>
 public class UICamera : MonoBehaviour
 {
-	private static int lastClickFrame = -1;
-
 	protected void Update()
 	{
 		Vector2? point = Input.ClickPoint;
-		if (!point.HasValue || lastClickFrame == Time.frameCount)
+		if (!point.HasValue || Object.FindObjectsOfType(typeof(UICamera)).Cast<UICamera>().First(c => c.enabled && c.gameObject.activeInHierarchy) != this)
 		{
 			return;
 		}
 
-		lastClickFrame = Time.frameCount;
 		Collider hit = null;
 		foreach (Collider collider in Object.FindObjectsOfType(typeof(Collider)).Cast<Collider>())
 		{
