@@ -44,12 +44,10 @@ namespace Tests
             services.Tournaments.AddTournament("Spring Cup", "Four rounds", DateTime.UtcNow.AddHours(2), Price(50));
             services.Tournaments.AddTournament("Summer Cup", "Eight rounds", DateTime.UtcNow.AddHours(3), Price(20));
             StartGame();
-            Pump(() => Shows("[GUI/Textures/Menu3/MenuTournamentStatusIconNew]"));
-            Assert.DoesNotContain(Engine.Screen, e => e.Text == "Spring Cup");
-
-            OpenTournaments();
-            Assert.Contains(Engine.Screen, e => e.Text == string.Format(Text(LocalizationKey.StatusAvailableTournaments), 2));
-            Assert.True(Shows("Spring Cup"));
+            Click(Engine.Screen.Single(e => e.Text == "[GUI/Textures/Menu3/MenuTournamentButton]").Rect);
+            Pump(() => Shows("Spring Cup"));
+            Assert.True(Shows(string.Format(Text(LocalizationKey.StatusAvailableTournaments), 2)));
+            Assert.True(Shows("[GUI/Textures/Menu3/MenuTournamentStatusIconNew]"));
 
             ClickOn("Summer Cup");
             Assert.Equal("Summer Cup", GuiTournamentUpdater.Instance.SelectedTournament.Name);

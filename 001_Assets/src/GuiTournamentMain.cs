@@ -127,15 +127,25 @@ public class GuiTournamentMain : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The menu opens on the tournament screen when the player chose to play his tournament game
-	/// from a match.
+	/// The list follows the tournaments as they load. The menu opens on the tournament screen when
+	/// the player chose to play his tournament game from a match.
 	/// </summary>
 	protected void Start()
 	{
+		GuiTournamentUpdater.Instance.ActiveTournamentsLoaded += OnTournamentsLoaded;
+		GuiTournamentUpdater.Instance.AvailableTournamentsLoaded += OnTournamentsLoaded;
 		if (CommonGameObject.Instance.NeedToShowTournamentMenuOnAwake)
 		{
 			CommonGameObject.Instance.NeedToShowTournamentMenuOnAwake = false;
 			GoToBaseState(true);
+		}
+	}
+
+	private void OnTournamentsLoaded(object sender)
+	{
+		if (IsShown && (State == GuiTournamentMainState.ActiveTournaments || State == GuiTournamentMainState.AvailableTournaments))
+		{
+			GoToBaseState(false);
 		}
 	}
 
