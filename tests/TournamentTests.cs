@@ -44,7 +44,7 @@ namespace Tests
             services.Tournaments.AddTournament("Spring Cup", "Four rounds", DateTime.UtcNow.AddHours(2), Price(50));
             services.Tournaments.AddTournament("Summer Cup", "Eight rounds", DateTime.UtcNow.AddHours(3), Price(20));
             StartGame();
-            Click(Engine.Screen.Single(e => e.Text == "[GUI/Textures/Menu3/MenuTournamentButton]").Rect);
+            OpenTournaments();
             Pump(() => Shows("Spring Cup"));
             Assert.True(Shows(string.Format(Text(LocalizationKey.StatusAvailableTournaments), 2)));
             Assert.True(Shows("[GUI/Textures/Menu3/MenuTournamentStatusIconNew]"));
