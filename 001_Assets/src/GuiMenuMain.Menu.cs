@@ -4,17 +4,18 @@ using Irrelevant.Assets.Scripts.Utils;
 using UnityEngine;
 
 /// <summary>
-/// The main menu's screen: an icon for each menu screen of the game (the profile and the
-/// purchase screen), which opens it. While it is shown the game pings its backend every
-/// PingSeconds of game time (NetworkManager.CheckInternetAvailability: internet, news, prices, bans).
+/// The main menu's screen: an icon for each menu screen of the game (the profile, the purchase
+/// screen, the missions, the instructions), which opens it, and the exit, which quits the game.
+/// While it is shown the game pings its backend every PingSeconds of game time
+/// (NetworkManager.CheckInternetAvailability: internet, news, prices, bans).
 /// </summary>
 public static partial class GuiMenuMain
 {
-    private static readonly GameDialog[] Dialogs = { GameDialog.Profile, GameDialog.Purchase };
+    private static readonly GameDialog?[] Dialogs = { GameDialog.Profile, GameDialog.Purchase, GameDialog.ChooseMission, GameDialog.Info, null };
 
-    private static readonly string[] Icons = { GuiMenuTexture.TextureProfileIcon, GuiMenuTexture.TextureHangarIcon };
+    private static readonly string[] Icons = { GuiMenuTexture.TextureProfileIcon, GuiMenuTexture.TextureHangarIcon, GuiMenuTexture.TextureMissionsDropUpIcon, GuiMenuTexture.TextureInstructionsIcon, GuiMenuTexture.TextureExitIcon };
 
-    private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Shop };
+    private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Shop, LocalizationKey.Missions, LocalizationKey.Instructions, LocalizationKey.Quit };
 
     private const int PingSeconds = 30;
 
@@ -44,9 +45,16 @@ public static partial class GuiMenuMain
 
     /// <summary>
     /// With no pilot yet, every screen waits for one: the profile screen opens, where one is made.
+    /// The exit's icon has no dialog: it quits the game.
     /// </summary>
     private static void OnDialogClick(object[] parameters)
     {
+        if (parameters[0] == null)
+        {
+            Application.Quit();
+            return;
+        }
+
         GuiMenuCommon.Click.OnNextDialogClick(Profile.NoPilots ? GameDialog.Profile : (GameDialog)parameters[0], 0f);
     }
 }

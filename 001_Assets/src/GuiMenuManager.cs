@@ -11,7 +11,7 @@ using UnityEngine;
 /// DialogsHelper.CurrentDialog (its Update, then its OnGui), then the alert and the newest
 /// notification over it; AwakeDialog wakes the screen that has just become current. Each screen
 /// is joined in its own part of this class (GuiMenuManager.Profile.cs, ...); a dialog whose screen
-/// is not in the code (the shop, the missions, multiplayer, ...) shows only the way back.
+/// is not in the code (the shop, multiplayer, ...) shows only the way back.
 /// </summary>
 public partial class GuiMenuManager : MonoBehaviour
 {
@@ -102,6 +102,12 @@ public partial class GuiMenuManager : MonoBehaviour
             case GameDialog.Purchase:
                 OnGuiPurchase();
                 break;
+            case GameDialog.ChooseMission:
+                OnGuiChooseMission();
+                break;
+            case GameDialog.Info:
+                OnGuiInstructions();
+                break;
             default:
                 OnGuiScreenNotInCode();
                 break;
@@ -143,4 +149,8 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void UpdatePurchase();
 
     partial void OnGuiPurchase();
+
+    partial void OnGuiChooseMission();
+
+    partial void OnGuiInstructions();
 }
