@@ -33,6 +33,7 @@ namespace Tests
             ClickIcon(Text(LocalizationKey.Missions).ToUpper());
             Assert.Equal(GameDialog.ChooseMission, DialogsHelper.CurrentDialog);
 
+            ClickIcon(Text(LocalizationKey.MissionTutorialShortName).ToUpper());
             ClickPlay();
             Pump(() => GameContent.Instance != null && GameContent.Instance.IsHelicopterInstantiated);
             Assert.Equal(Level.AirField.ToString(), Engine.LoadedScene);
@@ -90,10 +91,10 @@ namespace Tests
             return LocalizationManager.ToLocalizedString(key);
         }
 
-        /// <summary>Clicks the icon with this label: its button is drawn after the label.</summary>
+        /// <summary>Clicks the icon with this label: the icons are drawn last, each button after its label.</summary>
         private static void ClickIcon(string label)
         {
-            int index = Engine.Screen.FindIndex(e => e.Kind == "Label" && e.Text == label);
+            int index = Engine.Screen.FindLastIndex(e => e.Kind == "Label" && e.Text == label);
             Assert.True(index >= 0, label);
             Click(Engine.Screen.Skip(index).First(e => e.Kind == "Button").Rect);
         }
