@@ -11,7 +11,7 @@ using UnityEngine;
 /// DialogsHelper.CurrentDialog (its Update, then its OnGui), then the alert and the newest
 /// notification over it; AwakeDialog wakes the screen that has just become current. Each screen
 /// is joined in its own part of this class (GuiMenuManager.Profile.cs, ...); a dialog whose screen
-/// is not in the code (the missions, multiplayer, ...) shows only the way back.
+/// is not in the code (multiplayer, ...) shows only the way back.
 /// </summary>
 public partial class GuiMenuManager : MonoBehaviour
 {
@@ -114,6 +114,12 @@ public partial class GuiMenuManager : MonoBehaviour
             case GameDialog.Shop:
                 OnGuiShop();
                 break;
+            case GameDialog.ChooseMission:
+                OnGuiChooseMission();
+                break;
+            case GameDialog.Info:
+                OnGuiInstructions();
+                break;
             default:
                 OnGuiScreenNotInCode();
                 break;
@@ -163,4 +169,8 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void AwakeShop();
 
     partial void OnGuiShop();
+
+    partial void OnGuiChooseMission();
+
+    partial void OnGuiInstructions();
 }
