@@ -61,8 +61,9 @@ namespace Host
             new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         }
 
-        /// <summary>A map: the camera with the AudioListener, the AudioSources, the HUD (GuiManager) and the
-        /// game's driver (GameContent), which starts the game PlayerFactory asked for.</summary>
+        /// <summary>A map: the camera with the AudioListener, the AudioSources, the HUD (GuiManager), the
+        /// game's driver (GameContent), which starts the game PlayerFactory asked for, the respawn point
+        /// (RespawnManager, at the map's origin) and the bonus packs (BonusObjectManager: one bullet pack).</summary>
         private static void BuildMap()
         {
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -71,6 +72,26 @@ namespace Host
             new GameObject("AudioSources").AddComponent<AudioSources>();
             new GameObject("Gui").AddComponent<GuiManager>();
             new GameObject("Game").AddComponent<GameContent>();
+            new GameObject("RespawnManager").AddComponent<RespawnManager>();
+            BuildBonusObjects();
+        }
+
+        /// <summary>The bonus packs' manager with its one bullet pack; the pack's prefab, as the game's
+        /// assets hold it, spins and bobs its "active" part.</summary>
+        private static void BuildBonusObjects()
+        {
+            var bullets = (GameObject)Resources.Load(BonusObjectManager.BulletObject);
+            if (bullets.GetComponent<BulletBonusObject>() == null)
+            {
+                bullets.AddComponent<BulletBonusObject>();
+                new GameObject("active").transform.parent = bullets.transform;
+            }
+
+            var place = new GameObject("Bonus bullets");
+            place.transform.position = new Vector3(0, 5, 50);
+            var bonusObjects = new GameObject("BonusObjectManager").AddComponent<BonusObjectManager>();
+            bonusObjects.BulletBonusObjectPositions = new System.Collections.Generic.List<GameObject> { place };
+            bonusObjects.RocketBonusObjectPositions = new System.Collections.Generic.List<GameObject>();
         }
     }
 }

@@ -321,7 +321,7 @@ namespace Tests
 
             Assert.True(lost);
             Assert.Null(GuiManager.Instance.SaveStatistics);
-            Assert.Equal(0f, mission.GetMissionEarning());
+            Assert.Equal(4000f, mission.GetMissionEarning());
             Assert.Equal(-6000, mission.Bonus1Value);
         }
 

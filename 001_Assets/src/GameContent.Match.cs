@@ -38,6 +38,7 @@ public partial class GameContent
 	public void LoadTrainingLevel()
 	{
 		MakeMineHelicopter();
+		StartMission(PlayerFactory.MissionDescription);
 		if (PlayerFactory.IsTrainingFreeFlyMission)
 		{
 			CreateBot();
@@ -65,7 +66,13 @@ public partial class GameContent
 		{
 			return;
 		}
-		PlayersRating = new PlayersRating(PlayerFactory.HelicoptersInScene, RoundTimeLeft, startRating);
+		// The free flight's round has no time limit.
+		bool isFreeFly = PlayerFactory.IsTrainingFreeFlyMission;
+		PlayersRating = new PlayersRating(PlayerFactory.HelicoptersInScene, isFreeFly ? float.MaxValue : RoundTimeLeft, startRating);
+		if (isFreeFly)
+		{
+			GuiManager.Instance.ShowTimer(false);
+		}
 		PlayersRating.RoundFinished += OnRoundFinished;
 		MineHelicopterRoundRewards = new HelicopterRoundRewards();
 		MyCrashesByThisRound = Profile.Pilot.Crashes;

@@ -9,7 +9,7 @@ using UnityEngine;
 /// HelicopterInfo pushes them; the enemies marked on screen and those on the radar, as
 /// PlayerFactory refreshes them.
 /// </summary>
-public class GuiManager : MonoBehaviour
+public partial class GuiManager : MonoBehaviour
 {
     public static GuiManager Instance { get; private set; }
 
@@ -96,6 +96,7 @@ public class GuiManager : MonoBehaviour
     public void AddMessage(string message, float seconds)
     {
         AddMessage(message);
+        messageHideTimes[Messages.Count - 1] = Time.time + seconds;
     }
 
     public bool IsLivesShown { get; private set; }

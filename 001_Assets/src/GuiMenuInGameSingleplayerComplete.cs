@@ -196,9 +196,12 @@ public static class GuiMenuInGameSingleplayerComplete
         }
     }
 
+    /// <summary>
+    /// The Air Medal is the first completed mission's: a failed one gives none.
+    /// </summary>
     private static void CheckReward()
     {
-        if (RewardAirMedal.NeedToPresent())
+        if (succeeded && RewardAirMedal.NeedToPresent())
         {
             RewardHelper.PresentReward(Reward.AirMedal);
         }

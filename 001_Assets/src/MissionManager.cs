@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// The in-game driver of a single-player mission; a description hands it its states through
-/// MissionDescriptionBase.GetMissionStates. Instance is the live one.
+/// MissionDescriptionBase.GetMissionStates. Instance is the live one. The states run one after
+/// another: once the last has ended the mission is won, and a failed state loses it. Each frame
+/// of the game (not while it is paused) the running state and the description are updated.
 /// </summary>
 public class MissionManager : MonoBehaviour
 {
@@ -59,8 +62,65 @@ public class MissionManager : MonoBehaviour
         return missions[Mathf.Min(index + 1, missions.Count - 1)];
     }
 
+    private MissionDescriptionBase description;
+
+    private MissionStateBase[] states = new MissionStateBase[0];
+
+    private int stateIndex;
+
+    /// <summary>
+    /// Starts the mission: takes its states and starts the first.
+    /// </summary>
+    public void Init(MissionDescriptionBase missionDescription)
+    {
+        description = missionDescription;
+        states = description.GetMissionStates(this);
+        stateIndex = 0;
+        foreach (MissionStateBase state in states)
+        {
+            state.MissionStateEnded += MissionStateEnded;
+            state.MissionStateFailed += MissionStateFailed;
+        }
+        if (states.Length > 0)
+        {
+            states[0].Init(this);
+        }
+    }
+
     private void Awake()
     {
         Instance = this;
+    }
+
+    private void Update()
+    {
+        if (description == null || (GameContent.Instance != null && GameContent.Instance.IsPaused))
+        {
+            return;
+        }
+        if (stateIndex < states.Length)
+        {
+            states[stateIndex].OnUpdate();
+        }
+        description.OnUpdate();
+    }
+
+    private void MissionStateEnded(object sender, EventArgs e)
+    {
+        stateIndex++;
+        if (stateIndex < states.Length)
+        {
+            states[stateIndex].Init(this);
+        }
+        else
+        {
+            description.OnMissionWin(EventArgs.Empty);
+        }
+    }
+
+    private void MissionStateFailed(object sender, EventArgs e)
+    {
+        stateIndex = states.Length;
+        description.OnMissionLose(EventArgs.Empty);
     }
 }

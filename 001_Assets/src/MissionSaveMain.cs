@@ -7,7 +7,7 @@ using UnityEngine;
 /// down beside the factory, and sets them down at the safe place by coming down there. The player
 /// has three lives, one gone each time his helicopter is shot down, and comes back at the
 /// description's point. The stage ends once all the staff are safe and fails when no life is left.
-/// Earning: so much per person saved, less the lives penalty (Bonus1).
+/// Earning: so much per person saved; the lives penalty (Bonus1) is apart from it.
 /// </summary>
 public class MissionSaveMain : MissionStateBase
 {
@@ -105,7 +105,7 @@ public class MissionSaveMain : MissionStateBase
 
     public float GetMissionEarning()
     {
-        return Mathf.Max(0f, EarningPerPerson * Saved + GetMissionBonus1());
+        return EarningPerPerson * Saved;
     }
 
     private static bool IsDownAt(Vector3 position, Vector3 place)

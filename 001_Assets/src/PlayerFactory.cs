@@ -701,7 +701,7 @@ public class PlayerFactory : UnityBehaviour
 
     private static List<MActor> GetVisibleActors()
     {
-        List<MActor> actors = GetActorsList();
+        List<MActor> actors = GetActorsList() ?? new List<MActor>();
         var visibleActors = actors.Where(h => h != null).ToList();
         return visibleActors;
     }
