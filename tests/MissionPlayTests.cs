@@ -38,10 +38,18 @@ namespace Tests
             Assert.Equal(money + 10000, pilot.Money);
             Assert.Equal(experience + 30000, pilot.Experience);
 
+            // Played again from the start: the experience is given once only.
             ClickIcon(Loc(LocalizationKey.Restart).ToUpper());
             Engine.Frames(5);
             Assert.Contains(Engine.Screen, e => e.Text == Loc(LocalizationKey.Saved) + ": 0/12");
             Assert.Equal("3", GuiManager.Instance.LivesText);
+            Trip();
+            Trip();
+            Trip();
+            Engine.Frames(60);
+            Assert.Contains(Engine.Screen, e => e.Text == "$ 12 000   XP 0");
+            Assert.Equal(money + 22000, pilot.Money);
+            Assert.Equal(experience + 30000, pilot.Experience);
             PlayerFactory.GoToMenu();
         }
 
