@@ -117,7 +117,7 @@ namespace Tests
             Profile.Pilot = pilot;
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Boot);
-            Engine.Frames(3);
+            Engine.Frames(100);
             if (training)
             {
                 PlayerFactory.LoadTraining(mission);
