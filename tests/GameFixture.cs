@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
@@ -73,6 +74,18 @@ namespace Tests
                 NetworkManager.CheckInternetAvailability(0);
                 return done();
             });
+        }
+
+        /// <summary>Clicks the button that holds the last label with the text (for an icon's label, the icon's
+        /// button after it), then runs 20 frames.</summary>
+        protected static void ClickLabelledButton(string label)
+        {
+            int index = Engine.Screen.FindLastIndex(e => e.Kind == "Label" && e.Text == label);
+            Rect text = Engine.Screen[index].Rect;
+            GuiEntry button = Engine.Screen.LastOrDefault(e => e.Kind == "Button" && e.Rect.Contains(new Vector2(text.x, text.y)))
+                ?? Engine.Screen.Skip(index).First(e => e.Kind == "Button");
+            Engine.Click(button.Rect.x + button.Rect.width / 2, button.Rect.y + button.Rect.height / 2);
+            Engine.Frames(20);
         }
 
         public virtual void Dispose()

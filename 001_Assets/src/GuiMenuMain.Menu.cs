@@ -10,11 +10,11 @@ using UnityEngine;
 /// </summary>
 public static partial class GuiMenuMain
 {
-    private static readonly GameDialog[] Dialogs = { GameDialog.Profile, GameDialog.Purchase };
+    private static readonly GameDialog[] Dialogs = { GameDialog.Profile, GameDialog.Purchase, GameDialog.Multiplayer, GameDialog.GameCenter };
 
-    private static readonly string[] Icons = { GuiMenuTexture.TextureProfileIcon, GuiMenuTexture.TextureHangarIcon };
+    private static readonly string[] Icons = { GuiMenuTexture.TextureProfileIcon, GuiMenuTexture.TextureHangarIcon, GuiMenuTexture.TextureMultiplayerIcon, GuiMenuTexture.TextureGameCenterIcon };
 
-    private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Shop };
+    private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Shop, LocalizationKey.Multiplayer, LocalizationKey.Friends };
 
     private const int PingSeconds = 30;
 

@@ -50,6 +50,12 @@ public partial class GuiMenuManager : MonoBehaviour
             case GameDialog.Purchase:
                 AwakePurchase();
                 break;
+            case GameDialog.Multiplayer:
+                AwakeMultiplayer();
+                break;
+            case GameDialog.GameCenter:
+                AwakeGameCenter();
+                break;
         }
     }
 
@@ -85,6 +91,9 @@ public partial class GuiMenuManager : MonoBehaviour
             case GameDialog.Purchase:
                 UpdatePurchase();
                 break;
+            case GameDialog.GameCenter:
+                UpdateGameCenter();
+                break;
         }
     }
 
@@ -101,6 +110,12 @@ public partial class GuiMenuManager : MonoBehaviour
                 break;
             case GameDialog.Purchase:
                 OnGuiPurchase();
+                break;
+            case GameDialog.Multiplayer:
+                OnGuiMultiplayer();
+                break;
+            case GameDialog.GameCenter:
+                OnGuiGameCenter();
                 break;
             default:
                 OnGuiScreenNotInCode();
@@ -143,4 +158,14 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void UpdatePurchase();
 
     partial void OnGuiPurchase();
+
+    partial void AwakeMultiplayer();
+
+    partial void OnGuiMultiplayer();
+
+    partial void AwakeGameCenter();
+
+    partial void UpdateGameCenter();
+
+    partial void OnGuiGameCenter();
 }

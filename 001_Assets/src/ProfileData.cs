@@ -4,6 +4,7 @@
 public class ProfileData
 {
 	private const string KeyDownloadedApps = "DownloadedApps";
+	private const string KeyGameCenterName = "GameCenterName";
 
 	public Language Language { get; set; }
 
@@ -23,9 +24,14 @@ public class ProfileData
 	public CloudServerRegion RegionalServerType { get; set; }
 
 	/// <summary>
-	/// The player's name in the game center; the game center starts only when it is set.
+	/// The player's name in the game center; the game center starts only when it is set. Kept in
+	/// PlayerPrefs, so it is the same after a restart.
 	/// </summary>
-	public string GameCenterName { get; set; }
+	public string GameCenterName
+	{
+		get { return PlayerPrefsHelper.GetString(KeyGameCenterName); }
+		set { PlayerPrefsHelper.SetString(KeyGameCenterName, value); }
+	}
 
 	/// <summary>
 	/// The edition the player plays: the one of the installed bundle.
