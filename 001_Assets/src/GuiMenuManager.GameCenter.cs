@@ -172,7 +172,7 @@ public partial class GuiMenuManager
 
         if (messageRecipient != null)
         {
-            GuiMenuCommon.Draw.DrawStatisticsParameter(150, 500, LocalizationManager.ToLocalizedString(LocalizationKey.MessageFor), messageRecipient.Name,
+            GuiMenuCommon.Draw.DrawStatisticsParameter(150, 500, null, string.Format(LocalizationManager.ToLocalizedString(LocalizationKey.MessageFor), messageRecipient.Name),
                 Consts.MainWindowLeftNotScaleFrom, Consts.MainWindowTopNotScaleFrom);
             messageToSend = GuiMenuCommon.Draw.DrawMessageInputBox(null, null, null, messageToSend, Consts.MainWindowSmallLeft, 0, 20, 360);
             GuiMenuCommon.Draw.DrawRightButtonOnMainWindow(OnSendMessageClick, null, LocalizationManager.ToLocalizedString(LocalizationKey.Send), messageToSend.Trim().Length > 0);
