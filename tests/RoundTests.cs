@@ -24,13 +24,7 @@ namespace Tests
             pilot = new PilotData("Ace");
             Profile.Pilots.Insert(0, pilot);
             Profile.Pilot = pilot;
-            Host.Scenes.Register();
-            Engine.LoadScene(Host.Scenes.Boot);
-            // The loader's check, the menu, then Photon connects again.
-            for (int i = 0; i < 600 && !(Engine.LoadedScene == Host.Scenes.Menu && PhotonNetwork.connected); i++)
-            {
-                Engine.Frame();
-            }
+            StartFromBoot();
         }
 
         [Fact]

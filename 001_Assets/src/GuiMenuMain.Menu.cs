@@ -11,11 +11,11 @@ using UnityEngine;
 /// </summary>
 public static partial class GuiMenuMain
 {
-    private static readonly GameDialog?[] Dialogs = { GameDialog.Profile, GameDialog.Helicopter, GameDialog.ChooseMission, GameDialog.Info, null };
+    private static readonly GameDialog?[] Dialogs = { GameDialog.Profile, GameDialog.Helicopter, GameDialog.ChooseMission, GameDialog.Multiplayer, GameDialog.GameCenter, GameDialog.Info, null };
 
-    private static readonly string[] Icons = { GuiMenuTexture.TextureProfileIcon, GuiMenuTexture.TextureHangarIcon, GuiMenuTexture.TextureMissionsDropUpIcon, GuiMenuTexture.TextureInstructionsIcon, GuiMenuTexture.TextureExitIcon };
+    private static readonly string[] Icons = { GuiMenuTexture.TextureProfileIcon, GuiMenuTexture.TextureHangarIcon, GuiMenuTexture.TextureMissionsDropUpIcon, GuiMenuTexture.TextureMultiplayerIcon, GuiMenuTexture.TextureGameCenterIcon, GuiMenuTexture.TextureInstructionsIcon, GuiMenuTexture.TextureExitIcon };
 
-    private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Hangar, LocalizationKey.Missions, LocalizationKey.Instructions, LocalizationKey.Quit };
+    private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Hangar, LocalizationKey.Missions, LocalizationKey.Multiplayer, LocalizationKey.Friends, LocalizationKey.Instructions, LocalizationKey.Quit };
 
     private const int PingSeconds = 30;
 

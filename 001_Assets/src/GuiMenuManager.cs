@@ -56,6 +56,12 @@ public partial class GuiMenuManager : MonoBehaviour
             case GameDialog.Shop:
                 AwakeShop();
                 break;
+            case GameDialog.Multiplayer:
+                AwakeMultiplayer();
+                break;
+            case GameDialog.GameCenter:
+                AwakeGameCenter();
+                break;
         }
     }
 
@@ -91,6 +97,9 @@ public partial class GuiMenuManager : MonoBehaviour
             case GameDialog.Purchase:
                 UpdatePurchase();
                 break;
+            case GameDialog.GameCenter:
+                UpdateGameCenter();
+                break;
         }
     }
 
@@ -119,6 +128,12 @@ public partial class GuiMenuManager : MonoBehaviour
                 break;
             case GameDialog.Info:
                 OnGuiInstructions();
+                break;
+            case GameDialog.Multiplayer:
+                OnGuiMultiplayer();
+                break;
+            case GameDialog.GameCenter:
+                OnGuiGameCenter();
                 break;
             default:
                 OnGuiScreenNotInCode();
@@ -173,4 +188,14 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void OnGuiChooseMission();
 
     partial void OnGuiInstructions();
+
+    partial void AwakeMultiplayer();
+
+    partial void OnGuiMultiplayer();
+
+    partial void AwakeGameCenter();
+
+    partial void UpdateGameCenter();
+
+    partial void OnGuiGameCenter();
 }
