@@ -61,8 +61,9 @@ namespace Host
             new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         }
 
-        /// <summary>A map: the camera with the AudioListener, the AudioSources, the HUD (GuiManager) and the
-        /// game's driver (GameContent), which starts the game PlayerFactory asked for.</summary>
+        /// <summary>A map: the camera with the AudioListener, the AudioSources, the HUD (GuiManager), the
+        /// game's driver (GameContent), which starts the game PlayerFactory asked for, the shots in flight
+        /// (ProjectileFactory) and the flares (IRCMManager).</summary>
         private static void BuildMap()
         {
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -71,6 +72,8 @@ namespace Host
             new GameObject("AudioSources").AddComponent<AudioSources>();
             new GameObject("Gui").AddComponent<GuiManager>();
             new GameObject("Game").AddComponent<GameContent>();
+            new GameObject("ProjectileFactory").AddComponent<ProjectileFactory>();
+            new GameObject("IRCMManager").AddComponent<IRCMManager>();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Assets.Resources.Objects.Helicopters.Scripts.Info;
+using Assets.Resources.Objects.Helicopters.Scripts.Network;
 using Assets.Scripts.Utils.Network;
 using Assets.Scripts.World.Players;
 using UnityEngine;
@@ -85,7 +86,9 @@ public partial class GameContent
 		{
 			return;
 		}
-		bot = new GameObject("Bot").AddComponent<Helicopter>();
+		var botAi = MakeHelicopterObject("Bot").AddComponent<HelicopterAI>();
+		botAi.SetBotState(HelicopterBotState.Find);
+		bot = botAi;
 		bot.IsLocal = true;
 		bot.IsAi = true;
 		bot.UserId = -1;
@@ -161,7 +164,9 @@ public partial class GameContent
 
 	private void MakeMineHelicopter()
 	{
-		var helicopter = new GameObject("Helicopter").AddComponent<Helicopter>();
+		var helicopterObject = MakeHelicopterObject("Helicopter");
+		helicopterObject.AddComponent<HelicopterPlayerControl>();
+		var helicopter = helicopterObject.AddComponent<Helicopter>();
 		helicopter.IsLocal = true;
 		helicopter.UserId = PlayerFactory.UserId;
 		helicopter.UserName = Profile.Pilot.Name;
@@ -186,5 +191,19 @@ public partial class GameContent
 				ProfileUserId = helicopter.ProfileUserId
 			});
 		}
+	}
+
+	/// <summary>
+	/// A helicopter's object as its prefab has it, made on the network: the view it is seen through,
+	/// with the smoothing of a remote copy (NetworkRigidbody) that NetworkInit turns on or off.
+	/// </summary>
+	private static GameObject MakeHelicopterObject(string name)
+	{
+		var helicopterObject = new GameObject(name);
+		helicopterObject.AddComponent<PhotonView>().ownerId = PhotonNetwork.player.ID;
+		helicopterObject.AddComponent<NetworkRigidbody>();
+		helicopterObject.AddComponent<NetworkInit>();
+		helicopterObject.SendMessage("OnPhotonInstantiate", new PhotonMessageInfo(PhotonNetwork.player, PhotonNetwork.time));
+		return helicopterObject;
 	}
 }

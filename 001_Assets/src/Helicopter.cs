@@ -109,11 +109,16 @@ public partial class Helicopter : MonoBehaviour
     public void RpcHit(int playerId, int damage, int projectileType)
     {
         LastHitByUserId = playerId;
+        bool wasActive = IsActive;
         if (HelicopterInfo != null)
         {
             HelicopterInfo.SetDamage(damage);
         }
         OnHit(playerId, damage);
+        if (wasActive && !IsActive)
+        {
+            OnShotDown(playerId);
+        }
         EventHandler<HitEventArgs> handler = HelicopterHit;
         if (handler != null)
         {
@@ -125,6 +130,23 @@ public partial class Helicopter : MonoBehaviour
     /// The round's part of a hit (Helicopter.Options.cs): the rating's hit weight, the own damage dealt.
     /// </summary>
     partial void OnHit(int playerId, int damage);
+
+    /// <summary>
+    /// The hit that took its last hit points (only its own device sees that): the kill counts once,
+    /// for the shooter; a hit from no other helicopter in play counts as a crash.
+    /// </summary>
+    private void OnShotDown(int playerId)
+    {
+        var shooter = PlayerFactory.GetHelicopter(playerId);
+        if (shooter != null && shooter != this)
+        {
+            PlayerFactory.AddScore(playerId, UserId, 1);
+        }
+        else
+        {
+            PlayerFactory.AddScore(UserId, UserId, 0);
+        }
+    }
 
     /// <summary>
     /// Shot down: the wreck goes out of sight until the helicopter respawns.

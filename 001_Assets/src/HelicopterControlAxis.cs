@@ -44,6 +44,11 @@ public class HelicopterControlAxis
         }
     }
 
+    public bool IsLocked(AxisLock axis)
+    {
+        return lockedAxes.Contains(axis);
+    }
+
     public void UnLockAllAxes()
     {
         LockAllAxes(false);

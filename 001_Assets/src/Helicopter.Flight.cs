@@ -1,0 +1,114 @@
+using Irrelevant.Assets.Scripts.World.Projectile;
+using UnityEngine;
+
+/// <summary>
+/// Helicopter's flight and fire: it moves at the speeds its HelicopterInfo gives (MaxSpeed ahead and
+/// aside, MaxVerticalSpeed up and down) and turns at TurnSpeed; it fires its own ammunition at its
+/// HelicopterInfo's damage, speed and rate. A control its ControlAxis locks does nothing.
+/// </summary>
+public partial class Helicopter
+{
+    /// <summary>
+    /// Degrees a second at full turn.
+    /// </summary>
+    public const float TurnSpeed = 90f;
+
+    private float nextBulletTime;
+    private float nextRocketTime;
+    private float nextAutoAimingRocketTime;
+
+    /// <summary>
+    /// One frame of flight; each control from -1 to 1: ahead (back below 0), aside (right above 0),
+    /// up (down below 0) and the turn (right above 0).
+    /// </summary>
+    public void Fly(float forward, float strafe, float vertical, float turn)
+    {
+        if (HelicopterInfo == null || !IsActive)
+        {
+            return;
+        }
+        if (ControlAxis.IsLocked(HelicopterControlAxis.AxisLock.HorizontalAxis))
+        {
+            strafe = 0f;
+        }
+        IsDrivingBack = forward < 0f;
+        transform.Rotate(Vector3.up, Mathf.Clamp(turn, -1f, 1f) * TurnSpeed * Time.deltaTime);
+        var move = transform.forward * Mathf.Clamp(forward, -1f, 1f) + transform.right * Mathf.Clamp(strafe, -1f, 1f);
+        transform.position += move * HelicopterInfo.MaxSpeed * Time.deltaTime
+                              + Vector3.up * Mathf.Clamp(vertical, -1f, 1f) * HelicopterInfo.MaxVerticalSpeed * Time.deltaTime;
+    }
+
+    /// <summary>
+    /// A chain-gun round ahead, when one is left and the gun is ready; false when none went.
+    /// </summary>
+    public bool FireBulletShot()
+    {
+        if (!CanFire(HelicopterControlAxis.AxisLock.FireBulletAxis, ref nextBulletTime, HelicopterInfo.MaxBulletsFrequency) || HelicopterInfo.Bullets <= 0)
+        {
+            return false;
+        }
+        HelicopterInfo.Bullets--;
+        ProjectileFactory.FireBullet(transform.position, transform.forward, UserId, HelicopterInfo.BulletDamage, HelicopterInfo.BulletSpeed);
+        return true;
+    }
+
+    public bool FireRocketShot()
+    {
+        if (!CanFire(HelicopterControlAxis.AxisLock.FireRocketAxis, ref nextRocketTime, HelicopterInfo.MaxRocketsFrequency) || HelicopterInfo.Rockets <= 0)
+        {
+            return false;
+        }
+        HelicopterInfo.Rockets--;
+        ProjectileFactory.FireRocket(transform.position, transform.forward, UserId, HelicopterInfo.RocketDamage, HelicopterInfo.RocketSpeed);
+        return true;
+    }
+
+    /// <summary>
+    /// A guided missile at the target (the nearest opponent when none is given); none without one.
+    /// </summary>
+    public bool FireAutoAimingRocketShot(Helicopter target)
+    {
+        target = target ?? FindNearestOpponent();
+        if (target == null || !CanFire(HelicopterControlAxis.AxisLock.FireRocketAxis, ref nextAutoAimingRocketTime, HelicopterInfo.MaxAutoAimingRocketsFrequency)
+            || HelicopterInfo.AutoAimingRockets <= 0)
+        {
+            return false;
+        }
+        HelicopterInfo.AutoAimingRockets--;
+        ProjectileFactory.FireRocketWithAutoAiming(ProjectileType.RocketWithAutoAiming, transform.position, transform.forward, UserId,
+                                                   HelicopterInfo.AutoAimingRocketDamage, HelicopterInfo.AutoAimingRocketSpeed, target.UserId);
+        return true;
+    }
+
+    /// <summary>
+    /// The nearest helicopter in play that is not of its own team (every other one while teams are
+    /// undefined).
+    /// </summary>
+    public Helicopter FindNearestOpponent()
+    {
+        Helicopter nearest = null;
+        foreach (var helicopter in PlayerFactory.GetHelicoptersList(null, true))
+        {
+            if (helicopter == this || helicopter.UserId == UserId || !helicopter.IsActive
+                || (PlayerTeam != Team.Undefined && helicopter.PlayerTeam == PlayerTeam))
+            {
+                continue;
+            }
+            if (nearest == null || (helicopter.transform.position - transform.position).sqrMagnitude < (nearest.transform.position - transform.position).sqrMagnitude)
+            {
+                nearest = helicopter;
+            }
+        }
+        return nearest;
+    }
+
+    private bool CanFire(HelicopterControlAxis.AxisLock axis, ref float nextTime, float interval)
+    {
+        if (HelicopterInfo == null || !IsActive || ControlAxis.IsLocked(axis) || Time.time < nextTime)
+        {
+            return false;
+        }
+        nextTime = Time.time + interval;
+        return true;
+    }
+}

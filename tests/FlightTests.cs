@@ -1,0 +1,95 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The free flight as a player starts it: the helicopter flies by the keys, fires its own
+    /// ammunition at the bot, and a bot shot down counts a kill.
+    /// </summary>
+    public class FlightTests : GameTest
+    {
+        private readonly Helicopter mine;
+        private readonly HelicopterAI bot;
+
+        public FlightTests()
+        {
+            var pilot = new Assets.Scripts.World.Players.PilotData.PilotData("Ace");
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            Host.Scenes.Register();
+            Engine.LoadScene(Host.Scenes.Boot);
+            Engine.Frames(3);
+            PlayerFactory.LoadTraining(new MissionDescriptionTrainingFreeFly());
+            Engine.Frames(5);
+            mine = PlayerFactory.GetMineHelicopter();
+            bot = PlayerFactory.HelicoptersInScene.OfType<HelicopterAI>().Single();
+            bot.SetBotState(HelicopterBotState.Wait);
+            bot.transform.position = new Vector3(0f, 0f, 300f);
+        }
+
+        public override void Dispose()
+        {
+            PlayerFactory.GoToMenu();
+            base.Dispose();
+        }
+
+        [Fact]
+        public void ArrowUpFliesAheadWRaisesItAndALockedAxisDoesNotMoveIt()
+        {
+            Hold("UpArrow", 30);
+            Assert.Equal(mine.HelicopterInfo.MaxSpeed, mine.transform.position.z, 3);
+            Assert.Equal(0f, mine.transform.position.y, 3);
+
+            Hold("W", 30);
+            Assert.Equal(mine.HelicopterInfo.MaxVerticalSpeed, mine.transform.position.y, 3);
+
+            mine.ControlAxis.LockAxis(HelicopterControlAxis.AxisLock.HorizontalAxis);
+            Vector3 before = mine.transform.position;
+            Hold("D", 30);
+            Assert.Equal(before, mine.transform.position);
+        }
+
+        [Fact]
+        public void SpaceFiresAtTheBotAheadItLosesHealthAndTheAmmoFalls()
+        {
+            float health = bot.HelicopterInfo.HitPoints;
+            int bullets = GuiManager.Instance.BulletsCount;
+
+            Hold("Space", 3);
+            Engine.Frames(10);
+
+            Assert.True(bot.HelicopterInfo.HitPoints < health);
+            Assert.True(GuiManager.Instance.BulletsCount < bullets);
+            Assert.Equal(mine.HelicopterInfo.Bullets, GuiManager.Instance.BulletsCount);
+        }
+
+        [Fact]
+        public void ABotShotDownByThePlayerCountsOneKill()
+        {
+            int experience = Profile.Pilot.Experience;
+
+            for (int i = 0; i < 300 && bot.IsActive; i++)
+            {
+                Hold("Space", 1);
+            }
+            Hold("Space", 30);
+            Engine.Frames(10);
+
+            Assert.False(bot.IsActive);
+            Assert.Equal(1, Profile.Pilot.Helicopter.FragsInSingleplayer);
+            Assert.True(Profile.Pilot.Experience > experience);
+            Assert.Contains(GuiManager.Instance.Messages, m => m.Contains("Ace") && m.Contains("Bot"));
+        }
+
+        private static void Hold(string key, int frames)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                Engine.PressKey(key);
+                Engine.Frame();
+            }
+        }
+    }
+}
