@@ -83,6 +83,25 @@ namespace Tests
             Assert.Contains(GuiManager.Instance.Messages, m => m.Contains("Ace") && m.Contains("Bot"));
         }
 
+        [Fact]
+        public void ABotFindsThePlayerAndAttacksFiringOnlyWhenItsFireIsUnlocked()
+        {
+            float health = mine.HelicopterInfo.HitPoints;
+            bot.transform.position = new Vector3(0f, 100f, 2000f);
+            bot.ControlAxis.LockAxis(HelicopterControlAxis.AxisLock.FireBulletAxis);
+            bot.ControlAxis.LockAxis(HelicopterControlAxis.AxisLock.FireRocketAxis);
+            bot.SetBotState(HelicopterBotState.Find);
+
+            Engine.Frames(600);
+            Assert.Equal(HelicopterBotState.Attack, bot.BotState);
+            Assert.True(Vector3.Distance(bot.transform.position, mine.transform.position) < 500f);
+            Assert.Equal(health, mine.HelicopterInfo.HitPoints);
+
+            bot.ControlAxis.UnLockAllAxes();
+            Engine.Frames(30);
+            Assert.True(mine.HelicopterInfo.HitPoints < health);
+        }
+
         private static void Hold(string key, int frames)
         {
             for (int i = 0; i < frames; i++)

@@ -86,12 +86,15 @@ public partial class GameContent
 		{
 			return;
 		}
-		var botAi = MakeHelicopterObject("Bot").AddComponent<HelicopterAI>();
-		botAi.SetBotState(HelicopterBotState.Find);
-		bot = botAi;
+		// A bot starts finding (HelicopterBotState.Find, the state's default).
+		bot = MakeHelicopterObject("Bot").AddComponent<HelicopterAI>();
 		bot.IsLocal = true;
 		bot.IsAi = true;
 		bot.UserId = -1;
+		if (RespawnManager.Instance != null)
+		{
+			bot.transform.position = RespawnManager.Instance.GetRespawnPoint(bot.UserId);
+		}
 		bot.UserName = "Bot";
 		bot.Rank = Helicopter.MineHelicopter.Rank;
 		bot.HelicopterModelType = Helicopter.MineHelicopter.Model.Type;
