@@ -1,4 +1,5 @@
 using System.Linq;
+using Assets.Scripts.Localization;
 using UnityEngine;
 using Xunit;
 
@@ -80,7 +81,23 @@ namespace Tests
             Assert.False(bot.IsActive);
             Assert.Equal(1, Profile.Pilot.Helicopter.FragsInSingleplayer);
             Assert.True(Profile.Pilot.Experience > experience);
-            Assert.Contains(GuiManager.Instance.Messages, m => m.Contains("Ace") && m.Contains("Bot"));
+            string killed = LocalizationManager.ToLocalizedString(LocalizationKey.UserKilled);
+            Assert.Contains(string.Format(killed, "Ace", "Bot"), GuiManager.Instance.Messages);
+        }
+
+        [Fact]
+        public void ATeachingBotIsHitButNotDamaged()
+        {
+            bot.IsGod = true;
+            float health = bot.HelicopterInfo.HitPoints;
+            bool hit = false;
+            bot.HelicopterHit += (o, e) => hit = true;
+
+            Hold("Space", 3);
+            Engine.Frames(10);
+
+            Assert.True(hit);
+            Assert.Equal(health, bot.HelicopterInfo.HitPoints);
         }
 
         [Fact]

@@ -110,7 +110,8 @@ public partial class Helicopter : MonoBehaviour
     {
         LastHitByUserId = playerId;
         bool wasActive = IsActive;
-        if (HelicopterInfo != null)
+        // A teaching bot (HelicopterAI.IsGod) cannot be destroyed.
+        if (HelicopterInfo != null && !(this is HelicopterAI { IsGod: true }))
         {
             HelicopterInfo.SetDamage(damage);
         }
