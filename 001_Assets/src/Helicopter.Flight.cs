@@ -81,15 +81,16 @@ public partial class Helicopter
     }
 
     /// <summary>
-    /// The nearest helicopter in play that is not of its own team (every other one while teams are
-    /// undefined).
+    /// The nearest helicopter in play and in sight (the bots among them) that is not of its own team
+    /// (every other one while teams are undefined).
     /// </summary>
     public Helicopter FindNearestOpponent()
     {
         Helicopter nearest = null;
-        foreach (var helicopter in PlayerFactory.GetHelicoptersList(null, true))
+        foreach (var helicopter in PlayerFactory.HelicoptersInScene.ToArray())
         {
-            if (helicopter == this || helicopter.UserId == UserId || !helicopter.IsActive
+            if (helicopter == null || helicopter == this || helicopter.UserId == UserId || !helicopter.IsActive
+                || helicopter.Model == null || !helicopter.Model.Visible
                 || (PlayerTeam != Team.Undefined && helicopter.PlayerTeam == PlayerTeam))
             {
                 continue;
