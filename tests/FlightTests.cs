@@ -21,7 +21,10 @@ namespace Tests
             Profile.Pilot = pilot;
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Boot);
-            Engine.Frames(3);
+            for (int i = 0; i < 300 && Engine.LoadedScene != Host.Scenes.Menu; i++)
+            {
+                Engine.Frame();
+            }
             PlayerFactory.LoadTraining(new MissionDescriptionTrainingFreeFly());
             Engine.Frames(5);
             mine = PlayerFactory.GetMineHelicopter();
