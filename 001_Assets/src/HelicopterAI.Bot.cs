@@ -19,7 +19,8 @@ public partial class HelicopterAI
 
     private void Update()
     {
-        if (GameContent.Instance != null && GameContent.Instance.IsPaused)
+        // A mission's actor (it has no HelicopterInfo) is moved by its mission.
+        if (HelicopterInfo == null || (GameContent.Instance != null && GameContent.Instance.IsPaused))
         {
             return;
         }
