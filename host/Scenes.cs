@@ -61,19 +61,19 @@ namespace Host
             new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         }
 
-        /// <summary>A map: the camera with the AudioListener, the AudioSources, the HUD (GuiManager), the
-        /// game's driver (GameContent), which starts the game PlayerFactory asked for, the shots in flight
-        /// (ProjectileFactory) and the flares (IRCMManager).</summary>
+        /// <summary>A map: the camera with the AudioListener, the AudioSources, the HUD (GuiManager) and the
+        /// game's driver (GameContent), which starts the game PlayerFactory asked for.</summary>
         private static void BuildMap()
         {
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
             mainCamera.AddComponent<Camera>();
             mainCamera.AddComponent<AudioListener>();
+            // The shots in flight and the flares.
+            new GameObject("ProjectileFactory").AddComponent<ProjectileFactory>();
+            new GameObject("IRCMManager").AddComponent<IRCMManager>();
             new GameObject("AudioSources").AddComponent<AudioSources>();
             new GameObject("Gui").AddComponent<GuiManager>();
             new GameObject("Game").AddComponent<GameContent>();
-            new GameObject("ProjectileFactory").AddComponent<ProjectileFactory>();
-            new GameObject("IRCMManager").AddComponent<IRCMManager>();
         }
     }
 }
