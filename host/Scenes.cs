@@ -85,6 +85,9 @@ namespace Host
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
             mainCamera.AddComponent<Camera>();
             mainCamera.AddComponent<AudioListener>();
+            // The shots in flight and the flares.
+            new GameObject("ProjectileFactory").AddComponent<ProjectileFactory>();
+            new GameObject("IRCMManager").AddComponent<IRCMManager>();
             new GameObject("AudioSources").AddComponent<AudioSources>();
             new GameObject("Gui").AddComponent<GuiManager>();
             new GameObject("Game").AddComponent<GameContent>();

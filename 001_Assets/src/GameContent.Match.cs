@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Assets.Resources.Objects.Helicopters.Scripts.Info;
+using Assets.Resources.Objects.Helicopters.Scripts.Network;
 using Assets.Scripts.Utils.Network;
 using Assets.Scripts.World.Players;
 using UnityEngine;
@@ -93,10 +94,15 @@ public partial class GameContent
 		{
 			return;
 		}
-		bot = new GameObject("Bot").AddComponent<Helicopter>();
+		// A bot starts finding (HelicopterBotState.Find, the state's default).
+		bot = MakeHelicopterObject("Bot").AddComponent<HelicopterAI>();
 		bot.IsLocal = true;
 		bot.IsAi = true;
 		bot.UserId = -1;
+		if (RespawnManager.Instance != null)
+		{
+			bot.transform.position = RespawnManager.Instance.GetRespawnPoint(bot.UserId);
+		}
 		bot.UserName = "Bot";
 		bot.Rank = Helicopter.MineHelicopter.Rank;
 		bot.HelicopterModelType = Helicopter.MineHelicopter.Model.Type;
@@ -171,7 +177,9 @@ public partial class GameContent
 
 	private void MakeMineHelicopter()
 	{
-		var helicopter = new GameObject("Helicopter").AddComponent<Helicopter>();
+		var helicopterObject = MakeHelicopterObject("Helicopter");
+		helicopterObject.AddComponent<HelicopterPlayerControl>();
+		var helicopter = helicopterObject.AddComponent<Helicopter>();
 		helicopter.IsLocal = true;
 		helicopter.UserId = PlayerFactory.UserId;
 		helicopter.UserName = Profile.Pilot.Name;
@@ -196,5 +204,19 @@ public partial class GameContent
 				ProfileUserId = helicopter.ProfileUserId
 			});
 		}
+	}
+
+	/// <summary>
+	/// A helicopter's object as its prefab has it, made on the network: the view it is seen through,
+	/// with the smoothing of a remote copy (NetworkRigidbody) that NetworkInit turns on or off.
+	/// </summary>
+	private static GameObject MakeHelicopterObject(string name)
+	{
+		var helicopterObject = new GameObject(name);
+		helicopterObject.AddComponent<PhotonView>().ownerId = PhotonNetwork.player.ID;
+		helicopterObject.AddComponent<NetworkRigidbody>();
+		helicopterObject.AddComponent<NetworkInit>();
+		helicopterObject.SendMessage("OnPhotonInstantiate", new PhotonMessageInfo(PhotonNetwork.player, PhotonNetwork.time));
+		return helicopterObject;
 	}
 }
