@@ -91,8 +91,17 @@ namespace Host
             new GameObject("AudioSources").AddComponent<AudioSources>();
             new GameObject("Gui").AddComponent<GuiManager>();
             new GameObject("Game").AddComponent<GameContent>();
-            new GameObject("RespawnManager").AddComponent<RespawnManager>();
+            var respawn = new GameObject("RespawnManager").AddComponent<RespawnManager>();
+            respawn.RespawnPoints = new[] { RespawnPoint(-300f), RespawnPoint(300f) };
             BuildBonusObjects();
+        }
+
+        /// <summary>A place of the map where a helicopter starts, above the ground.</summary>
+        private static Transform RespawnPoint(float z)
+        {
+            var point = new GameObject("RespawnPoint");
+            point.transform.position = new Vector3(0f, 50f, z);
+            return point.transform;
         }
 
         /// <summary>The bonus packs' manager with its one bullet pack; the pack's prefab, as the game's

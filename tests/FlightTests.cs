@@ -28,6 +28,7 @@ namespace Tests
             PlayerFactory.LoadTraining(new MissionDescriptionTrainingFreeFly());
             Engine.Frames(5);
             mine = PlayerFactory.GetMineHelicopter();
+            mine.transform.position = Vector3.zero;
             bot = PlayerFactory.HelicoptersInScene.OfType<HelicopterAI>().Single();
             bot.SetBotState(HelicopterBotState.Wait);
             bot.transform.position = new Vector3(0f, 0f, 300f);

@@ -40,6 +40,8 @@ namespace Tests
             Assert.InRange(GuiManager.Instance.Timer, 170, 180);
             Assert.DoesNotContain(Engine.TakeLog(), line => line.StartsWith("Exception"));
             Helicopter mine = Helicopter.MineHelicopter;
+            // The room's bot (the player is alone in it) waits: the round is the opponent's and the player's.
+            PlayerFactory.HelicoptersInScene.OfType<HelicopterAI>().Single().SetBotState(HelicopterBotState.Wait);
             AddOpponent(mine);
             PhotonRpcFunctions.HitHelicopter(OpponentId, mine.UserId, 100, ProjectileType.Bullet);
             PhotonRpcFunctions.AddScore(mine.UserId, OpponentId, 1);

@@ -101,7 +101,7 @@ public partial class GameContent
 		bot.UserId = -1;
 		if (RespawnManager.Instance != null)
 		{
-			bot.transform.position = RespawnManager.Instance.GetRespawnPoint(bot.UserId);
+			bot.transform.position = RespawnManager.Instance.GetRespawnPoint(PlayerFactory.UserId + 1);
 		}
 		bot.UserName = "Bot";
 		bot.Rank = Helicopter.MineHelicopter.Rank;
@@ -182,6 +182,7 @@ public partial class GameContent
 		var helicopter = helicopterObject.AddComponent<Helicopter>();
 		helicopter.IsLocal = true;
 		helicopter.UserId = PlayerFactory.UserId;
+		helicopter.transform.position = PlayerFactory.RespawnPoint;
 		helicopter.UserName = Profile.Pilot.Name;
 		helicopter.Rank = Profile.Pilot.Rank;
 		helicopter.HelicopterModelType = Profile.Pilot.HelicopterModelType;
