@@ -3,7 +3,7 @@ using Irrelevant.Assets.Scripts.GuiMenu;
 
 /// <summary>
 /// The menu driver's common part: the shared menu updates, the alert window (drawn as the menus'
-/// confirmation window), the main menu, and the way back from a screen that is not in the code.
+/// confirmation window), the main menu, and the way back from a dialog with no screen of its own.
 /// </summary>
 public partial class GuiMenuManager
 {
@@ -18,7 +18,7 @@ public partial class GuiMenuManager
         GuiMenuCommon.Draw.DrawConfirmation(AlertHelper.OnOkClick, null, AlertHelper.OnCancelClick, null, alert.Title, alert.Text, false, alert.CancelButton);
     }
 
-    partial void OnGuiScreenNotInCode()
+    partial void OnGuiBackOnly()
     {
         GuiMenuCommon.Draw.DrawMainTopButton(LocalizationManager.ToLocalizedString(LocalizationKey.Back), GuiMenuCommon.Click.OnBackClick, null);
     }

@@ -10,8 +10,8 @@ using UnityEngine;
 /// menus' text style. Each frame it runs the delayed calls and the screen chosen by
 /// DialogsHelper.CurrentDialog (its Update, then its OnGui), then the alert and the newest
 /// notification over it; AwakeDialog wakes the screen that has just become current. Each screen
-/// is joined in its own part of this class (GuiMenuManager.Profile.cs, ...); a dialog whose screen
-/// is not in the code (multiplayer, ...) shows only the way back.
+/// is joined in its own part of this class (GuiMenuManager.Profile.cs, ...); a dialog with no
+/// screen of its own shows only the way back.
 /// </summary>
 public partial class GuiMenuManager : MonoBehaviour
 {
@@ -136,7 +136,7 @@ public partial class GuiMenuManager : MonoBehaviour
                 OnGuiGameCenter();
                 break;
             default:
-                OnGuiScreenNotInCode();
+                OnGuiBackOnly();
                 break;
         }
 
@@ -157,7 +157,7 @@ public partial class GuiMenuManager : MonoBehaviour
 
     partial void OnGuiAlert(AlertHelper.Alert alert);
 
-    partial void OnGuiScreenNotInCode();
+    partial void OnGuiBackOnly();
 
     partial void AwakeMainMenu();
 

@@ -25,13 +25,7 @@ public class GuiTournamentView : MonoBehaviour
 		}
 		else
 		{
-			List<TournamentPlayer> players = tournament.Players ?? new List<TournamentPlayer>();
-			int count = Mathf.Min(players.Count, ResultItems.Length);
-			ShowRows(count);
-			for (int index = 0; index < count; index++)
-			{
-				ResultItems[index].LoadUnknowResult(players[index], index + 1);
-			}
+			ShowPlayers(tournament.Players);
 		}
 	}
 
@@ -55,13 +49,21 @@ public class GuiTournamentView : MonoBehaviour
 		}
 		else
 		{
-			List<TournamentPlayer> players = game.Players ?? new List<TournamentPlayer>();
-			int count = Mathf.Min(players.Count, ResultItems.Length);
-			ShowRows(count);
-			for (int index = 0; index < count; index++)
-			{
-				ResultItems[index].LoadUnknowResult(players[index], index + 1);
-			}
+			ShowPlayers(game.Players);
+		}
+	}
+
+	/// <summary>
+	/// Players in seat order, with no results yet.
+	/// </summary>
+	private void ShowPlayers(List<TournamentPlayer> players)
+	{
+		players = players ?? new List<TournamentPlayer>();
+		int count = Mathf.Min(players.Count, ResultItems.Length);
+		ShowRows(count);
+		for (int index = 0; index < count; index++)
+		{
+			ResultItems[index].LoadUnknowResult(players[index], index + 1);
 		}
 	}
 

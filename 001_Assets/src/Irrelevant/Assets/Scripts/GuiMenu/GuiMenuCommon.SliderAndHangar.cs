@@ -6,8 +6,8 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
     using GUI = UnityEngine.GUI; // the engine's, not the namespace Irrelevant.Assets.Scripts.GUI
 
     /// <summary>
-    /// The members of GuiMenuCommon that its other files call and none of them holds: the slider
-    /// under the icon rows, the helicopter shown in the hangar, and the drawing helpers below.
+    /// GuiMenuCommon's slider under the icon rows, the helicopter shown in the hangar, and the
+    /// drawing helpers below.
     /// </summary>
     public static partial class GuiMenuCommon
     {
