@@ -17,10 +17,10 @@ namespace Host
 
         public static int Main()
         {
-            // The game's web services answer from the stand-in server unless GAME_SERVICES_URL names others.
+            // The game's web services answer from the stand-in server, seeded, unless GAME_SERVICES_URL names others.
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVICES_URL")))
             {
-                using (var services = Services.GameServices.Start())
+                using (var services = Services.GameServices.Start(Services.GameServices.SeedFile))
                 {
                     Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
                     return Run(Console.In, Console.Out);

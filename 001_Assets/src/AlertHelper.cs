@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Messages to the player. A notification is a short text that the menus show for a while; here
-/// it is kept in Notifications in the order given, and the menu driver shows the newest one for
-/// NotificationSeconds. An alert is a window with Ok (and Cancel when asked) over the menu; the
+/// it is kept in Notifications in the order given, and the menu driver shows the newest one: for its
+/// own secondsToShow when hidden by time, until its Ok when it has one, else for NotificationSeconds. An alert is a window with Ok (and Cancel when asked) over the menu; the
 /// first one added is shown first, and while one is shown (IsActive) the menu under it does not
 /// answer. Alert windows with a title and a text are alerts with Ok only, also kept in AlertWindows.
 /// </summary>
@@ -28,7 +28,9 @@ public static class AlertHelper
 
     private static readonly List<Alert> alerts = new List<Alert>();
 
-    private static float lastNotificationTime = float.MinValue;
+    private static float notificationHideTime = float.MinValue;
+
+    private static bool notificationWithOkButton;
 
     public static List<string> Notifications
     {
@@ -40,7 +42,15 @@ public static class AlertHelper
     /// </summary>
     public static string ShownNotification
     {
-        get { return notifications.Count > 0 && Time.time - lastNotificationTime < NotificationSeconds ? notifications[notifications.Count - 1] : null; }
+        get { return notifications.Count > 0 && Time.time < notificationHideTime ? notifications[notifications.Count - 1] : null; }
+    }
+
+    /// <summary>
+    /// Whether the notification shown waits for its Ok.
+    /// </summary>
+    public static bool IsNotificationWithOkButton
+    {
+        get { return notificationWithOkButton; }
     }
 
     /// <summary>
@@ -73,13 +83,23 @@ public static class AlertHelper
     }
 
     /// <summary>
-    /// A notification; how long and how it is shown (hidden after secondsToShow when hideByTime,
-    /// with an Ok button when withOkButton) is for the screen that draws it.
+    /// A notification, shown until its Ok when withOkButton, for secondsToShow when hideByTime,
+    /// else for NotificationSeconds.
     /// </summary>
     public static void AddNotification(string text, bool hideByTime = false, float secondsToShow = 0f, bool withOkButton = false)
     {
         notifications.Add(text);
-        lastNotificationTime = Time.time;
+        notificationWithOkButton = withOkButton;
+        notificationHideTime = withOkButton ? float.MaxValue : Time.time + (hideByTime ? secondsToShow : NotificationSeconds);
+    }
+
+    /// <summary>
+    /// Ok on the notification shown: it is hidden.
+    /// </summary>
+    public static void OnNotificationOkClick(object[] parameters)
+    {
+        notificationWithOkButton = false;
+        notificationHideTime = float.MinValue;
     }
 
     /// <summary>

@@ -23,6 +23,7 @@ public static partial class GuiMenuMain
     public static void Awake()
     {
         IsEnterKeyPressed = false;
+        CheckDailyBonus();
     }
 
     public static void Update()
@@ -36,10 +37,13 @@ public static partial class GuiMenuMain
 
     public static void OnGui()
     {
+        DrawLogoAndNews();
         for (int i = 0; i < Dialogs.Length; i++)
         {
             GuiMenuCommon.Draw.DrawIcon(GuiMenuManager.Instance.MainMenuTextures[Icons[i]], LocalizationManager.ToLocalizedString(Labels[i]).ToUpper(), OnDialogClick, new object[] { Dialogs[i] }, i, Dialogs.Length, false);
         }
+
+        DailyBonusHelper.OnGui();
     }
 
     /// <summary>

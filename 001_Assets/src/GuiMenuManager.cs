@@ -117,6 +117,7 @@ public partial class GuiMenuManager : MonoBehaviour
         if (notification != null)
         {
             GUI.Label(RectHelper.CreateScaledRect(ScaleType.ScalePositionAndWidth, 0, 10, DeviceMultipliers.DefaultWidth, 40), notification, LabelStyle);
+            OnGuiNotificationOk();
         }
     }
 
@@ -125,6 +126,8 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void OnGuiAlert(AlertHelper.Alert alert);
 
     partial void OnGuiScreenNotInCode();
+
+    partial void OnGuiNotificationOk();
 
     partial void AwakeMainMenu();
 

@@ -1,16 +1,22 @@
 using System;
+using System.Collections.Generic;
 using Assets.Scripts.Localization;
 using Irrelevant.Assets.Scripts.Menu;
+using Plugins.GameCenter.Web;
 
 /// <summary>
 /// Storing and restoring the player's profile, and the player's account: register, log in, play
 /// as a guest, sign out. The first commit names no server that keeps a copy of a profile, so it is
 /// kept where the game keeps the profile: on this device (PlayerPrefs, written to disk at once); a
-/// restore finds there what was stored. Accounts belong to a sign-in service, which is not
-/// rebuilt: registering and logging in are refused.
+/// restore finds there what was stored. Accounts belong to the sign-in service of the game's
+/// user service (Profile/...): registering and logging in send it the AuthProfileModel and act on
+/// the code it answers.
 /// </summary>
 public static class PlayerProfileHelper
 {
+    private const string ProfileServer = "http://api.example/UserService.svc/Profile/";
+    private const int RequestTimeoutSeconds = 60;
+
     /// <summary>
     /// Set once the profile was stored in this run; the backend's ping stores it at most once a run.
     /// </summary>
@@ -87,22 +93,128 @@ public static class PlayerProfileHelper
     }
 
     /// <summary>
-    /// Registering an account (an e-mail with a password, or a Facebook id). The accounts' service
-    /// is a sign-in service, which is not rebuilt: its stand-in here refuses, and the player is told.
+    /// Registers an account (an e-mail with a password, or a Facebook id): the request is sent, and
+    /// the answer signs the player in and stores the profile, or tells why it was refused.
     /// </summary>
     public static bool RegisterProfile(string email, string password, string facebookUserId)
     {
-        AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.RegisterFailed));
-        return false;
+        SendAuthProfile("RegisterUser", new AuthProfileModel(Options.DeviceUniqueId, email, password, facebookUserId), (code, userId) =>
+        {
+            var codes = (RegisterUserResponseCodes)code;
+            if (codes == RegisterUserResponseCodes.NoError)
+            {
+                SignIn(userId);
+                StoreProfile(true);
+            }
+            else
+            {
+                AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(GetRegisterErrorKey(codes)));
+            }
+        });
+        return true;
     }
 
     /// <summary>
-    /// Logging in to an account: refused by the sign-in stand-in, as no account can be registered.
+    /// Logs in to an account: by e-mail and password (GetUserCredential) or by Facebook id
+    /// (AuthenticateUser); the answer signs the player in, or tells why it was refused.
     /// </summary>
     public static bool LoadAuthProfile(AuthProfileModel authProfileModel)
     {
-        AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.UserNotFound));
-        return false;
+        if (!string.IsNullOrEmpty(authProfileModel.FaceBookId))
+        {
+            SendAuthProfile("AuthenticateUser", authProfileModel, (code, userId) =>
+            {
+                var codes = (AuthenticateUserResponseCodes)code;
+                OnLoginAnswer(codes == AuthenticateUserResponseCodes.NoError, codes.HasFlag(AuthenticateUserResponseCodes.UserNotFound) ? LocalizationKey.UserNotFound : LocalizationKey.LoginFailed, userId);
+            });
+        }
+        else
+        {
+            SendAuthProfile("GetUserCredential", authProfileModel, (code, userId) =>
+            {
+                var codes = (GetUserCredentialResponseCodes)code;
+                OnLoginAnswer(codes == GetUserCredentialResponseCodes.NoError,
+                              codes.HasFlag(GetUserCredentialResponseCodes.UserNotFound) ? LocalizationKey.UserNotFound :
+                              codes.HasFlag(GetUserCredentialResponseCodes.BadRequest) ? LocalizationKey.PasswordIsIncorrect : LocalizationKey.LoginFailed,
+                              userId);
+            });
+        }
+
+        return true;
+    }
+
+    private static void OnLoginAnswer(bool succeeded, LocalizationKey refusal, int userId)
+    {
+        if (succeeded)
+        {
+            SignIn(userId);
+        }
+        else
+        {
+            AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(refusal));
+        }
+    }
+
+    private static void SignIn(int userId)
+    {
+        Profile.UserId = userId;
+        ProfileDataLocal.ProfileData.IsGuest = false;
+        ProfileDataLocal.ProfileData.IsAuthorizedUser = true;
+    }
+
+    private static LocalizationKey GetRegisterErrorKey(RegisterUserResponseCodes codes)
+    {
+        if (codes.HasFlag(RegisterUserResponseCodes.EmailAlreadyExists))
+        {
+            return LocalizationKey.EmailAlreadyExists;
+        }
+
+        if (codes.HasFlag(RegisterUserResponseCodes.FacebookUserAlreadyRegistered))
+        {
+            return LocalizationKey.FacebookUserAlreadyRegistered;
+        }
+
+        if ((codes & (RegisterUserResponseCodes.EmailInvalid | RegisterUserResponseCodes.EmailRequired | RegisterUserResponseCodes.EmailTooLong)) != 0)
+        {
+            return LocalizationKey.EnterCorrectEmail;
+        }
+
+        if (codes.HasFlag(RegisterUserResponseCodes.PasswordRequired))
+        {
+            return LocalizationKey.PasswordIsEmpty;
+        }
+
+        if ((codes & (RegisterUserResponseCodes.PasswordTooShort | RegisterUserResponseCodes.PasswordTooLong)) != 0)
+        {
+            return LocalizationKey.PasswordIsSmall;
+        }
+
+        return codes.HasFlag(RegisterUserResponseCodes.PasswordInvalid) ? LocalizationKey.EnterCorrectPassword : LocalizationKey.RegisterFailed;
+    }
+
+    /// <summary>
+    /// Posts the model to the sign-in method; the answer's ResponseCode and UserId go to onAnswer on
+    /// the main thread. An answer that does not read (no connection, a server error) is the
+    /// methods' ServerError, 400 in RegisterUser and AuthenticateUser, 1024 in GetUserCredential.
+    /// </summary>
+    private static void SendAuthProfile(string method, AuthProfileModel authProfileModel, Action<uint, int> onAnswer)
+    {
+        WebRequestManager.AddWebRequest(ProfileServer + method, authProfileModel.GetSerializedModel(), RequestTimeoutSeconds, (sender, result) =>
+        {
+            uint code = method == "GetUserCredential" ? (uint)GetUserCredentialResponseCodes.ServerError : (uint)RegisterUserResponseCodes.ServerError;
+            int userId = 0;
+            try
+            {
+                var answer = JsonUtils.DeserializeJson<Dictionary<string, long>>(result);
+                code = (uint)answer["ResponseCode"];
+                userId = (int)answer["UserId"];
+            }
+            catch (Exception)
+            {
+            }
+
+            onAnswer(code, userId);
+        });
     }
 
     /// <summary>

@@ -162,6 +162,13 @@ public static class Profile
 			PlayerPrefsHelper.SetString(KeyProfile, document.ToString());
 		}
 
+		// A pilot dropped from the roster loses Player's per-pilot keys too, as Player's own delete
+		// does, so a new pilot of the same name starts fresh.
+		foreach (string name in knownPilotsNames.Split(PilotsNamesSeparator.ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries).Except(pilots.Select(p => p.Name)))
+		{
+			Player.AllPilots.DeletePilotByIndex(Player.AllPilots.GetIndexOfPilot(name));
+		}
+
 		knownPilotsNames = string.Join(PilotsNamesSeparator, pilots.Select(p => p.Name).ToArray());
 		knownIndexOfSelectedPilot = pilot == null ? IndexIfNoPilotIsSelected : pilots.IndexOf(pilot);
 		PlayerPrefsHelper.SetString(KeyPilotsNames, knownPilotsNames);

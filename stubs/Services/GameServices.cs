@@ -1,8 +1,10 @@
 // Stand-in for the game's web services (not the real servers): one HTTP server on 127.0.0.1, on a
 // free port chosen at start, answering the paths the game's code calls from in-memory state:
-// UserService.svc (users, friends, messages and commands, search), the leaderboard
+// UserService.svc (users, friends, messages and commands, search, the sign-in accounts), the leaderboard
 // (GetTopScores.ashx, SnapshotService.svc) and the backend (LastVersion.ashx,
 // SaveInGamePurchaseInfo.ashx, ComplaintChat.ashx) and TournamentService.svc. Point GAME_SERVICES_URL at BaseUrl.
+// Started with a seed file (SeedFile: seed.json beside the program), it begins with the news, the prices,
+// other players, their scores and open tournaments that the file holds.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -25,12 +27,15 @@ namespace Services
         {
             BaseUrl = "http://127.0.0.1:" + port;
             listener.Prefixes.Add(BaseUrl + "/");
+            Users = new UserService(SignIn);
         }
 
         /// <summary>The address to put in GAME_SERVICES_URL.</summary>
         public string BaseUrl { get; }
 
-        public UserService Users { get; } = new UserService();
+        public UserService Users { get; }
+
+        public SignIn SignIn { get; } = new SignIn();
 
         public Leaderboard Leaderboard { get; } = new Leaderboard();
 
@@ -38,7 +43,13 @@ namespace Services
 
         public Tournaments Tournaments { get; } = new Tournaments();
 
-        public static GameServices Start()
+        /// <summary>The seed file that ships beside the program (seed.json).</summary>
+        public static string SeedFile
+        {
+            get { return Path.Combine(AppContext.BaseDirectory, "seed.json"); }
+        }
+
+        public static GameServices Start(string seedFile = null)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -46,6 +57,11 @@ namespace Services
             probe.Stop();
 
             var services = new GameServices(port);
+            if (seedFile != null)
+            {
+                services.Seed(JsonDocument.Parse(File.ReadAllText(seedFile)).RootElement);
+            }
+
             services.listener.Start();
             Task.Run(services.Listen);
             return services;
@@ -59,6 +75,29 @@ namespace Services
             }
             catch (ObjectDisposedException)
             {
+            }
+        }
+
+        private void Seed(JsonElement seed)
+        {
+            Backend.News = seed.GetProperty("News").GetString();
+            Backend.Prices = seed.GetProperty("Prices").GetString();
+            var ids = new Dictionary<string, int>();
+            foreach (JsonElement player in seed.GetProperty("Players").EnumerateArray())
+            {
+                ids[player.GetString()] = Users.AddUser(player.GetString());
+            }
+
+            foreach (JsonElement score in seed.GetProperty("Scores").EnumerateArray())
+            {
+                string name = score.GetProperty("Player").GetString();
+                Leaderboard.SetScore(ids[name], name, score.GetProperty("Order").GetInt32(), score.GetProperty("Value").GetDouble());
+            }
+
+            foreach (JsonElement cup in seed.GetProperty("Tournaments").EnumerateArray())
+            {
+                Tournaments.AddTournament(cup.GetProperty("Name").GetString(), cup.GetProperty("Description").GetString(),
+                    DateTime.UtcNow.AddHours(cup.GetProperty("StartsInHours").GetDouble()), maxPlayers: cup.GetProperty("MaxPlayers").GetInt32());
             }
         }
 
@@ -104,6 +143,7 @@ namespace Services
             string path = context.Request.Url.AbsolutePath;
             NameValueCollection query = HttpUtility.ParseQueryString(context.Request.Url.Query);
             string reply = Users.Answer(path, query)
+                ?? SignIn.Answer(path, body)
                 ?? Leaderboard.Answer(path, query)
                 ?? Backend.Answer(path, query, body)
                 ?? Tournaments.Answer(path, query);

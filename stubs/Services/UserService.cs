@@ -1,5 +1,8 @@
 // Part of the web-services stand-in: the game center's UserService.svc (User/... and Message/...)
-// over in-memory users, friend requests and messages. A refused request answers {"Error": "..."}.
+// over in-memory users, friend requests and messages. A refused request answers {"Error": "..."}, a
+// refused list request a list of that one object, as the game's list parsers read an error. A user is
+// online while he has asked for something in the last OnlineSeconds; his UserId is the account id that
+// leads his description (the game sends "userId|pilots|..."), his FBUserId that account's Facebook id.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -22,6 +25,14 @@ namespace Services
         private readonly List<Account> users = new List<Account>();
         private readonly List<Friendship> friendships = new List<Friendship>();
         private readonly List<Mail> messages = new List<Mail>();
+        private readonly SignIn signIn;
+
+        private const int OnlineSeconds = 60;
+
+        internal UserService(SignIn signIn)
+        {
+            this.signIn = signIn;
+        }
 
         /// <summary>Adds another player, as if created by another game.</summary>
         public int AddUser(string name)
@@ -50,9 +61,9 @@ namespace Services
                     case "User/UpdateUserUniqueId":
                         return UpdateUserUniqueId(q["uniqueId"], q["name"]);
                     case "User/GetFrends":
-                        return WithUser(q, "userId", u => Users(FriendsOf(u, Int(q["statusId"])), u));
+                        return WithUser(q, "userId", u => Users(FriendsOf(u, Int(q["statusId"])), u), true);
                     case "User/GetFrendRequests":
-                        return WithUser(q, "userId", u => Users(friendships.Where(f => f.To == u.Id && f.Status == Sent).Select(f => Find(f.From)), u));
+                        return WithUser(q, "userId", u => Users(friendships.Where(f => f.To == u.Id && f.Status == Sent).Select(f => Find(f.From)), u), true);
                     case "User/SearchUsersBySomeText":
                         return Users(users.Where(u => u.Name.IndexOf(q["text"] ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0), null);
                     case "User/SendAddToFrendsRequest":
@@ -72,9 +83,9 @@ namespace Services
                     case "Message/SendMessages":
                         return SendMessage(Int(q["fromUserId"]), (q["toUserIdList"] ?? string.Empty).Split(',').Select(Int).ToArray(), q);
                     case "Message/GetUserMessages":
-                        return WithUser(q, "userId", u => Messages(Unread(u.Id)));
+                        return WithUser(q, "userId", u => Messages(Unread(u.Id)), true);
                     case "Message/GetUserMessagesFromCache":
-                        return WithUser(q, "toUserId", u => FromCache(u.Id, Int(q["fromUserId"])));
+                        return WithUser(q, "toUserId", u => FromCache(u.Id, Int(q["fromUserId"])), true);
                     case "Message/MarkMessagesAsDelivered":
                         return WithUser(q, "userId", u => MarkAsDelivered(u, q["messageIds"]));
                     case "Message/DeleteAllSentUserCommands":
@@ -102,10 +113,16 @@ namespace Services
             return users.FirstOrDefault(u => u.Id == id);
         }
 
-        private string WithUser(NameValueCollection q, string key, Func<Account, string> answer)
+        private string WithUser(NameValueCollection q, string key, Func<Account, string> answer, bool list = false)
         {
             Account user = Find(Int(q[key]));
-            return user == null ? Error("User not found: " + q[key]) : answer(user);
+            if (user == null)
+            {
+                return list ? "[" + Error("User not found: " + q[key]) + "]" : Error("User not found: " + q[key]);
+            }
+
+            user.LastSeen = DateTime.UtcNow;
+            return answer(user);
         }
 
         private string InitializeUser(string name, string description)
@@ -116,6 +133,7 @@ namespace Services
             }
 
             Account user = users.FirstOrDefault(u => u.Name == name) ?? Create(name, description, null);
+            user.LastSeen = DateTime.UtcNow;
             if (!string.IsNullOrEmpty(description))
             {
                 user.Description = description;
@@ -134,6 +152,7 @@ namespace Services
             Account user = users.FirstOrDefault(u => u.UniqueId == uniqueId) ?? Create(name, description, uniqueId);
             user.Name = name;
             user.Description = description ?? string.Empty;
+            user.LastSeen = DateTime.UtcNow;
             return User(user, null);
         }
 
@@ -276,18 +295,19 @@ namespace Services
         private Dictionary<string, object> Fields(Account user, Account viewer)
         {
             Friendship link = viewer == null ? null : Between(user.Id, viewer.Id);
+            int userId = Int(user.Description.Split('|')[0]);
             return new Dictionary<string, object>
             {
                 { "Id", user.Id },
                 { "Name", user.Name },
                 { "Description", user.Description },
-                { "IsOnline", false },
+                { "IsOnline", (DateTime.UtcNow - user.LastSeen).TotalSeconds < OnlineSeconds },
                 { "RequestStatus", link == null ? 0 : link.Status },
                 { "UnreadMessagesCount", Unread(user.Id).Count(m => m.Type != CommandType) },
                 { "UnreadCommandsCount", Unread(user.Id).Count(m => m.Type == CommandType) },
                 { "FriendRequestsCount", friendships.Count(f => f.To == user.Id && f.Status == Sent) },
-                { "FBUserId", string.Empty },
-                { "UserId", 0 },
+                { "FBUserId", signIn.FacebookIdOf(userId) },
+                { "UserId", userId },
                 { "Error", string.Empty }
             };
         }
@@ -313,6 +333,7 @@ namespace Services
             public string Name;
             public string Description;
             public string UniqueId;
+            public DateTime LastSeen;
         }
 
         private sealed class Friendship
