@@ -17,7 +17,6 @@ namespace Tests
         {
             Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
             new GameObject("Network").AddComponent<NetworkManager>();
-            AlertHelper.Notifications.Clear();
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Menu);
             PingUntil(() => NetworkManager.IsInternetAvailable);
@@ -72,8 +71,7 @@ namespace Tests
             ClickButtonUnder(LocalizationManager.ToLocalizedString(LocalizationKey.LogIn));
             // The form keeps the e-mail it was given.
             SignIn(null, "wrong12", LocalizationKey.LogIn);
-            Pump(() => AlertHelper.Notifications.Count > 0);
-            Assert.Equal(LocalizationManager.ToLocalizedString(LocalizationKey.PasswordIsIncorrect), AlertHelper.ShownNotification);
+            Pump(() => AlertHelper.ShownNotification == LocalizationManager.ToLocalizedString(LocalizationKey.PasswordIsIncorrect));
             Assert.Equal(0, Profile.UserId);
 
             SignIn(null, "secret1", LocalizationKey.LogIn);

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>Base of the tests: each starts as the program does (a fresh engine and profile, an empty data
-    /// folder), on the main menu with no alert open.</summary>
+    /// folder), on the main menu with no alert or notification open.</summary>
     public abstract class GameTest : IDisposable
     {
         protected GameTest()
@@ -23,6 +23,8 @@ namespace Tests
             {
                 AlertHelper.RemoveAlert();
             }
+
+            AlertHelper.Notifications.Clear();
 
             while (DialogsHelper.CurrentDialog != GameDialog.MainMenu || DialogsHelper.PreviousDialog != GameDialog.MainMenu)
             {

@@ -24,11 +24,12 @@ public static class Options
     }
 
     /// <summary>
-    /// Whether the device can carry the HD load (more sound sources); a desktop can.
+    /// Whether the device can carry the HD load (more sound sources, the helicopters' shadows): a
+    /// desktop can; no phone is named as able to.
     /// </summary>
     public static bool IsHdCapable
     {
-        get { return true; }
+        get { return global::Version.IsStandalone; }
     }
 
     /// <summary>

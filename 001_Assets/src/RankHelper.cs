@@ -154,10 +154,10 @@ public static class RankHelper
     }
 
     /// <summary>
-    /// The gold the mission results announce for reaching a rank: one gold a rank above Recruit.
+    /// The gold the mission results announce for reaching a rank: no gold is given for a rank, so none.
     /// </summary>
     public static int GetGoldRewardForRank(Rank rank)
     {
-        return (int)rank;
+        return 0;
     }
 }
