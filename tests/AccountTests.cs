@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using Assets.Scripts.Localization;
 using Irrelevant.Assets.Scripts.GuiMenu;
+using Irrelevant.Assets.Resources.Objects.Helicopters.Scripts;
+using Irrelevant.Assets.Scripts.Menu;
 using Services;
 using UnityEngine;
 using Xunit;
@@ -78,6 +80,32 @@ namespace Tests
             Pump(() => Profile.UserId > 0);
             Assert.Equal(userId, Profile.UserId);
             Assert.False(ProfileDataLocal.ProfileData.IsGuest);
+        }
+
+        [Fact]
+        public void TheStoredProfileIsRestoredAfterTheConfirmation()
+        {
+            Assert.True(PilotHelper.CreateNewPilot("Alice"));
+            Profile.Pilot.Experience = 5000;
+            Player.AllPilots.AddHelicopterForPilot("Alice", HelicopterModelType.Mi24);
+            Player.AllPilots.SetMissionCompleted("Alice", "m1", ComplexityDegree.Hard);
+            Profile.Pilot.Gold = 9;
+            PlayerProfileHelper.StoreProfile(false);
+            Assert.True(PilotHelper.CreateNewPilot("Bob"));
+            Profile.Pilots.RemoveAll(p => p.Name == "Alice");
+            Profile.Pilot = Profile.Pilots[0];
+            Profile.SynchronizeWithPlayerPrefs(true);
+
+            PlayerProfileHelper.RestoreProfile();
+            Engine.Frame();
+            Assert.Equal("Bob", Profile.Pilot.Name);
+            ClickButtonUnder(LocalizationManager.ToLocalizedString(LocalizationKey.Ok));
+
+            Assert.Equal(new[] { "Alice" }, Player.AllPilots.GetPilotsNames());
+            Assert.Equal(5000, Profile.Pilot.Experience);
+            Assert.Equal(9, Profile.Pilot.Gold);
+            Assert.Contains(HelicopterModelType.Mi24, Profile.Pilot.HelicopterModelTypes);
+            Assert.True(Player.AllPilots.IsMissionCompletedForPilot("Alice", "m1", ComplexityDegree.Hard));
         }
 
         private static void SignIn(string email, string password, LocalizationKey button)

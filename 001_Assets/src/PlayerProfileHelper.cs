@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Xml;
 using Assets.Scripts.Localization;
 using Irrelevant.Assets.Scripts.Menu;
 using Plugins.GameCenter.Web;
+using PilotData = Assets.Scripts.World.Players.PilotData.PilotData;
 
 /// <summary>
 /// Storing and restoring the player's profile, and the player's account: register, log in, play
-/// as a guest, sign out. The first commit names no server that keeps a copy of a profile, so it is
-/// kept where the game keeps the profile: on this device (PlayerPrefs, written to disk at once); a
-/// restore finds there what was stored. Accounts belong to the sign-in service of the game's
+/// as a guest, sign out. No server keeps a copy of a profile, so the stored copy is kept where the
+/// game keeps the profile: on this device (PlayerPrefs key StoredProfile, written to disk at once),
+/// every pilot with what Player keeps of him; a restore puts that copy back in place of the pilots. Accounts belong to the sign-in service of the game's
 /// user service (Profile/...): registering and logging in send it the AuthProfileModel and act on
 /// the code it answers.
 /// </summary>
@@ -16,6 +20,7 @@ public static class PlayerProfileHelper
 {
     private const string ProfileServer = "http://api.example/UserService.svc/Profile/";
     private const int RequestTimeoutSeconds = 60;
+    private const string KeyStoredProfile = "StoredProfile";
 
     /// <summary>
     /// Set once the profile was stored in this run; the backend's ping stores it at most once a run.
@@ -46,12 +51,15 @@ public static class PlayerProfileHelper
     }
 
     /// <summary>
-    /// Writes the whole profile, every pilot's data with it, and flushes it to disk.
+    /// Writes the whole profile, every pilot's data with it, keeps a copy of it to restore, and
+    /// flushes it to disk.
     /// </summary>
     public static void StoreProfile(bool showMessage)
     {
         Profile.SynchronizeWithPlayerPrefs(true);
+        PlayerPrefsHelper.SetString(KeyStoredProfile, SerializeStoredProfile());
         Profile.ProfileData.ProfileLastTimeSynchronized = DateTime.Now.ToString("g");
+        UnityEngine.PlayerPrefs.Save();
         IsProfileWasStoredThisRun = true;
         if (showMessage)
         {
@@ -71,16 +79,113 @@ public static class PlayerProfileHelper
     }
 
     /// <summary>
-    /// Restores the stored profile (the backend asks for it with NEEDTORESTORE). The stored profile
-    /// is the one on this device that the game runs on, so there is something to restore only when
-    /// it holds pilots; with none the player is told so when showMessage is set.
+    /// Restores the stored profile in place of the pilots (the backend asks for it with
+    /// NEEDTORESTORE), after the player's Ok when needConfirmation; with none stored the player is
+    /// told so when showMessage is set.
     /// </summary>
     public static void RestoreProfile(bool needConfirmation = true, bool showMessage = true)
     {
-        if (Profile.NoPilots && showMessage)
+        string stored = PlayerPrefsHelper.GetString(KeyStoredProfile);
+        if (stored == string.Empty)
         {
-            AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.NoProfilesToRestore));
+            if (showMessage)
+            {
+                AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.NoProfilesToRestore));
+            }
         }
+        else if (needConfirmation)
+        {
+            AlertHelper.AddAlert(LocalizationManager.ToLocalizedString(LocalizationKey.WouldYouLikeToRestore1),
+                                 string.Format(LocalizationManager.ToLocalizedString(LocalizationKey.WouldYouLikeToRestore2), Profile.ProfileData.ProfileLastTimeSynchronized),
+                                 cancelButton: true,
+                                 continueCallBack: parameters => RestoreStoredProfile(stored));
+        }
+        else
+        {
+            RestoreStoredProfile(stored);
+        }
+    }
+
+    /// <summary>
+    /// Each pilot as a keys element: what Player keeps of him (money, experience, frags, the model he
+    /// flies, the models he owns with their upgrade levels, the missions completed) around his own
+    /// pilot element.
+    /// </summary>
+    private static string SerializeStoredProfile()
+    {
+        var builder = new StringBuilder();
+        builder.AppendFormat("<stored selected=\"{0}\">", Profile.IndexOfPilot);
+        foreach (PilotData pilot in Profile.Pilots)
+        {
+            builder.AppendFormat("<keys money=\"{0}\" experience=\"{1}\" frags=\"{2}\" current=\"{3}\">", pilot.Money, pilot.Experience, pilot.Frags, (int)pilot.HelicopterModelType);
+            builder.Append(pilot.Serialize());
+            foreach (HelicopterModelType helicopterModelType in pilot.HelicopterModelTypes)
+            {
+                builder.AppendFormat("<owned type=\"{0}\" upgrades=\"{1}\"></owned>", (int)helicopterModelType,
+                                     string.Join(",", Enum.GetValues(typeof(HelicopterUpgradeType)).Cast<HelicopterUpgradeType>().Select(upgradeType => (int)Player.AllPilots.GetUpgradeLevel(pilot.Name, helicopterModelType, upgradeType))));
+            }
+
+            foreach (ComplexityDegree complexityDegree in Enum.GetValues(typeof(ComplexityDegree)))
+            {
+                foreach (string mission in GuiMenuChooseMission.AllMissions.Select(mission => mission.Key).Concat(new[] { new MissionDescriptionLearning().Key }))
+                {
+                    if (Player.AllPilots.IsMissionCompletedForPilot(pilot.Name, mission, complexityDegree))
+                    {
+                        builder.AppendFormat("<completed mission=\"{0}\" degree=\"{1}\"></completed>", System.Security.SecurityElement.Escape(mission), (int)complexityDegree);
+                    }
+                }
+            }
+
+            builder.Append("</keys>");
+        }
+
+        builder.Append("</stored>");
+        return builder.ToString();
+    }
+
+    /// <summary>
+    /// The pilots now are deleted (with what Player keeps of them), the stored ones take their place.
+    /// </summary>
+    private static void RestoreStoredProfile(string stored)
+    {
+        var document = new XmlDocument();
+        document.LoadXml(stored);
+        Profile.Pilots.Clear();
+        Profile.SynchronizeWithPlayerPrefs(true);
+
+        foreach (XmlElement keys in document.DocumentElement.SelectNodes("keys"))
+        {
+            PilotData pilot = PilotData.Deserialize((XmlElement)keys.SelectSingleNode("pilot"));
+            Profile.Pilots.Add(pilot);
+            pilot.Money = int.Parse(keys.GetAttribute("money"));
+            pilot.Experience = int.Parse(keys.GetAttribute("experience"));
+            pilot.Frags = int.Parse(keys.GetAttribute("frags"));
+            foreach (XmlElement owned in keys.SelectNodes("owned"))
+            {
+                var helicopterModelType = (HelicopterModelType)int.Parse(owned.GetAttribute("type"));
+                Player.AllPilots.AddHelicopterForPilot(pilot.Name, helicopterModelType);
+                int[] levels = owned.GetAttribute("upgrades").Split(',').Select(int.Parse).ToArray();
+                HelicopterUpgradeType[] upgradeTypes = Enum.GetValues(typeof(HelicopterUpgradeType)).Cast<HelicopterUpgradeType>().ToArray();
+                for (int i = 0; i < levels.Length; i++)
+                {
+                    if ((HelicopterUpgradeLevel)levels[i] != HelicopterUpgradeLevel.WithoutUpgrade)
+                    {
+                        Player.AllPilots.AddUpgrade(pilot.Name, helicopterModelType, upgradeTypes[i], (HelicopterUpgradeLevel)levels[i]);
+                    }
+                }
+            }
+
+            foreach (XmlElement completed in keys.SelectNodes("completed"))
+            {
+                Player.AllPilots.SetMissionCompleted(pilot.Name, completed.GetAttribute("mission"), (ComplexityDegree)int.Parse(completed.GetAttribute("degree")));
+            }
+
+            pilot.HelicopterModelType = (HelicopterModelType)int.Parse(keys.GetAttribute("current"));
+        }
+
+        int selected = int.Parse(document.DocumentElement.GetAttribute("selected"));
+        Profile.Pilot = selected >= 0 && selected < Profile.Pilots.Count ? Profile.Pilots[selected] : null;
+        Profile.SynchronizeWithPlayerPrefs(true);
     }
 
     /// <summary>
