@@ -3,8 +3,9 @@ using UnityEngine;
 
 /// <summary>
 /// Messages to the player. A notification is a short text that the menus show for a while; here
-/// it is kept in Notifications in the order given, and the menu driver shows the newest one: for its
-/// own secondsToShow when hidden by time, until its Ok when it has one, else for NotificationSeconds. An alert is a window with Ok (and Cancel when asked) over the menu; the
+/// it is kept in Notifications in the order given, and the menu driver shows the newest one: for
+/// its own secondsToShow when hidden by time, until its Ok when it has one, else for
+/// NotificationSeconds. An alert is a window with Ok (and Cancel when asked) over the menu; the
 /// first one added is shown first, and while one is shown (IsActive) the menu under it does not
 /// answer. Alert windows with a title and a text are alerts with Ok only, also kept in AlertWindows.
 /// </summary>

@@ -154,7 +154,8 @@ public static class RankHelper
     }
 
     /// <summary>
-    /// The gold the mission results announce for reaching a rank: no gold is given for a rank, so none.
+    /// The gold the mission results announce for reaching a rank: nothing gives gold for a rank, so
+    /// none.
     /// </summary>
     public static int GetGoldRewardForRank(Rank rank)
     {
