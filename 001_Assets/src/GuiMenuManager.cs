@@ -150,6 +150,7 @@ public partial class GuiMenuManager : MonoBehaviour
         if (notification != null)
         {
             GUI.Label(RectHelper.CreateScaledRect(ScaleType.ScalePositionAndWidth, 0, 10, DeviceMultipliers.DefaultWidth, 40), notification, LabelStyle);
+            OnGuiNotificationOk();
         }
     }
 
@@ -158,6 +159,8 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void OnGuiAlert(AlertHelper.Alert alert);
 
     partial void OnGuiBackOnly();
+
+    partial void OnGuiNotificationOk();
 
     partial void AwakeMainMenu();
 
