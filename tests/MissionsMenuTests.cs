@@ -72,6 +72,7 @@ namespace Tests
         {
             Profile.ProfileData.Language = Language.Russian;
             Engine.Frame();
+            SlideIconsToTheEnd();
             ClickIcon(Text(LocalizationKey.Instructions).ToUpper());
 
             Assert.Equal(GameDialog.Info, DialogsHelper.CurrentDialog);
@@ -81,6 +82,7 @@ namespace Tests
         [Fact]
         public void ExitQuitsTheGame()
         {
+            SlideIconsToTheEnd();
             ClickIcon(Text(LocalizationKey.Quit).ToUpper());
 
             Assert.True(Engine.QuitRequested);
@@ -92,6 +94,15 @@ namespace Tests
         }
 
         /// <summary>Clicks the icon with this label: the icons are drawn last, each button after its label.</summary>
+        /// <summary>The main menu's right arrow, until the last icons are in view.</summary>
+        private static void SlideIconsToTheEnd()
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                Click(Engine.Screen.Last(e => e.Text == "[GUI/Textures/Menu3/MenuRightArrow]").Rect);
+            }
+        }
+
         private static void ClickIcon(string label)
         {
             int index = Engine.Screen.FindLastIndex(e => e.Kind == "Label" && e.Text == label);

@@ -29,6 +29,7 @@ namespace Tests
             Options.RoundStake = 10;
             Options.GameTime = 60;
             new GameObject("Gui").AddComponent<GuiManager>();
+            new GameObject("RespawnManager").AddComponent<RespawnManager>();
             var network = new GameObject("Network");
             network.AddComponent<PhotonView>();
             network.AddComponent<PhotonRpcFunctions>();

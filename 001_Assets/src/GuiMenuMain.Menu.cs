@@ -4,10 +4,10 @@ using Irrelevant.Assets.Scripts.Utils;
 using UnityEngine;
 
 /// <summary>
-/// The main menu's screen: an icon for each menu screen of the game (the profile, the purchase
-/// screen, the missions, the instructions), which opens it, and the exit, which quits the game.
-/// While it is shown the game pings its backend every PingSeconds of game time
-/// (NetworkManager.CheckInternetAvailability: internet, news, prices, bans).
+/// The main menu's screen: on the icon slider, an icon for each menu screen of the game, which
+/// opens it, and the exit, which quits the game; the tournament button, the logo, the news and
+/// the daily bonus. Each time it starts, the game pings its backend once
+/// (NetworkManager.CheckInternetAvailability: internet, prices, then news, bans).
 /// </summary>
 public static partial class GuiMenuMain
 {
@@ -17,32 +17,23 @@ public static partial class GuiMenuMain
 
     private static readonly LocalizationKey[] Labels = { LocalizationKey.Profile, LocalizationKey.Hangar, LocalizationKey.Missions, LocalizationKey.Multiplayer, LocalizationKey.Friends, LocalizationKey.Instructions, LocalizationKey.Quit };
 
-    private const int PingSeconds = 30;
-
-    private static float nextPingTime;
-
     public static void Awake()
     {
         IsEnterKeyPressed = false;
+        GuiMenuCommon.SliderForIcons.Reset();
+        NetworkManager.CheckInternetAvailability(0);
         CheckDailyBonus();
-    }
-
-    public static void Update()
-    {
-        if (Time.time >= nextPingTime)
-        {
-            nextPingTime = Time.time + PingSeconds;
-            NetworkManager.CheckInternetAvailability(0);
-        }
     }
 
     public static void OnGui()
     {
         DrawLogoAndNews();
+        GuiMenuCommon.BeginIconSlider(Dialogs.Length);
         for (int i = 0; i < Dialogs.Length; i++)
         {
-            GuiMenuCommon.Draw.DrawIcon(GuiMenuManager.Instance.MainMenuTextures[Icons[i]], LocalizationManager.ToLocalizedString(Labels[i]).ToUpper(), OnDialogClick, new object[] { Dialogs[i] }, i, Dialogs.Length, false);
+            GuiMenuCommon.Draw.DrawIcon(GuiMenuManager.Instance.MainMenuTextures[Icons[i]], LocalizationManager.ToLocalizedString(Labels[i]).ToUpper(), OnDialogClick, new object[] { Dialogs[i] }, i, Dialogs.Length, false, false, true, 1f, true, 0, true);
         }
+        GuiMenuCommon.SliderForIcons.EndSlider();
 
         DrawTournamentButton();
         DailyBonusHelper.OnGui();

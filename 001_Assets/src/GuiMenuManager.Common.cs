@@ -28,11 +28,6 @@ public partial class GuiMenuManager
         GuiMenuMain.Awake();
     }
 
-    partial void UpdateMainMenu()
-    {
-        GuiMenuMain.Update();
-    }
-
     partial void OnGuiMainMenu()
     {
         GuiMenuMain.OnGui();

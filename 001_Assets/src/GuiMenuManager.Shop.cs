@@ -14,14 +14,6 @@ using UnityEngine;
 /// </summary>
 public partial class GuiMenuManager
 {
-    private const int ShopSliderLeft = 80;
-
-    private const int ShopSliderWidth = 800;
-
-    private const int ShopSliderTop = 422;
-
-    private const int ShopSliderHeight = 218;
-
     /// <summary>
     /// The models the game has data for, as the shop lists them.
     /// </summary>
@@ -48,13 +40,7 @@ public partial class GuiMenuManager
         GuiMenuCommon.Draw.DrawHelicopterName(shopModel);
         DrawHelicopterParameters(shopModel, false);
 
-        GuiMenuSlider slider = GuiMenuCommon.SliderForIcons;
-        int contentWidth = Consts.FullItemCornersWidth * ShopModels.Length;
-        bool isAtStart = slider.ScrollPositionXNotScaled <= 0;
-        bool isAtEnd = slider.ScrollPositionXNotScaled >= contentWidth - ShopSliderWidth;
-        GuiMenuCommon.Draw.DrawArrows(null, null, null, null, true, ref isAtStart, ref isAtEnd);
-
-        slider.BeginSlider(ShopSliderLeft, ShopSliderTop, ShopSliderWidth, ShopSliderHeight, -1, -1, 0, 0, contentWidth, ShopSliderHeight, GuiMenuSliderType.Horizontal, ScaleType.ScalePosition, ScaleType.ScalePosition);
+        GuiMenuCommon.BeginIconSlider(ShopModels.Length);
         for (int i = 0; i < ShopModels.Length; i++)
         {
             HelicopterModelType model = ShopModels[i];
@@ -66,7 +52,7 @@ public partial class GuiMenuManager
                 DrawShopBuySellButton(model, data, i);
             }
         }
-        slider.EndSlider();
+        GuiMenuCommon.SliderForIcons.EndSlider();
     }
 
     private static void DrawShopBuySellButton(HelicopterModelType model, HelicopterModelTypeDataBase data, int iconIndex)

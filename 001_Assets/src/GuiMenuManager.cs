@@ -88,9 +88,6 @@ public partial class GuiMenuManager : MonoBehaviour
         UpdateCommon();
         switch (DialogsHelper.CurrentDialog)
         {
-            case GameDialog.MainMenu:
-                UpdateMainMenu();
-                break;
             case GameDialog.Profile:
                 UpdateProfile();
                 break;
@@ -163,8 +160,6 @@ public partial class GuiMenuManager : MonoBehaviour
     partial void OnGuiNotificationOk();
 
     partial void AwakeMainMenu();
-
-    partial void UpdateMainMenu();
 
     partial void OnGuiMainMenu();
 

@@ -1,4 +1,5 @@
 using Irrelevant.Assets.Resources.Objects.Helicopters.Scripts;
+using Irrelevant.Assets.Scripts.Utils;
 using UnityEngine;
 
 namespace Irrelevant.Assets.Scripts.GuiMenu
@@ -16,6 +17,27 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
         /// the arrows slide it one icon at a time.
         /// </summary>
         public static readonly GuiMenuSlider SliderForIcons = new GuiMenuSlider();
+
+        private const int IconSliderLeft = 80;
+
+        private const int IconSliderWidth = 800;
+
+        private const int IconSliderTop = 422;
+
+        private const int IconSliderHeight = 218;
+
+        /// <summary>
+        /// Begins a row of icons on SliderForIcons (each drawn with onSlider), under the arrows that
+        /// slide it an icon at a time; SliderForIcons.EndSlider ends it.
+        /// </summary>
+        public static void BeginIconSlider(int numberOfIcons)
+        {
+            int contentWidth = Consts.FullItemCornersWidth * numberOfIcons;
+            bool isAtStart = SliderForIcons.ScrollPositionXNotScaled <= 0;
+            bool isAtEnd = SliderForIcons.ScrollPositionXNotScaled >= contentWidth - IconSliderWidth;
+            Draw.DrawArrows(null, null, null, null, true, ref isAtStart, ref isAtEnd);
+            SliderForIcons.BeginSlider(IconSliderLeft, IconSliderTop, IconSliderWidth, IconSliderHeight, -1, -1, 0, 0, contentWidth, IconSliderHeight, GuiMenuSliderType.Horizontal, ScaleType.ScalePosition, ScaleType.ScalePosition);
+        }
 
         /// <summary>
         /// The model of the pilot's helicopter that the menu shows in the hangar.
