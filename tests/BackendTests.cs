@@ -58,11 +58,11 @@ namespace Tests
             NetworkManager.DoCheckChatBanned();
             Pump(() => NetworkManager.IsChatBlocked);
 
-            int windows = AlertHelper.AlertWindows.Count;
+            Assert.False(AlertHelper.IsActive);
             services.Backend.Block(Options.DeviceUniqueId, "cheating");
-            PingUntil(() => AlertHelper.AlertWindows.Count > windows);
+            PingUntil(() => AlertHelper.IsActive);
             Assert.False(NetworkManager.IsInternetAvailable);
-            Assert.Equal(LocalizationManager.ToLocalizedString(LocalizationKey.ProfileBannedMessage), AlertHelper.AlertWindows.Last().Value);
+            Assert.Equal(LocalizationManager.ToLocalizedString(LocalizationKey.ProfileBannedMessage), AlertHelper.CurrentAlert.Text);
         }
 
         [Fact]

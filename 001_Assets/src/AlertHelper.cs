@@ -7,7 +7,7 @@ using UnityEngine;
 /// its own secondsToShow when hidden by time, until its Ok when it has one, else for
 /// NotificationSeconds. An alert is a window with Ok (and Cancel when asked) over the menu; the
 /// first one added is shown first, and while one is shown (IsActive) the menu under it does not
-/// answer. Alert windows with a title and a text are alerts with Ok only, also kept in AlertWindows.
+/// answer. Alert windows with a title and a text are alerts with Ok only.
 /// </summary>
 public static class AlertHelper
 {
@@ -24,8 +24,6 @@ public static class AlertHelper
     }
 
     private static readonly List<string> notifications = new List<string>();
-
-    private static readonly List<KeyValuePair<string, string>> alertWindows = new List<KeyValuePair<string, string>>();
 
     private static readonly List<Alert> alerts = new List<Alert>();
 
@@ -52,14 +50,6 @@ public static class AlertHelper
     public static bool IsNotificationWithOkButton
     {
         get { return notificationWithOkButton; }
-    }
-
-    /// <summary>
-    /// The alert windows to show, each a title and its text, in the order given.
-    /// </summary>
-    public static List<KeyValuePair<string, string>> AlertWindows
-    {
-        get { return alertWindows; }
     }
 
     public static bool IsActive
@@ -108,7 +98,6 @@ public static class AlertHelper
     /// </summary>
     public static void AddAlertWindow(string title, string text)
     {
-        alertWindows.Add(new KeyValuePair<string, string>(title, text));
         alerts.Add(new Alert { Title = title, Text = text });
     }
 
