@@ -85,6 +85,7 @@ namespace Tests
             Assert.False(bot.IsActive);
             Assert.Equal(1, Profile.Pilot.Helicopter.FragsInSingleplayer);
             Assert.True(Profile.Pilot.Experience > experience);
+            Assert.True(Player.CurrentPilot.IsMissionCompleted(PlayerFactory.MissionDescription.Key, PlayerFactory.MissionDescription.ComplexityDegree));
             string killed = LocalizationManager.ToLocalizedString(LocalizationKey.UserKilled);
             Assert.Contains(string.Format(killed, "Ace", "Bot"), GuiManager.Instance.Messages);
         }
