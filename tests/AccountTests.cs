@@ -4,32 +4,20 @@ using Assets.Scripts.Localization;
 using Irrelevant.Assets.Scripts.GuiMenu;
 using Irrelevant.Assets.Resources.Objects.Helicopters.Scripts;
 using Irrelevant.Assets.Scripts.Menu;
-using Services;
 using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>The profile screen's pilots and accounts, played with the mouse and keys over the services stand-in.</summary>
-    public class AccountTests : GameTest
+    public class AccountTests : ServicesTest
     {
-        private readonly GameServices services = GameServices.Start();
-
         public AccountTests()
         {
-            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
             new GameObject("Network").AddComponent<NetworkManager>();
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Menu);
             PingUntil(() => NetworkManager.IsInternetAvailable);
-        }
-
-        public override void Dispose()
-        {
-            services.Dispose();
-            PingUntil(() => !NetworkManager.IsInternetAvailable);
-            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
-            base.Dispose();
         }
 
         [Fact]

@@ -12,27 +12,15 @@ using Xunit;
 namespace Tests
 {
     /// <summary>NetworkManager's backend paths over real HTTP to the stand-in server (stubs/Services).</summary>
-    public class BackendTests : GameTest
+    public class BackendTests : ServicesTest
     {
-        private readonly GameServices services = GameServices.Start();
-
         public BackendTests()
         {
-            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
             new GameObject("Network").AddComponent<NetworkManager>();
             var pilot = new PilotData("Ace");
             Profile.Pilots.Insert(0, pilot);
             Profile.Pilot = pilot;
             Profile.UserId = 7;
-        }
-
-        /// <summary>The game is left offline, as it starts.</summary>
-        public override void Dispose()
-        {
-            services.Dispose();
-            PingUntil(() => !NetworkManager.IsInternetAvailable);
-            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
-            base.Dispose();
         }
 
         [Fact]

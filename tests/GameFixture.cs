@@ -115,4 +115,25 @@ namespace Tests
             }
         }
     }
+
+    /// <summary>A test over real HTTP to the services stand-in, started (empty, or from a seed file) and
+    /// pointed at by GAME_SERVICES_URL; at the end it is stopped and the game left offline, as it starts.</summary>
+    public abstract class ServicesTest : GameTest
+    {
+        protected readonly Services.GameServices services;
+
+        protected ServicesTest(string seedFile = null)
+        {
+            services = Services.GameServices.Start(seedFile);
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
+        }
+
+        public override void Dispose()
+        {
+            services.Dispose();
+            PingUntil(() => !NetworkManager.IsInternetAvailable);
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
+            base.Dispose();
+        }
+    }
 }

@@ -14,28 +14,17 @@ namespace Tests
     /// The tournaments from the host's start, by clicks on what the screen shows (the main menu's
     /// tournament button, then the NGUI screens), over real HTTP to the services stand-in.
     /// </summary>
-    public class TournamentTests : GameTest
+    public class TournamentTests : ServicesTest
     {
-        private readonly GameServices services = GameServices.Start();
         private readonly PilotData pilot = new PilotData("Ace");
 
         public TournamentTests()
         {
-            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
             StartOver(typeof(GuiTournamentUpdater));
             StartOver(typeof(GuiMenuTournamentNotification));
             Profile.Pilots.Insert(0, pilot);
             Profile.Pilot = pilot;
             Profile.UserId = 7;
-        }
-
-        /// <summary>The game is left offline, as it starts.</summary>
-        public override void Dispose()
-        {
-            services.Dispose();
-            PingUntil(() => !NetworkManager.IsInternetAvailable);
-            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
-            base.Dispose();
         }
 
         [Fact]
