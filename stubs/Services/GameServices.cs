@@ -97,7 +97,8 @@ namespace Services
             foreach (JsonElement cup in seed.GetProperty("Tournaments").EnumerateArray())
             {
                 Tournaments.AddTournament(cup.GetProperty("Name").GetString(), cup.GetProperty("Description").GetString(),
-                    DateTime.UtcNow.AddHours(cup.GetProperty("StartsInHours").GetDouble()), maxPlayers: cup.GetProperty("MaxPlayers").GetInt32());
+                    DateTime.UtcNow.AddHours(cup.GetProperty("StartsInHours").GetDouble()),
+                    new Dictionary<string, object> { { "Price", cup.GetProperty("Price").GetDecimal() } }, maxPlayers: cup.GetProperty("MaxPlayers").GetInt32());
             }
         }
 
