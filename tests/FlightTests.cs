@@ -44,11 +44,11 @@ namespace Tests
         public void ArrowUpFliesAheadWRaisesItAndALockedAxisDoesNotMoveIt()
         {
             Hold("UpArrow", 30);
-            Assert.Equal(mine.HelicopterInfo.MaxSpeed, mine.transform.position.z, 3);
+            Assert.Equal(mine.HelicopterInfo.MaxSpeed * Helicopter.KilometresPerHour, mine.transform.position.z, 3);
             Assert.Equal(0f, mine.transform.position.y, 3);
 
             Hold("W", 30);
-            Assert.Equal(mine.HelicopterInfo.MaxVerticalSpeed, mine.transform.position.y, 3);
+            Assert.Equal(mine.HelicopterInfo.MaxVerticalSpeed * Helicopter.KilometresPerHour, mine.transform.position.y, 3);
 
             mine.ControlAxis.LockAxis(HelicopterControlAxis.AxisLock.HorizontalAxis);
             Vector3 before = mine.transform.position;
@@ -109,7 +109,7 @@ namespace Tests
         public void ABotFindsThePlayerAndAttacksFiringOnlyWhenItsFireIsUnlocked()
         {
             float health = mine.HelicopterInfo.HitPoints;
-            bot.transform.position = new Vector3(0f, 100f, 2000f);
+            bot.transform.position = new Vector3(0f, 100f, 1200f);
             bot.ControlAxis.LockAxis(HelicopterControlAxis.AxisLock.FireBulletAxis);
             bot.ControlAxis.LockAxis(HelicopterControlAxis.AxisLock.FireRocketAxis);
             bot.SetBotState(HelicopterBotState.Find);

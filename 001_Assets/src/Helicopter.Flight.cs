@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Helicopter's flight and fire: it moves at the speeds its HelicopterInfo gives (MaxSpeed ahead and
-/// aside, MaxVerticalSpeed up and down) and turns at TurnSpeed; it fires its own ammunition at its
+/// aside, MaxVerticalSpeed up and down, in km/h: the models' own top speeds) and turns at TurnSpeed; it fires its own ammunition at its
 /// HelicopterInfo's damage, speed and rate. A control its ControlAxis locks does nothing.
 /// </summary>
 public partial class Helicopter
@@ -12,6 +12,11 @@ public partial class Helicopter
     /// Degrees a second at full turn.
     /// </summary>
     public const float TurnSpeed = 90f;
+
+    /// <summary>
+    /// Metres a second in one km/h.
+    /// </summary>
+    public const float KilometresPerHour = 1f / 3.6f;
 
     private float nextBulletTime;
     private float nextRocketTime;
@@ -34,8 +39,8 @@ public partial class Helicopter
         IsDrivingBack = forward < 0f;
         transform.Rotate(Vector3.up, Mathf.Clamp(turn, -1f, 1f) * TurnSpeed * Time.deltaTime);
         var move = transform.forward * Mathf.Clamp(forward, -1f, 1f) + transform.right * Mathf.Clamp(strafe, -1f, 1f);
-        transform.position += move * HelicopterInfo.MaxSpeed * Time.deltaTime
-                              + Vector3.up * Mathf.Clamp(vertical, -1f, 1f) * HelicopterInfo.MaxVerticalSpeed * Time.deltaTime;
+        transform.position += (move * HelicopterInfo.MaxSpeed
+                               + Vector3.up * Mathf.Clamp(vertical, -1f, 1f) * HelicopterInfo.MaxVerticalSpeed) * KilometresPerHour * Time.deltaTime;
     }
 
     /// <summary>
