@@ -144,6 +144,10 @@ public partial class GameContent
 		Team winTeam;
 		RoundResults = PlayersRating.CalculateExperience(ratingString, out winTeam);
 		MineHelicopterRoundRewards.PresentRewards();
+		if (PlayerFactory.IsConnected)
+		{
+			ShowMultiplayerDialog(GuiMenuInGamePauseDialog.MultiplayerPauseRoundResult);
+		}
 	}
 
 	public void AddChatMessage(int userId, string message)

@@ -4,7 +4,8 @@ using UnityEngine;
 /// The game's pause and its in-game dialogs: OnPauseClick pauses the running game and shows the
 /// paused dialog, HidePausedDialog closes it and the game goes on; ShowMissionCompleteDialog shows
 /// the mission's result. GuiMenuInGamePause draws and runs the dialog shown. In a single-player
-/// game Esc pauses it (the help's keyboard controls: "Esc – enter menu").
+/// game Esc pauses it (the help's keyboard controls: "Esc – enter menu"); in a network round, which
+/// goes on for the others, Esc shows the multiplayer options over it without pausing.
 /// </summary>
 public partial class GameContent
 {
@@ -29,11 +30,24 @@ public partial class GameContent
 		isPausedDialogShown = true;
 	}
 
+	/// <summary>
+	/// A multiplayer dialog over the round, which is not paused.
+	/// </summary>
+	public void ShowMultiplayerDialog(GuiMenuInGamePauseDialog dialog)
+	{
+		GuiMenuInGamePause.Dialog = dialog;
+		isPausedDialogShown = true;
+	}
+
 	private void LateUpdate()
 	{
 		if (!isPausedDialogShown && PlayerFactory.IsTrainingLoaded && Input.GetKeyDown(KeyCode.Escape))
 		{
 			OnPauseClick();
+		}
+		else if (!isPausedDialogShown && PlayerFactory.IsConnected && Input.GetKeyDown(KeyCode.Escape))
+		{
+			ShowMultiplayerDialog(GuiMenuInGamePauseDialog.MultiplayerPauseOptions);
 		}
 		if (isPausedDialogShown)
 		{

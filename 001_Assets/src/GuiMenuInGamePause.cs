@@ -1,7 +1,8 @@
 /// <summary>
-/// The in-game dialogs of a single-player game, over the paused game: Dialog is the one shown
-/// (GameContent shows and hides them); OnGui and Update run it. The singleplayer buttons leave the
-/// game for the menu or the missions, or play the mission again or the next one.
+/// The in-game dialogs of a single-player game, over the paused game, and of a multiplayer round,
+/// over the round going on: Dialog is the one shown (GameContent shows and hides them); OnGui and
+/// Update run it. The singleplayer buttons leave the game for the menu or the missions, or play the
+/// mission again or the next one.
 /// </summary>
 public static partial class GuiMenuInGamePause
 {
@@ -16,6 +17,18 @@ public static partial class GuiMenuInGamePause
         else if (Dialog == GuiMenuInGamePauseDialog.SingleplayerOptions)
         {
             OnGuiSingleplayerOptions();
+        }
+        else if (Dialog == GuiMenuInGamePauseDialog.MultiplayerPauseOptions)
+        {
+            OnGuiMultiplayerOptions();
+        }
+        else if (Dialog == GuiMenuInGamePauseDialog.MultiplayerPauseChat)
+        {
+            OnGuiMultiplayerChat();
+        }
+        else if (Dialog == GuiMenuInGamePauseDialog.MultiplayerPauseRoundResult)
+        {
+            OnGuiMultiplayerRoundResult();
         }
     }
 

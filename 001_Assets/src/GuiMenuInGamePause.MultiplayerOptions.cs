@@ -1,0 +1,40 @@
+using Assets.Scripts.Localization;
+using Irrelevant.Assets.Scripts.GuiMenu;
+
+/// <summary>
+/// The in-game pause dialog's part for the multiplayer options screen, over the round that goes on
+/// (a network game is not paused): Resume closes it, Chat opens the round's chat, Main menu leaves
+/// the room for the menu.
+/// </summary>
+public static partial class GuiMenuInGamePause
+{
+    public static void OnMultiplayerResumeClick()
+    {
+        GameContent.Instance.HidePausedDialog();
+    }
+
+    public static void OnMultiplayerChatClick()
+    {
+        Dialog = GuiMenuInGamePauseDialog.MultiplayerPauseChat;
+    }
+
+    /// <summary>
+    /// The room is left on the way to the menu.
+    /// </summary>
+    public static void OnMultiplayerMainMenuClick()
+    {
+        GameContent.Instance.HidePausedDialog();
+        PlayerFactory.GoToMenu();
+    }
+
+    private static void OnGuiMultiplayerOptions()
+    {
+        GuiMenuCommon.Draw.DrawBorderLine(true);
+        GuiMenuCommon.Draw.DrawNavigationLine();
+        GuiMenuCommon.Draw.DrawZebra();
+
+        GuiMenuCommon.Draw.DrawIcon(CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuIconResume"], LocalizationManager.ToLocalizedString(LocalizationKey.Resume).ToUpper(), OnMultiplayerResumeClick, 0, 3);
+        GuiMenuCommon.Draw.DrawIcon(CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuIconChat"], LocalizationManager.ToLocalizedString(LocalizationKey.Chat).ToUpper(), OnMultiplayerChatClick, 1, 3);
+        GuiMenuCommon.Draw.DrawIcon(CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuIconBack"], LocalizationManager.ToLocalizedString(LocalizationKey.MainMenu).ToUpper(), OnMultiplayerMainMenuClick, 2, 3);
+    }
+}
