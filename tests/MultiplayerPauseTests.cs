@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Localization;
 using Assets.Scripts.World.Players.PilotData;
+using Assets.Scripts.World.Players.PilotData.UpgradeBonus;
 using UnityEngine;
 using Xunit;
 
@@ -59,7 +60,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ARoundEndedOnItsTimerShowsWhatThePilotWasPaidAndMainMenuLeaves()
+        public void ARoundEndedOnItsTimerShowsWhatThePilotWasPaidWithTheBoostOfferAndMainMenuLeaves()
         {
             int money = pilot.Money;
             for (int i = 0; i < 6000 && GameContent.Instance.RoundResults == null; i++)
@@ -73,6 +74,16 @@ namespace Tests
             Assert.Equal(money + mine.Money, pilot.Money);
             Assert.Contains(Engine.Screen, e => e.Text == MoneyHelper.GetFormattedMoneyString(mine.Money));
             Assert.Contains(Engine.Screen, e => e.Text == "1 / 1");
+
+            // The offer under the silver line buys that boost for a day and adds what it would
+            // have given this round.
+            pilot.Gold = 100;
+            GuiEntry offer = Engine.Screen.First(e => e.Text.EndsWith(Text(LocalizationKey.Silver)) && e.Text.StartsWith(Text(LocalizationKey.Get)));
+            int saved = int.Parse(offer.Text.Split(' ')[1].TrimStart('+'));
+            ClickLabelledButton(offer.Text);
+            ClickLabelledButton(Text(LocalizationKey.Ok));
+            Assert.True(UpgradeBonusHelper.IsUpgradeBonusInstalled(UpgradeBonus.Silver));
+            Assert.Equal(money + mine.Money + saved, pilot.Money);
 
             ClickLabelledButton(Text(LocalizationKey.MainMenu).ToUpper());
             Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);

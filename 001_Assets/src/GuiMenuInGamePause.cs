@@ -1,3 +1,5 @@
+using Irrelevant.Assets.Scripts.GuiMenu;
+
 /// <summary>
 /// The in-game dialogs of a single-player game, over the paused game, and of a multiplayer round,
 /// over the round going on: Dialog is the one shown (GameContent shows and hides them); OnGui and
@@ -10,6 +12,8 @@ public static partial class GuiMenuInGamePause
 
     public static void OnGui()
     {
+        // An alert (a boost's confirmation) answers over the dialog, which waits under it.
+        ButtonHelper.NeedToDrawButton = !AlertHelper.IsActive;
         if (Dialog == GuiMenuInGamePauseDialog.SingleplayerComplete)
         {
             GuiMenuInGameSingleplayerComplete.OnGui();
@@ -29,6 +33,12 @@ public static partial class GuiMenuInGamePause
         else if (Dialog == GuiMenuInGamePauseDialog.MultiplayerPauseRoundResult)
         {
             OnGuiMultiplayerRoundResult();
+        }
+
+        ButtonHelper.NeedToDrawButton = true;
+        if (AlertHelper.IsActive)
+        {
+            GuiMenuCommon.Draw.DrawConfirmation(AlertHelper.OnOkClick, null, AlertHelper.OnCancelClick, null, AlertHelper.CurrentAlert.Title, AlertHelper.CurrentAlert.Text, false, AlertHelper.CurrentAlert.CancelButton);
         }
     }
 
