@@ -1,7 +1,10 @@
+using Irrelevant.Assets.Scripts.GuiMenu;
+
 /// <summary>
-/// The in-game dialogs of a single-player game, over the paused game: Dialog is the one shown
-/// (GameContent shows and hides them); OnGui and Update run it. The singleplayer buttons leave the
-/// game for the menu or the missions, or play the mission again or the next one.
+/// The in-game dialogs of a single-player game, over the paused game, and of a multiplayer round,
+/// over the round going on: Dialog is the one shown (GameContent shows and hides them); OnGui and
+/// Update run it. The singleplayer buttons leave the game for the menu or the missions, or play the
+/// mission again or the next one.
 /// </summary>
 public static partial class GuiMenuInGamePause
 {
@@ -9,6 +12,8 @@ public static partial class GuiMenuInGamePause
 
     public static void OnGui()
     {
+        // An alert (a boost's confirmation) answers over the dialog, which waits under it.
+        ButtonHelper.NeedToDrawButton = !AlertHelper.IsActive;
         if (Dialog == GuiMenuInGamePauseDialog.SingleplayerComplete)
         {
             GuiMenuInGameSingleplayerComplete.OnGui();
@@ -16,6 +21,24 @@ public static partial class GuiMenuInGamePause
         else if (Dialog == GuiMenuInGamePauseDialog.SingleplayerOptions)
         {
             OnGuiSingleplayerOptions();
+        }
+        else if (Dialog == GuiMenuInGamePauseDialog.MultiplayerPauseOptions)
+        {
+            OnGuiMultiplayerOptions();
+        }
+        else if (Dialog == GuiMenuInGamePauseDialog.MultiplayerPauseChat)
+        {
+            OnGuiMultiplayerChat();
+        }
+        else if (Dialog == GuiMenuInGamePauseDialog.MultiplayerPauseRoundResult)
+        {
+            OnGuiMultiplayerRoundResult();
+        }
+
+        ButtonHelper.NeedToDrawButton = true;
+        if (AlertHelper.IsActive)
+        {
+            GuiMenuCommon.Draw.DrawConfirmation(AlertHelper.OnOkClick, null, AlertHelper.OnCancelClick, null, AlertHelper.CurrentAlert.Title, AlertHelper.CurrentAlert.Text, false, AlertHelper.CurrentAlert.CancelButton);
         }
     }
 
