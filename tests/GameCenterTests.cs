@@ -11,10 +11,13 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The game-center screen, reached from the main menu's icon, over real HTTP to the services stand-in.</summary>
-    public class GameCenterTests : ServicesTest
+    public class GameCenterTests : GameTest
     {
+        private readonly GameServices services = GameServices.Start();
+
         public GameCenterTests()
         {
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
             LorroBexCenterManager.isGameCenterWasInitialized = false;
             Assert.True(PilotHelper.CreateNewPilot("Hawk"));
         }
@@ -22,6 +25,8 @@ namespace Tests
         public override void Dispose()
         {
             Pump(() => !LorroBexCenterManager.IsLoading);
+            services.Dispose();
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
             base.Dispose();
         }
 

@@ -8,14 +8,23 @@ using Xunit;
 namespace Tests
 {
     /// <summary>What the main menu shows over its icons: the logo, the news, the daily bonus and the notifications.</summary>
-    public class MainMenuTests : ServicesTest
+    public class MainMenuTests : GameTest
     {
+        private readonly GameServices services = GameServices.Start(GameServices.SeedFile);
+
         public MainMenuTests()
-            : base(GameServices.SeedFile)
         {
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
             typeof(AnimationManager).GetProperty("IsLogoFadedOut").SetValue(null, false);
             ForgetNews();
             Host.Scenes.Register();
+        }
+
+        public override void Dispose()
+        {
+            services.Dispose();
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
+            base.Dispose();
         }
 
         /// <summary>News not loaded yet, as at the program's start.</summary>

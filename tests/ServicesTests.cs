@@ -14,11 +14,21 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The web-service clients over real HTTP to the stand-in server (stubs/Services).</summary>
-    public class ServicesTests : ServicesTest
+    public class ServicesTests : GameTest
     {
+        private readonly GameServices services = GameServices.Start();
+
         public ServicesTests()
         {
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
             new GameObject("Network").AddComponent<NetworkManager>();
+        }
+
+        public override void Dispose()
+        {
+            services.Dispose();
+            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
+            base.Dispose();
         }
 
         [Fact]
