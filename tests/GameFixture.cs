@@ -116,15 +116,15 @@ namespace Tests
         }
     }
 
-    /// <summary>A test over real HTTP to the services stand-in, started (empty, or from a seed file) and
-    /// pointed at by GAME_SERVICES_URL; at the end it is stopped and the game left offline, as it starts.</summary>
+    /// <summary>A test over real HTTP to the services stand-in, started empty and pointed at by
+    /// GAME_SERVICES_URL; at the end it is stopped and the game left offline, as it starts.</summary>
     public abstract class ServicesTest : GameTest
     {
         protected readonly Services.GameServices services;
 
-        protected ServicesTest(string seedFile = null)
+        protected ServicesTest()
         {
-            services = Services.GameServices.Start(seedFile);
+            services = Services.GameServices.Start();
             Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
         }
 
