@@ -151,18 +151,36 @@ namespace Assets.Scripts.Multibot
 {
 }
 
-// GuiMenuProfile.cs
 namespace Irrelevant.Assets.Scripts.Multibot
 {
 }
 
-// GuiMenuProfile.cs
 namespace Assets.Scripts.Helpers
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Localization
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Utils.Versioning
 {
 }
 
 // PlayerFactory.cs
 namespace Scripts.Utils
+{
+}
+
+namespace Assets.Scripts.Inputs
+{
+}
+
+namespace Irrelevant.Assets.Scripts.Utils.Extensions
+{
+}
+
+namespace Irrelevant.Assets.Scripts.World.Players
 {
 }
 
@@ -189,7 +207,6 @@ namespace Assets.Scripts.Chat
 {
 }
 
-// LocalizationManager.cs
 namespace and
 {
 }
@@ -215,19 +232,6 @@ namespace Irrelevant.Assets.Scripts.World.BonusObject
 
 // PhotonRpcFunctions.cs
 namespace Assets.Scripts.GameStartEvent
-{
-}
-
-// PlayerFactory.cs
-namespace Assets.Scripts.Inputs
-{
-}
-
-namespace Irrelevant.Assets.Scripts.Utils.Extensions
-{
-}
-
-namespace Irrelevant.Assets.Scripts.World.Players
 {
 }
 
@@ -262,14 +266,5 @@ namespace Assets.Scripts.Utils.Notifications
 
 // MMissionManager.cs
 namespace Assets.Scripts.UI._2D.Hud
-{
-}
-
-// GuiMenuProfile.cs
-namespace Irrelevant.Assets.Scripts.Localization
-{
-}
-
-namespace Irrelevant.Assets.Scripts.Utils.Versioning
 {
 }
