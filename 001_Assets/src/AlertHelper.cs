@@ -94,6 +94,14 @@ public static class AlertHelper
     }
 
     /// <summary>
+    /// The alert shown now, drawn as the menus' confirmation window.
+    /// </summary>
+    public static void OnGui()
+    {
+        Irrelevant.Assets.Scripts.GuiMenu.GuiMenuCommon.Draw.DrawConfirmation(OnOkClick, null, OnCancelClick, null, CurrentAlert.Title, CurrentAlert.Text, false, CurrentAlert.CancelButton);
+    }
+
+    /// <summary>
     /// A window with a title and a text that the player closes.
     /// </summary>
     public static void AddAlertWindow(string title, string text)

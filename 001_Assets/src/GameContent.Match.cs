@@ -146,7 +146,7 @@ public partial class GameContent
 		MineHelicopterRoundRewards.PresentRewards();
 		if (PlayerFactory.IsConnected)
 		{
-			ShowMultiplayerDialog(GuiMenuInGamePauseDialog.MultiplayerPauseRoundResult);
+			ShowDialog(GuiMenuInGamePauseDialog.MultiplayerPauseRoundResult);
 		}
 	}
 

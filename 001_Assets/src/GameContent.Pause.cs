@@ -26,14 +26,13 @@ public partial class GameContent
 
 	public void ShowMissionCompleteDialog()
 	{
-		GuiMenuInGamePause.Dialog = GuiMenuInGamePauseDialog.SingleplayerComplete;
-		isPausedDialogShown = true;
+		ShowDialog(GuiMenuInGamePauseDialog.SingleplayerComplete);
 	}
 
 	/// <summary>
-	/// A multiplayer dialog over the round, which is not paused.
+	/// An in-game dialog, with the game not paused by it (a multiplayer round goes on under it).
 	/// </summary>
-	public void ShowMultiplayerDialog(GuiMenuInGamePauseDialog dialog)
+	public void ShowDialog(GuiMenuInGamePauseDialog dialog)
 	{
 		GuiMenuInGamePause.Dialog = dialog;
 		isPausedDialogShown = true;
@@ -41,13 +40,16 @@ public partial class GameContent
 
 	private void LateUpdate()
 	{
-		if (!isPausedDialogShown && PlayerFactory.IsTrainingLoaded && Input.GetKeyDown(KeyCode.Escape))
+		if (!isPausedDialogShown && Input.GetKeyDown(KeyCode.Escape))
 		{
-			OnPauseClick();
-		}
-		else if (!isPausedDialogShown && PlayerFactory.IsConnected && Input.GetKeyDown(KeyCode.Escape))
-		{
-			ShowMultiplayerDialog(GuiMenuInGamePauseDialog.MultiplayerPauseOptions);
+			if (PlayerFactory.IsTrainingLoaded)
+			{
+				OnPauseClick();
+			}
+			else if (PlayerFactory.IsConnected)
+			{
+				ShowDialog(GuiMenuInGamePauseDialog.MultiplayerPauseOptions);
+			}
 		}
 		if (isPausedDialogShown)
 		{

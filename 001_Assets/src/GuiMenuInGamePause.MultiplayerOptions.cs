@@ -4,7 +4,7 @@ using Irrelevant.Assets.Scripts.GuiMenu;
 /// <summary>
 /// The in-game pause dialog's part for the multiplayer options screen, over the round that goes on
 /// (a network game is not paused): Resume closes it, Chat opens the round's chat, Main menu leaves
-/// the room for the menu.
+/// the room for the menu (PlayerFactory.GoToMenu leaves it).
 /// </summary>
 public static partial class GuiMenuInGamePause
 {
@@ -18,15 +18,6 @@ public static partial class GuiMenuInGamePause
         Dialog = GuiMenuInGamePauseDialog.MultiplayerPauseChat;
     }
 
-    /// <summary>
-    /// The room is left on the way to the menu.
-    /// </summary>
-    public static void OnMultiplayerMainMenuClick()
-    {
-        GameContent.Instance.HidePausedDialog();
-        PlayerFactory.GoToMenu();
-    }
-
     private static void OnGuiMultiplayerOptions()
     {
         GuiMenuCommon.Draw.DrawBorderLine(true);
@@ -35,6 +26,6 @@ public static partial class GuiMenuInGamePause
 
         GuiMenuCommon.Draw.DrawIcon(CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuIconResume"], LocalizationManager.ToLocalizedString(LocalizationKey.Resume).ToUpper(), OnMultiplayerResumeClick, 0, 3);
         GuiMenuCommon.Draw.DrawIcon(CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuIconChat"], LocalizationManager.ToLocalizedString(LocalizationKey.Chat).ToUpper(), OnMultiplayerChatClick, 1, 3);
-        GuiMenuCommon.Draw.DrawIcon(CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuIconBack"], LocalizationManager.ToLocalizedString(LocalizationKey.MainMenu).ToUpper(), OnMultiplayerMainMenuClick, 2, 3);
+        GuiMenuCommon.Draw.DrawIcon(CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuIconBack"], LocalizationManager.ToLocalizedString(LocalizationKey.MainMenu).ToUpper(), OnSingleplayerMainMenuClick, 2, 3);
     }
 }

@@ -1,5 +1,3 @@
-using Irrelevant.Assets.Scripts.GuiMenu;
-
 /// <summary>
 /// The in-game dialogs of a single-player game, over the paused game, and of a multiplayer round,
 /// over the round going on: Dialog is the one shown (GameContent shows and hides them); OnGui and
@@ -38,7 +36,7 @@ public static partial class GuiMenuInGamePause
         ButtonHelper.NeedToDrawButton = true;
         if (AlertHelper.IsActive)
         {
-            GuiMenuCommon.Draw.DrawConfirmation(AlertHelper.OnOkClick, null, AlertHelper.OnCancelClick, null, AlertHelper.CurrentAlert.Title, AlertHelper.CurrentAlert.Text, false, AlertHelper.CurrentAlert.CancelButton);
+            AlertHelper.OnGui();
         }
     }
 

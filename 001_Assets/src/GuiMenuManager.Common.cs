@@ -2,8 +2,8 @@ using Assets.Scripts.Localization;
 using Irrelevant.Assets.Scripts.GuiMenu;
 
 /// <summary>
-/// The menu driver's common part: the shared menu updates, the alert window (drawn as the menus'
-/// confirmation window), the main menu, and the way back from a dialog with no screen of its own.
+/// The menu driver's common part: the shared menu updates, the main menu, and the way back from a
+/// dialog with no screen of its own.
 /// </summary>
 public partial class GuiMenuManager
 {
@@ -11,11 +11,6 @@ public partial class GuiMenuManager
     {
         GuiMenuCommon.Update();
         GuiMenuCameraHelper.Update();
-    }
-
-    partial void OnGuiAlert(AlertHelper.Alert alert)
-    {
-        GuiMenuCommon.Draw.DrawConfirmation(AlertHelper.OnOkClick, null, AlertHelper.OnCancelClick, null, alert.Title, alert.Text, false, alert.CancelButton);
     }
 
     partial void OnGuiBackOnly()

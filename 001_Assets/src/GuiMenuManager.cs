@@ -140,7 +140,7 @@ public partial class GuiMenuManager : MonoBehaviour
         ButtonHelper.NeedToDrawButton = true;
         if (AlertHelper.IsActive)
         {
-            OnGuiAlert(AlertHelper.CurrentAlert);
+            AlertHelper.OnGui();
         }
 
         string notification = AlertHelper.ShownNotification;
@@ -152,8 +152,6 @@ public partial class GuiMenuManager : MonoBehaviour
     }
 
     partial void UpdateCommon();
-
-    partial void OnGuiAlert(AlertHelper.Alert alert);
 
     partial void OnGuiBackOnly();
 
