@@ -78,8 +78,8 @@ namespace Host
         }
 
         /// <summary>A map: the camera with the AudioListener, the AudioSources, the HUD (GuiManager), the
-        /// game's driver (GameContent), which starts the game PlayerFactory asked for, the respawn point
-        /// (RespawnManager, at the map's origin) and the bonus packs (BonusObjectManager: one bullet pack).</summary>
+        /// game's driver (GameContent), which starts the game PlayerFactory asked for, the respawn points
+        /// (RespawnManager: three, 300 m apart) and the bonus packs (BonusObjectManager: one bullet pack).</summary>
         private static void BuildMap()
         {
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -92,7 +92,7 @@ namespace Host
             new GameObject("Gui").AddComponent<GuiManager>();
             new GameObject("Game").AddComponent<GameContent>();
             var respawn = new GameObject("RespawnManager").AddComponent<RespawnManager>();
-            respawn.RespawnPoints = new[] { RespawnPoint(-300f), RespawnPoint(300f) };
+            respawn.RespawnPoints = new[] { RespawnPoint(0f), RespawnPoint(300f), RespawnPoint(-300f) };
             BuildBonusObjects();
         }
 

@@ -101,7 +101,7 @@ public partial class GameContent
 		bot.UserId = -1;
 		if (RespawnManager.Instance != null)
 		{
-			bot.transform.position = RespawnManager.Instance.GetRespawnPoint(PlayerFactory.UserId + 1);
+			bot.transform.position = RespawnManager.Instance.GetRespawnPoint(bot.UserId);
 		}
 		bot.UserName = "Bot";
 		bot.Rank = Helicopter.MineHelicopter.Rank;

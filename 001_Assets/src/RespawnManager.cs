@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The respawn points of a game level. Each player gets his own point by his user id, so players
-/// who join together start apart; a level without points respawns at the manager's position.
-/// A helicopter flown here that is shot down comes back after RespawnDelay seconds of the game
-/// (not while it is paused): the own one at the mission's point when its mission has one.
+/// The respawn points of a game level. Each player gets his own point by his user id (the round's
+/// bot, -1, the last one), so players who join together start apart; a level without points
+/// respawns at the manager's position. A helicopter flown here that is shot down comes back after
+/// RespawnDelay seconds of the game (not while it is paused): the own one at the mission's point
+/// when its mission has one, else at its start (PlayerFactory.RespawnPoint).
 /// </summary>
 public class RespawnManager : MonoBehaviour
 {
@@ -28,7 +28,8 @@ public class RespawnManager : MonoBehaviour
             return transform.position;
         }
 
-        return RespawnPoints[Mathf.Abs(userId) % RespawnPoints.Length].position;
+        int count = RespawnPoints.Length;
+        return RespawnPoints[((userId % count) + count) % count].position;
     }
 
     private void Awake()
@@ -42,7 +43,7 @@ public class RespawnManager : MonoBehaviour
         {
             return;
         }
-        foreach (Helicopter helicopter in PlayerFactory.HelicoptersInScene.ToList())
+        foreach (Helicopter helicopter in PlayerFactory.HelicoptersInScene)
         {
             if (helicopter == null || !helicopter.IsLocal || !helicopter.IsRespawnQueued)
             {
@@ -59,7 +60,7 @@ public class RespawnManager : MonoBehaviour
             waiting.Remove(helicopter);
             MissionDescriptionBase description = PlayerFactory.MissionDescription;
             bool isMissionPoint = helicopter.IsMine && description != null && description.UseCastomRespawnPoint;
-            helicopter.Respawn(isMissionPoint ? description.GetRespawnPoint() : GetRespawnPoint(helicopter.UserId));
+            helicopter.Respawn(isMissionPoint ? description.GetRespawnPoint() : helicopter.IsMine ? PlayerFactory.RespawnPoint : GetRespawnPoint(helicopter.UserId));
         }
     }
 }
