@@ -212,7 +212,7 @@ public partial class GameContent
 	}
 
 	/// <summary>
-	/// A helicopter's object as its prefab has it, made on the network: the view it is seen through,
+	/// A helicopter's object, made on the network: the view it is seen through,
 	/// with the smoothing of a remote copy (NetworkRigidbody) that NetworkInit turns on or off.
 	/// </summary>
 	private static GameObject MakeHelicopterObject(string name)

@@ -46,7 +46,6 @@ namespace UnityEngine
         private static Rect? focusedRect;
         private static string pendingText;
         private static GUISkin guiSkin;
-        private static bool clickUsed;
 
         public static GUISkin skin
         {
@@ -69,7 +68,6 @@ namespace UnityEngine
             Offsets.Clear();
             Offsets.Push(Vector2.zero);
             Event.current = new Event(Input.ClickPoint);
-            clickUsed = false;
             if (pendingText != null && focusedRect == null && focusedControl == null)
             {
                 pendingText = null;
@@ -108,12 +106,11 @@ namespace UnityEngine
         private static bool Clicked(Rect onScreen)
         {
             Vector2? point = Input.ClickPoint;
-            if (clickUsed || !enabled || !point.HasValue || !onScreen.Contains(point.Value))
+            if (Event.current.type == EventType.Used || !enabled || !point.HasValue || !onScreen.Contains(point.Value))
             {
                 return false;
             }
 
-            clickUsed = true;
             Event.current.type = EventType.Used;
             return true;
         }
