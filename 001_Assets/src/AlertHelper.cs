@@ -29,8 +29,6 @@ public static class AlertHelper
 
     private static float notificationHideTime = float.MinValue;
 
-    private static bool notificationWithOkButton;
-
     public static List<string> Notifications
     {
         get { return notifications; }
@@ -49,7 +47,7 @@ public static class AlertHelper
     /// </summary>
     public static bool IsNotificationWithOkButton
     {
-        get { return notificationWithOkButton; }
+        get { return notificationHideTime == float.MaxValue; }
     }
 
     public static bool IsActive
@@ -80,7 +78,6 @@ public static class AlertHelper
     public static void AddNotification(string text, bool hideByTime = false, float secondsToShow = 0f, bool withOkButton = false)
     {
         notifications.Add(text);
-        notificationWithOkButton = withOkButton;
         notificationHideTime = withOkButton ? float.MaxValue : Time.time + (hideByTime ? secondsToShow : NotificationSeconds);
     }
 
@@ -89,7 +86,6 @@ public static class AlertHelper
     /// </summary>
     public static void OnNotificationOkClick(object[] parameters)
     {
-        notificationWithOkButton = false;
         notificationHideTime = float.MinValue;
     }
 

@@ -75,7 +75,7 @@ public partial class GuiMenuManager
 
     partial void OnGuiGameCenter()
     {
-        GuiMenuCommon.Draw.DrawMainTopButton(LocalizationManager.ToLocalizedString(LocalizationKey.Back), GuiMenuCommon.Click.OnBackClick, null);
+        OnGuiBackOnly();
         User mineUser = LorroBexCenterManager.MineUser;
         if (string.IsNullOrEmpty(Profile.ProfileData.GameCenterName))
         {

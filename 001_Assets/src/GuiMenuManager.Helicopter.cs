@@ -31,7 +31,7 @@ public partial class GuiMenuManager
 
     partial void OnGuiHelicopter()
     {
-        GuiMenuCommon.Draw.DrawMainTopButton(LocalizationManager.ToLocalizedString(LocalizationKey.Back), GuiMenuCommon.Click.OnBackClick, null);
+        OnGuiBackOnly();
         GuiMenuCommon.Draw.DrawTitle(LocalizationManager.ToLocalizedString(LocalizationKey.Hangar));
         GuiMenuCommon.Draw.DrawPlayerStatusBarInfo();
         GuiMenuCommon.Draw.DrawTopRightButton(Consts.MainWindowLeft, Consts.MainWindowTop, LocalizationManager.ToLocalizedString(LocalizationKey.BuyHelicopter), OnHangarShopClick);

@@ -11,7 +11,7 @@ public partial class GuiMenuManager
 {
     partial void OnGuiInstructions()
     {
-        GuiMenuCommon.Draw.DrawMainTopButton(LocalizationManager.ToLocalizedString(LocalizationKey.Back), GuiMenuCommon.Click.OnBackClick, null);
+        OnGuiBackOnly();
         GuiMenuCommon.Draw.DrawTitle(LocalizationManager.ToLocalizedString(LocalizationKey.Instructions));
         GuiMenuCommon.Draw.DrawMainWindow();
 

@@ -27,12 +27,6 @@ public partial class GuiMenuManager
     /// </summary>
     private const int PersonalServerStake = 10000;
 
-    private static readonly Level[] ServerMaps =
-        {
-            Level.GreatIndustry, Level.MexicanGulf, Level.AirField, Level.Hoover, Level.HongKong, Level.LaunchPad,
-            Level.LaunchPadNight, Level.IceCanyon, Level.GrandCanyon, Level.Islands
-        };
-
     private static readonly string[] ServerMapTextures =
         {
             GuiMenuTexture.TextureMapIconGreatIndustry, GuiMenuTexture.TextureMapIconMexicanGulf, GuiMenuTexture.TextureMapIconAirField,
@@ -109,7 +103,7 @@ public partial class GuiMenuManager
         IphoneKeyboardHelper.DrawIphoneKeyboard(ref newServerName, LocalizationManager.ToLocalizedString(LocalizationKey.ServerName), ServerNameMaxLength, false, ServerNameControl);
 
         GuiMenuCommon.Draw.DrawMapAtWindowSmall(MainMenuTextures[ServerMapTextures[newServerMapIndex]], 1f, false);
-        DrawNewServerChoice(0, LocalizationKey.Map, ServerMaps[newServerMapIndex].ToString(), OnServerMapClick);
+        DrawNewServerChoice(0, LocalizationKey.Map, LevelHelper.Maps[newServerMapIndex].ToString(), OnServerMapClick);
         DrawNewServerChoice(1, LocalizationKey.Time, MoneyHelper.GetFormattedTimeHourMinutesString(ServerGameTimes[newServerGameTimeIndex], false, true, false), OnServerGameTimeClick);
         DrawNewServerChoice(2, LocalizationKey.MaxPlayersWithoutServer, Options.MaxPlayersWithoutServerCurrent.ToString(), OnServerPlayersClick);
         GuiMenuCommon.Draw.DrawStatisticsParameter(Consts.MainWindowSmallLeft + 20, 480, LocalizationManager.ToLocalizedString(LocalizationKey.Stake), MoneyHelper.GetFormattedMoneyString(PersonalServerStake),
@@ -163,7 +157,7 @@ public partial class GuiMenuManager
 
     private static void OnServerMapClick(object[] parameters)
     {
-        Instance.newServerMapIndex = (Instance.newServerMapIndex + 1) % ServerMaps.Length;
+        Instance.newServerMapIndex = (Instance.newServerMapIndex + 1) % LevelHelper.Maps.Length;
     }
 
     private static void OnServerGameTimeClick(object[] parameters)
@@ -184,7 +178,7 @@ public partial class GuiMenuManager
         GuiMenuManager menu = Instance;
         IphoneKeyboardHelper.HideKeyboard();
         Options.NewServerName = menu.newServerName.Trim();
-        Options.SelectedLevel = ServerMaps[menu.newServerMapIndex];
+        Options.SelectedLevel = LevelHelper.Maps[menu.newServerMapIndex];
         Options.GameTime = ServerGameTimes[menu.newServerGameTimeIndex];
         menu.isNewServerShown = false;
         GuiMenuCommon.CreateNewServer();

@@ -34,7 +34,7 @@ public partial class GuiMenuManager
 
     partial void OnGuiShop()
     {
-        GuiMenuCommon.Draw.DrawMainTopButton(LocalizationManager.ToLocalizedString(LocalizationKey.Back), GuiMenuCommon.Click.OnBackClick, null);
+        OnGuiBackOnly();
         GuiMenuCommon.Draw.DrawTitle(LocalizationManager.ToLocalizedString(LocalizationKey.HeliShop));
         GuiMenuCommon.Draw.DrawPlayerStatusBarInfo();
         GuiMenuCommon.Draw.DrawHelicopterName(shopModel);

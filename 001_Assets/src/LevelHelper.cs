@@ -3,7 +3,7 @@
 /// </summary>
 public static class LevelHelper
 {
-    private static readonly Level[] Maps =
+    public static readonly Level[] Maps =
         {
             Level.GreatIndustry, Level.MexicanGulf, Level.AirField, Level.Hoover, Level.HongKong, Level.LaunchPad,
             Level.LaunchPadNight, Level.IceCanyon, Level.GrandCanyon, Level.Islands

@@ -12,14 +12,12 @@ using PilotData = Assets.Scripts.World.Players.PilotData.PilotData;
 /// Storing and restoring the player's profile, and the player's account: register, log in, play
 /// as a guest, sign out. No server keeps a copy of a profile, so the stored copy is kept where the
 /// game keeps the profile: on this device (PlayerPrefs key StoredProfile, written to disk at once),
-/// every pilot with what Player keeps of him; a restore puts that copy back in place of the pilots. Accounts belong to the sign-in service of the game's
-/// user service (Profile/...): registering and logging in send it the AuthProfileModel and act on
-/// the code it answers.
+/// every pilot with what Player keeps of him; a restore puts that copy back in place of the pilots.
+/// Accounts belong to the sign-in service of the game's user service (Profile/...): registering
+/// and logging in send it the AuthProfileModel and act on the code it answers.
 /// </summary>
 public static class PlayerProfileHelper
 {
-    private const string ProfileServer = "http://api.example/UserService.svc/Profile/";
-    private const int RequestTimeoutSeconds = 60;
     private const string KeyStoredProfile = "StoredProfile";
 
     /// <summary>
@@ -203,7 +201,7 @@ public static class PlayerProfileHelper
     /// </summary>
     public static bool RegisterProfile(string email, string password, string facebookUserId)
     {
-        SendAuthProfile("RegisterUser", new AuthProfileModel(Options.DeviceUniqueId, email, password, facebookUserId), (code, userId) =>
+        SendAuthProfile("RegisterUser", new AuthProfileModel(Options.DeviceUniqueId, email, password, facebookUserId), (uint)RegisterUserResponseCodes.ServerError, (code, userId) =>
         {
             var codes = (RegisterUserResponseCodes)code;
             if (codes == RegisterUserResponseCodes.NoError)
@@ -227,7 +225,7 @@ public static class PlayerProfileHelper
     {
         if (!string.IsNullOrEmpty(authProfileModel.FaceBookId))
         {
-            SendAuthProfile("AuthenticateUser", authProfileModel, (code, userId) =>
+            SendAuthProfile("AuthenticateUser", authProfileModel, (uint)AuthenticateUserResponseCodes.ServerError, (code, userId) =>
             {
                 var codes = (AuthenticateUserResponseCodes)code;
                 OnLoginAnswer(codes == AuthenticateUserResponseCodes.NoError, codes.HasFlag(AuthenticateUserResponseCodes.UserNotFound) ? LocalizationKey.UserNotFound : LocalizationKey.LoginFailed, userId);
@@ -235,7 +233,7 @@ public static class PlayerProfileHelper
         }
         else
         {
-            SendAuthProfile("GetUserCredential", authProfileModel, (code, userId) =>
+            SendAuthProfile("GetUserCredential", authProfileModel, (uint)GetUserCredentialResponseCodes.ServerError, (code, userId) =>
             {
                 var codes = (GetUserCredentialResponseCodes)code;
                 OnLoginAnswer(codes == GetUserCredentialResponseCodes.NoError,
@@ -298,15 +296,15 @@ public static class PlayerProfileHelper
     }
 
     /// <summary>
-    /// Posts the model to the sign-in method; the answer's ResponseCode and UserId go to onAnswer on
-    /// the main thread. An answer that does not read (no connection, a server error) is the
-    /// methods' ServerError, 400 in RegisterUser and AuthenticateUser, 1024 in GetUserCredential.
+    /// Posts the model to the sign-in method of the game's user service; the answer's ResponseCode
+    /// and UserId go to onAnswer on the main thread. An answer that does not read (no connection, a
+    /// server error) is the method's serverError code.
     /// </summary>
-    private static void SendAuthProfile(string method, AuthProfileModel authProfileModel, Action<uint, int> onAnswer)
+    private static void SendAuthProfile(string method, AuthProfileModel authProfileModel, uint serverError, Action<uint, int> onAnswer)
     {
-        WebRequestManager.AddWebRequest(ProfileServer + method, authProfileModel.GetSerializedModel(), RequestTimeoutSeconds, (sender, result) =>
+        WebRequestManager.AddWebRequest(Plugins.GameCenter.GameCenterRequests.Server + "/Profile/" + method, authProfileModel.GetSerializedModel(), Plugins.GameCenter.GameCenterRequests.RequestTimeoutSeconds, (sender, result) =>
         {
-            uint code = method == "GetUserCredential" ? (uint)GetUserCredentialResponseCodes.ServerError : (uint)RegisterUserResponseCodes.ServerError;
+            uint code = serverError;
             int userId = 0;
             try
             {

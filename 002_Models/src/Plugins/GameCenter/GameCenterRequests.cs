@@ -8,8 +8,8 @@ namespace Plugins.GameCenter
 
     public static class GameCenterRequests
     {
-        private const int RequestTimeoutSeconds = 60;
-        private const string Server = "http://api.example/UserService.svc";
+        internal const int RequestTimeoutSeconds = 60;
+        internal const string Server = "http://api.example/UserService.svc";
         private static int loadingsCount;
 
         public static void AcceptAllFrendRequests(int userId, EndWwwRequestHandler endWebRequestHandler)
