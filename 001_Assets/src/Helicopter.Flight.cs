@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Helicopter's flight and fire: it moves at the speeds its HelicopterInfo gives (MaxSpeed ahead and
-/// aside, MaxVerticalSpeed up and down, in km/h: the models' own top speeds) and turns at TurnSpeed; it fires its own ammunition at its
-/// HelicopterInfo's damage, speed and rate. A control its ControlAxis locks does nothing.
+/// aside, MaxVerticalSpeed up and down, in km/h: the models' own top speeds) and turns at
+/// TurnSpeed; it fires its own ammunition at its HelicopterInfo's damage, speed and rate. A control its ControlAxis locks does nothing.
 /// </summary>
 public partial class Helicopter
 {
@@ -44,45 +44,39 @@ public partial class Helicopter
     }
 
     /// <summary>
-    /// A chain-gun round ahead, when one is left and the gun is ready; false when none went.
+    /// A chain-gun round ahead, when one is left and the gun is ready.
     /// </summary>
-    public bool FireBulletShot()
+    public void FireBulletShot()
     {
-        if (!CanFire(HelicopterControlAxis.AxisLock.FireBulletAxis, ref nextBulletTime, HelicopterInfo.MaxBulletsFrequency) || HelicopterInfo.Bullets <= 0)
+        if (HelicopterInfo.Bullets > 0 && CanFire(HelicopterControlAxis.AxisLock.FireBulletAxis, ref nextBulletTime, HelicopterInfo.MaxBulletsFrequency))
         {
-            return false;
+            HelicopterInfo.Bullets--;
+            ProjectileFactory.FireBullet(transform.position, transform.forward, UserId, HelicopterInfo.BulletDamage, HelicopterInfo.BulletSpeed);
         }
-        HelicopterInfo.Bullets--;
-        ProjectileFactory.FireBullet(transform.position, transform.forward, UserId, HelicopterInfo.BulletDamage, HelicopterInfo.BulletSpeed);
-        return true;
     }
 
-    public bool FireRocketShot()
+    public void FireRocketShot()
     {
-        if (!CanFire(HelicopterControlAxis.AxisLock.FireRocketAxis, ref nextRocketTime, HelicopterInfo.MaxRocketsFrequency) || HelicopterInfo.Rockets <= 0)
+        if (HelicopterInfo.Rockets > 0 && CanFire(HelicopterControlAxis.AxisLock.FireRocketAxis, ref nextRocketTime, HelicopterInfo.MaxRocketsFrequency))
         {
-            return false;
+            HelicopterInfo.Rockets--;
+            ProjectileFactory.FireRocket(transform.position, transform.forward, UserId, HelicopterInfo.RocketDamage, HelicopterInfo.RocketSpeed);
         }
-        HelicopterInfo.Rockets--;
-        ProjectileFactory.FireRocket(transform.position, transform.forward, UserId, HelicopterInfo.RocketDamage, HelicopterInfo.RocketSpeed);
-        return true;
     }
 
     /// <summary>
-    /// A guided missile at the target (the nearest opponent when none is given); none without one.
+    /// A guided missile at the nearest opponent; none without one.
     /// </summary>
-    public bool FireAutoAimingRocketShot(Helicopter target)
+    public void FireAutoAimingRocketShot()
     {
-        target = target ?? FindNearestOpponent();
-        if (target == null || !CanFire(HelicopterControlAxis.AxisLock.FireRocketAxis, ref nextAutoAimingRocketTime, HelicopterInfo.MaxAutoAimingRocketsFrequency)
-            || HelicopterInfo.AutoAimingRockets <= 0)
+        Helicopter target = FindNearestOpponent();
+        if (target != null && HelicopterInfo.AutoAimingRockets > 0
+            && CanFire(HelicopterControlAxis.AxisLock.FireRocketAxis, ref nextAutoAimingRocketTime, HelicopterInfo.MaxAutoAimingRocketsFrequency))
         {
-            return false;
+            HelicopterInfo.AutoAimingRockets--;
+            ProjectileFactory.FireRocketWithAutoAiming(ProjectileType.RocketWithAutoAiming, transform.position, transform.forward, UserId,
+                                                       HelicopterInfo.AutoAimingRocketDamage, HelicopterInfo.AutoAimingRocketSpeed, target.UserId);
         }
-        HelicopterInfo.AutoAimingRockets--;
-        ProjectileFactory.FireRocketWithAutoAiming(ProjectileType.RocketWithAutoAiming, transform.position, transform.forward, UserId,
-                                                   HelicopterInfo.AutoAimingRocketDamage, HelicopterInfo.AutoAimingRocketSpeed, target.UserId);
-        return true;
     }
 
     /// <summary>
@@ -94,7 +88,7 @@ public partial class Helicopter
         Helicopter nearest = null;
         foreach (var helicopter in PlayerFactory.HelicoptersInScene.ToArray())
         {
-            if (helicopter == null || helicopter == this || helicopter.UserId == UserId || !helicopter.IsActive
+            if (helicopter == null || helicopter.UserId == UserId || !helicopter.IsActive
                 || helicopter.Model == null || !helicopter.Model.Visible
                 || (PlayerTeam != Team.Undefined && helicopter.PlayerTeam == PlayerTeam))
             {
@@ -110,7 +104,7 @@ public partial class Helicopter
 
     private bool CanFire(HelicopterControlAxis.AxisLock axis, ref float nextTime, float interval)
     {
-        if (HelicopterInfo == null || !IsActive || ControlAxis.IsLocked(axis) || Time.time < nextTime)
+        if (!IsActive || ControlAxis.IsLocked(axis) || Time.time < nextTime)
         {
             return false;
         }

@@ -75,7 +75,7 @@ public class HelicopterPlayerControl : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.F) || (pad && XboxJoystickHelper.FireRight))
         {
-            helicopter.FireAutoAimingRocketShot(null);
+            helicopter.FireAutoAimingRocketShot();
         }
     }
 
