@@ -67,6 +67,7 @@ namespace Tests
 
             Assert.Contains(Engine.Screen, e => e.Text == Loc(LocalizationKey.Mission) + " " + Loc(LocalizationKey.Failed).ToLower());
             Assert.Equal(money, pilot.Money);
+            Assert.Empty(pilot.Rewards);
             ClickIcon(Loc(LocalizationKey.Missions).ToUpper());
             Engine.Frames(5);
             Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);

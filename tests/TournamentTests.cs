@@ -150,7 +150,7 @@ namespace Tests
 
         /// <summary>The pilot comes once the game is online (the last ping back) and the services are gone.</summary>
         [Fact]
-        public void AnHttpErrorOfTheTournamentsIsShownWithNoLoadingSignAndTheUpdaterGoesNoFurther()
+        public void AnHttpErrorOfTheTournamentsIsShownAndTheUpdaterGoesNoFurther()
         {
             Profile.Pilots.Remove(pilot);
             StartGame();
@@ -160,7 +160,6 @@ namespace Tests
             gone.Dispose();
             Environment.SetEnvironmentVariable("GAME_SERVICES_URL", gone.BaseUrl);
             Engine.TakeLog();
-            UnityEngine.Object.Destroy(GameObject.Find("Tournament Loading"));
             Profile.Pilots.Insert(0, pilot);
             Profile.Pilot = pilot;
 
@@ -175,9 +174,8 @@ namespace Tests
         /// <summary>The host's start: the boot scene, then the menu, online.</summary>
         private static void StartGame()
         {
-            Host.Scenes.Register();
-            Engine.LoadScene(Host.Scenes.Boot);
-            PingUntil(() => NetworkManager.IsInternetAvailable && Engine.LoadedScene == Host.Scenes.Menu);
+            StartFromBoot();
+            PingUntil(() => NetworkManager.IsInternetAvailable);
         }
 
         /// <summary>Clicks the main menu's tournament button, once the updater has the tournaments.</summary>

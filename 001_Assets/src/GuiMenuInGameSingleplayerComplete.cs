@@ -196,12 +196,9 @@ public static class GuiMenuInGameSingleplayerComplete
         }
     }
 
-    /// <summary>
-    /// The Air Medal is the first completed mission's: a failed one gives none.
-    /// </summary>
     private static void CheckReward()
     {
-        if (succeeded && RewardAirMedal.NeedToPresent())
+        if (RewardAirMedal.NeedToPresent())
         {
             RewardHelper.PresentReward(Reward.AirMedal);
         }

@@ -112,13 +112,7 @@ public partial class GuiMenuManager
     private void OnGuiGameCenterName()
     {
         GuiMenuCommon.Draw.DrawMainWindowSmall(LocalizationManager.ToLocalizedString(LocalizationKey.Friends));
-        const int InputTop = 100;
-        GuiMenuCommon.Draw.DrawBigInput(InputTop, LocalizationManager.ToLocalizedString(LocalizationKey.EnterYourName), ref gameCenterName, true);
-        Texture input = CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuBigInput"];
-        int inputLeft = (MainMenuTextures["GUI/Textures/Menu3/MenuMainWindow"].width - input.width) / 2 + Consts.MainWindowSmallLeft;
-        Rect inputRect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, inputLeft, InputTop + 35 + 59, input.width, input.height, Consts.MainWindowSmallLeftNotScaleFrom, Consts.MainWindowSmallTopNotScaleFrom);
-        ButtonHelper.Button(inputRect, OnGameCenterNameInputClick);
-        if (IphoneKeyboardHelper.DrawIphoneKeyboard(ref gameCenterName, LocalizationManager.ToLocalizedString(LocalizationKey.EnterYourName), GameCenterNameMaxLength, false, GameCenterNameControl))
+        if (DrawSmallWindowInput(100, LocalizationManager.ToLocalizedString(LocalizationKey.EnterYourName), ref gameCenterName, GameCenterNameMaxLength, GameCenterNameControl, OnGameCenterNameInputClick))
         {
             OnGameCenterNameOkClick(null);
         }

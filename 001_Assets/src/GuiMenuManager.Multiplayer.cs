@@ -94,13 +94,7 @@ public partial class GuiMenuManager
     {
         GuiMenuCommon.Draw.DrawMainWindowSmall(LocalizationManager.ToLocalizedString(LocalizationKey.NewServer));
 
-        const int InputTop = 50;
-        GuiMenuCommon.Draw.DrawBigInput(InputTop, LocalizationManager.ToLocalizedString(LocalizationKey.ServerName), ref newServerName, true);
-        Texture input = CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuBigInput"];
-        int inputLeft = (MainMenuTextures["GUI/Textures/Menu3/MenuMainWindow"].width - input.width) / 2 + Consts.MainWindowSmallLeft;
-        Rect inputRect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, inputLeft, InputTop + 35 + 59, input.width, input.height, Consts.MainWindowSmallLeftNotScaleFrom, Consts.MainWindowSmallTopNotScaleFrom);
-        ButtonHelper.Button(inputRect, OnServerNameClick);
-        IphoneKeyboardHelper.DrawIphoneKeyboard(ref newServerName, LocalizationManager.ToLocalizedString(LocalizationKey.ServerName), ServerNameMaxLength, false, ServerNameControl);
+        DrawSmallWindowInput(50, LocalizationManager.ToLocalizedString(LocalizationKey.ServerName), ref newServerName, ServerNameMaxLength, ServerNameControl, OnServerNameClick);
 
         GuiMenuCommon.Draw.DrawMapAtWindowSmall(MainMenuTextures[ServerMapTextures[newServerMapIndex]], 1f, false);
         DrawNewServerChoice(0, LocalizationKey.Map, LevelHelper.Maps[newServerMapIndex].ToString(), OnServerMapClick);

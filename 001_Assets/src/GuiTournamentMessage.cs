@@ -1,3 +1,2 @@
-// The tournament screens' message box (ShowOk, ShowYesNo) is the shared dialog MessageGui: the name
-// is joined to it here rather than written twice.
+// The tournament screens' message box (ShowOk, ShowYesNo) is the shared dialog MessageGui.
 global using GuiTournamentMessage = MessageGui;

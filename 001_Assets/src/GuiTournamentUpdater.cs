@@ -79,10 +79,7 @@ public class GuiTournamentUpdater : MonoBehaviour
             }
             if (sender.HasError)
             {
-                if (GuiTournamentLoading.Instance != null)
-                {
-                    GuiTournamentLoading.Instance.Hide();
-                }
+                GuiTournamentLoading.Instance.Hide();
                 GuiTournamentMessage.Instance.ShowOk(sender.Error, ExitOnLoading);
                 return;
             }

@@ -55,10 +55,12 @@ public class RewardAirMedal : RewardBase
     }
 
     /// <summary>
-    /// The medal of the first completed mission: presented once, while the pilot does not have it.
+    /// The medal of the first completed mission: presented once the mission played is completed, while the
+    /// pilot does not have it.
     /// </summary>
     public static bool NeedToPresent()
     {
-        return !Assets.Scripts.World.Players.Rewards.RewardHelper.HasCurrentPilotGotReward(Reward.AirMedal);
+        return MissionHelper.IsMissionCompleted(PlayerFactory.MissionDescription.Key, PlayerFactory.MissionDescription.ComplexityDegree)
+            && !Assets.Scripts.World.Players.Rewards.RewardHelper.HasCurrentPilotGotReward(Reward.AirMedal);
     }
 }

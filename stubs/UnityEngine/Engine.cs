@@ -15,7 +15,6 @@ namespace UnityEngine
         private static readonly List<Coroutine> Coroutines = new List<Coroutine>();
         private static readonly List<(Object Target, float Time)> PendingDestroy = new List<(Object, float)>();
         private static readonly List<string> LogLines = new List<string>();
-        private static readonly List<Action> MainThreadQueue = new List<Action>();
         private static string pendingScene;
         private static AsyncOperation pendingOperation;
 
@@ -65,7 +64,6 @@ namespace UnityEngine
         {
             Time.Advance(FrameTime);
             Input.BeginFrame();
-            RunMainThreadQueue();
 
             foreach (Behaviour b in Behaviours().Where(b => !b.Started).ToList())
             {
@@ -163,10 +161,6 @@ namespace UnityEngine
             Scenes.Clear();
             Coroutines.Clear();
             PendingDestroy.Clear();
-            lock (MainThreadQueue)
-            {
-                MainThreadQueue.Clear();
-            }
 
             TakeLog();
             pendingScene = null;
@@ -185,37 +179,6 @@ namespace UnityEngine
             lock (LogLines)
             {
                 LogLines.Add(line);
-            }
-        }
-
-        /// <summary>Queues work for the main thread: it runs at the start of the next frame.</summary>
-        public static void RunOnMainThread(Action action)
-        {
-            lock (MainThreadQueue)
-            {
-                MainThreadQueue.Add(action);
-            }
-        }
-
-        private static void RunMainThreadQueue()
-        {
-            List<Action> actions;
-            lock (MainThreadQueue)
-            {
-                actions = MainThreadQueue.ToList();
-                MainThreadQueue.Clear();
-            }
-
-            foreach (Action action in actions)
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception e)
-                {
-                    Debug.LogException(e);
-                }
             }
         }
 

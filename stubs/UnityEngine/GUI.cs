@@ -55,10 +55,6 @@ namespace UnityEngine
 
         public static Color color { get; set; } = Color.white;
 
-        public static Color backgroundColor { get; set; } = Color.white;
-
-        public static Color contentColor { get; set; } = Color.white;
-
         public static bool enabled { get; set; } = true;
 
         public static bool changed { get; set; }
@@ -80,7 +76,7 @@ namespace UnityEngine
             nextControlName = focusedControl = pendingText = null;
             focusedRect = null;
             guiSkin = null;
-            color = backgroundColor = contentColor = Color.white;
+            color = Color.white;
             enabled = true;
         }
 

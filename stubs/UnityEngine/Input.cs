@@ -24,8 +24,6 @@ namespace UnityEngine
         public Vector2 deltaPosition { get; set; }
 
         public TouchPhase phase { get; set; }
-
-        public int tapCount { get; set; }
     }
 
     public enum KeyCode
@@ -160,7 +158,7 @@ namespace UnityEngine
 
         private static Touch Finger(float x, float y, TouchPhase phase, Vector2 delta)
         {
-            return new Touch { position = new Vector2(x, Screen.height - y), phase = phase, deltaPosition = delta, tapCount = 1 };
+            return new Touch { position = new Vector2(x, Screen.height - y), phase = phase, deltaPosition = delta };
         }
 
         private sealed class FrameInput

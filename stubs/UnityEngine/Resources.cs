@@ -1,5 +1,5 @@
-// Stand-in for the engine's Resources: Load reads a TextAsset from a file under the game's Resources
-// folder (001_Assets/Resources, copied beside the program); any other asset that has no file is a
+// Stand-in for the engine's Resources: Load reads a TextAsset from a file under the Resources folder
+// beside the program (the tests copy their missions there); any other asset that has no file is a
 // blank placeholder named after its path (a texture, clip, shader or font; an untyped load gives a prefab,
 // or a texture or shader by its folder: Visual.cs).
 // A placeholder texture is 64x64, so what the menus draw with it can be seen and clicked.

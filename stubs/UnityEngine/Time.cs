@@ -9,13 +9,11 @@ namespace UnityEngine
 
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
-        public static float timeScale { get; set; } = 1f;
-
         public static int frameCount { get; private set; }
 
         internal static void Advance(float step)
         {
-            deltaTime = step * timeScale;
+            deltaTime = step;
             time += deltaTime;
             frameCount++;
         }
@@ -25,7 +23,6 @@ namespace UnityEngine
             time = 0f;
             deltaTime = 0f;
             frameCount = 0;
-            timeScale = 1f;
         }
     }
 }

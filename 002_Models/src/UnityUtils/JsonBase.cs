@@ -1,5 +1,5 @@
-// UnityUtils.JsonBase, which the GameCenterUtils models and the request clients name, is the same
-// class as Models.JsonBase: the name is joined to it here rather than written twice.
+// JsonBase, as the GameCenterUtils models and the request clients name it from UnityUtils, is
+// Models.JsonBase.
 global using JsonBase = Models.JsonBase;
 
 namespace UnityUtils

@@ -1,5 +1,5 @@
-// Models.ModelUtils joined with UnityUtils.JsonUtils, the name the callers use (some files have no
-// usings and reach it from the global namespace).
+// The JSON helpers of the models and the request clients, UnityUtils.JsonUtils; JsonUtils named bare
+// (some files have no usings and reach it from the global namespace) is this class too.
 global using JsonUtils = UnityUtils.JsonUtils;
 
 using System;

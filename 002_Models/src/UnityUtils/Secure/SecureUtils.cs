@@ -1,5 +1,4 @@
-// UnityUtils.Secure.SecureUtils, which the request clients name, is the same class as
-// Models.SecureUtils: the name is joined to it here rather than written twice.
+// SecureUtils, as the request clients name it from UnityUtils.Secure, is Models.SecureUtils.
 global using SecureUtils = Models.SecureUtils;
 
 namespace UnityUtils.Secure

@@ -3,28 +3,28 @@ namespace Assets.Scripts.Localization
 	public static partial class LocalizationManager
 	{
 		/// <summary>
-		/// The top-score texts. No key of this group is read today.
+		/// The top-score texts: the group holds none that a screen reads.
 		/// </summary>
 		private static void InitializeTopScores()
 		{
 		}
 
 		/// <summary>
-		/// The reward texts. No key of this group is read today.
+		/// The reward texts: the group holds none that a screen reads.
 		/// </summary>
 		private static void InitializeRewards()
 		{
 		}
 
 		/// <summary>
-		/// The settings texts. No key of this group is read today.
+		/// The settings texts: the group holds none that a screen reads.
 		/// </summary>
 		private static void InitializeSettings()
 		{
 		}
 
 		/// <summary>
-		/// The free-bonus texts. No key of this group is read today.
+		/// The free-bonus texts: the places and the tournaments, as the screens read them.
 		/// </summary>
 		private static void InitializeFreeBonuses()
 		{
@@ -131,7 +131,7 @@ namespace Assets.Scripts.Localization
 		}
 
 		/// <summary>
-		/// The texts of version 6.0. No key of this group is read today.
+		/// The texts of version 6.0: the group holds none that a screen reads.
 		/// </summary>
 		private static void InitializeVersion6()
 		{

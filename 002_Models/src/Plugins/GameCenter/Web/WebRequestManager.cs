@@ -9,6 +9,7 @@ namespace Plugins.GameCenter.Web
     {
         static readonly List<WebRequestData> WwwQueuedRequests = new List<WebRequestData>();
         static readonly List<WwwRequest> WwwRequests = new List<WwwRequest>();
+        static readonly List<Action> MainThreadActions = new List<Action>();
 
         public static void AddWebRequest(string url, string postData, int timeoutSeconds, EndWwwRequestHandler endWebRequestHandler)
         {
@@ -27,7 +28,7 @@ namespace Plugins.GameCenter.Web
         }
 
         /// <summary>
-        /// Runs work on a worker thread, then thenOnMainThread (may be null) on the main thread at the next frame.
+        /// Runs work on a worker thread, then thenOnMainThread (may be null) on the main thread at the next Update.
         /// </summary>
         public static void InvokeInBackgroundThread(Action work, Action thenOnMainThread)
         {
@@ -44,14 +45,34 @@ namespace Plugins.GameCenter.Web
                     return;
                 }
                 if (thenOnMainThread != null)
-                    Engine.RunOnMainThread(thenOnMainThread);
+                {
+                    lock (MainThreadActions)
+                    {
+                        MainThreadActions.Add(thenOnMainThread);
+                    }
+                }
             });
         }
 
         public static void Update()
         {
+            RunMainThreadActions();
             AddQueuedRequests();
             UpdateRequests();
+        }
+
+        static void RunMainThreadActions()
+        {
+            Action[] actions;
+            lock (MainThreadActions)
+            {
+                actions = MainThreadActions.ToArray();
+                MainThreadActions.Clear();
+            }
+            foreach (Action action in actions)
+            {
+                action();
+            }
         }
 
         static void AddQueuedRequests()

@@ -215,7 +215,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                 {
                     textToDisplay = bonus1Label + ":";
                     valueToDisplay = MoneyHelper.GetFormattedMoneyString(bonus1Reward, true);
-                    // Marked as a percentage row only when a bonus percentage was given.
+                    // The value is drawn only when a bonus percentage was given.
                     DrawStatisticsParameter(Consts.MainWindowSmallLeft, offsetTop, textToDisplay, valueToDisplay, Consts.MainWindowSmallLeftNotScaleFrom, Consts.MainWindowSmallTopNotScaleFrom,
                         drawValue: bonus1Percentage != 0);
                     offsetTop += lineChange;

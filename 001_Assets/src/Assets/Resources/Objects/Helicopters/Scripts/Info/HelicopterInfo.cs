@@ -1,5 +1,4 @@
-// The one HelicopterInfo: the global files name it bare, and the alias joins that name to this
-// copy (the root HelicopterInfo.cs stays out of the build).
+// HelicopterInfo named bare, as the global files name it, is this class.
 global using HelicopterInfo = Assets.Resources.Objects.Helicopters.Scripts.Info.HelicopterInfo;
 
 namespace Assets.Resources.Objects.Helicopters.Scripts.Info {

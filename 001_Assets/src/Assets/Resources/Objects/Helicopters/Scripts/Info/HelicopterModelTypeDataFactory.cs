@@ -1,5 +1,5 @@
-// The one factory of helicopter data: the global files name it bare, and the alias joins that
-// name to this copy (the root HelicopterModelTypeDataFactory.cs stays out of the build).
+// HelicopterModelTypeDataFactory named bare, as the global files name it, is this factory of
+// helicopter data.
 global using HelicopterModelTypeDataFactory = Assets.Resources.Objects.Helicopters.Scripts.Info.HelicopterModelTypeDataFactory;
 
 using Assets.Resources.Objects.Helicopters.Scripts.Info.Data;

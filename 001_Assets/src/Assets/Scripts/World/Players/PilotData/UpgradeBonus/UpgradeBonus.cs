@@ -1,4 +1,4 @@
-// The global files name the kind bare: the alias joins that name to this one enum.
+// UpgradeBonus named bare, as the global files name it, is this enum.
 global using UpgradeBonus = Assets.Scripts.World.Players.PilotData.UpgradeBonus.UpgradeBonus;
 
 namespace Assets.Scripts.World.Players.PilotData.UpgradeBonus

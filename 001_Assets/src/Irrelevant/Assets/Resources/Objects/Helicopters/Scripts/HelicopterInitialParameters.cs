@@ -1,5 +1,5 @@
-// PhotonRpcFunctions names this class from Assets.Resources.Objects.Helicopters.Scripts: the global
-// alias joins that name to this one.
+// HelicopterInitialParameters, as PhotonRpcFunctions names it from
+// Assets.Resources.Objects.Helicopters.Scripts, is this class.
 global using HelicopterInitialParameters = Irrelevant.Assets.Resources.Objects.Helicopters.Scripts.HelicopterInitialParameters;
 
 namespace Irrelevant.Assets.Resources.Objects.Helicopters.Scripts

@@ -1,5 +1,5 @@
-// The one helicopter model enum. The files name it bare, from the Assets.Resources.Objects.Helicopters
-// namespaces and in full from this one: the global alias joins every name to this type.
+// The helicopter model enum: HelicopterModelType named bare, as the files name it from the
+// Assets.Resources.Objects.Helicopters namespaces, is this type.
 global using HelicopterModelType = Irrelevant.Assets.Resources.Objects.Helicopters.Scripts.HelicopterModelType;
 
 namespace Irrelevant.Assets.Resources.Objects.Helicopters.Scripts
