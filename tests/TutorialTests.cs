@@ -39,6 +39,38 @@ namespace Tests
             Assert.True(ended);
         }
 
+        [Fact]
+        public void FlaresDrawTheBotsGuidedMissileOffAndNEndsTheEvasionLesson()
+        {
+            var pilot = new Assets.Scripts.World.Players.PilotData.PilotData("Ace");
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            Host.Scenes.Register();
+            Engine.LoadScene(Host.Scenes.Boot);
+            Engine.Frames(100);
+            PlayerFactory.LoadTraining(new MissionDescriptionTutorial());
+            foreach (string key in new[] { "A", "D" })
+            {
+                for (int i = 0; i < 80; i++)
+                {
+                    Engine.PressKey(key);
+                    Engine.Frame();
+                }
+            }
+
+            // The evasion lesson: its bot's guided missile, met by the own helicopter's flares.
+            var bot = (HelicopterAI)PlayerFactory.HelicoptersInScene.Find(h => h is HelicopterAI);
+            var health = Helicopter.MineHelicopter.HelicopterInfo.HitPoints;
+            bot.FireAutoAimingRocket(Helicopter.MineHelicopter);
+            Engine.PressKey("X");
+            Engine.Frames(60);
+            Assert.Equal(health, Helicopter.MineHelicopter.HelicopterInfo.HitPoints);
+
+            Engine.PressKey("N");
+            Engine.Frame();
+            Assert.True(Player.CurrentPilot.IsMissionCompleted(new MissionDescriptionTutorial().Key, Irrelevant.Assets.Scripts.Menu.ComplexityDegree.Normal));
+        }
+
         private static void Step(MissionStateBase lesson)
         {
             Engine.Frame();

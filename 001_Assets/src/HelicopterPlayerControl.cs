@@ -1,10 +1,12 @@
+using Assets.Scripts.Utils.Network;
 using UnityEngine;
 
 /// <summary>
 /// The player's controls of his own helicopter, as the help lists them. Keyboard: arrows ahead,
 /// back and the turn; W / S up and down; A / D aside; Space the chain gun; E / R a missile; F a
-/// guided missile. Phone: the device's tilt (from its calibration) flies ahead, back and turns, the
-/// on-screen stick up, down and aside. Pad: its sticks and XboxJoystickHelper's fire buttons.
+/// guided missile; X the flares. Phone: the device's tilt (from its calibration) flies ahead, back
+/// and turns, the on-screen stick up, down and aside. Pad: its sticks and XboxJoystickHelper's fire
+/// buttons.
 /// </summary>
 public class HelicopterPlayerControl : MonoBehaviour
 {
@@ -76,6 +78,11 @@ public class HelicopterPlayerControl : MonoBehaviour
         if (Input.GetKey(KeyCode.F) || (pad && XboxJoystickHelper.FireRight))
         {
             helicopter.FireAutoAimingRocketShot();
+        }
+        if (Input.GetKeyDown(KeyCode.X))
+        {
+            PhotonRpcFunctions.InstantiateIrcm(helicopter.UserId, transform.position, transform.up, transform.forward,
+                                               forward * helicopter.HelicopterInfo.MaxSpeed * Helicopter.KilometresPerHour);
         }
     }
 

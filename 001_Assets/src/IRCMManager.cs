@@ -4,6 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Infrared countermeasures (flares): a helicopter's flares, released on every device
 /// (RpcInstantiateIrcm), fly on with the helicopter's speed and sink, and burn out after a while.
+/// While one burns, a guided missile at that helicopter goes for it (ProjectileFactory).
 /// </summary>
 public class IRCMManager : MonoBehaviour
 {
@@ -17,9 +18,19 @@ public class IRCMManager : MonoBehaviour
     {
         flares.Add(new Flare
                        {
+                           HelicopterId = helicopterId,
                            Position = position,
                            Velocity = heliForward * heliSpeed - vectorUp
                        });
+    }
+
+    /// <summary>
+    /// Where the helicopter's latest burning flare is, or null while none of its flares burns.
+    /// </summary>
+    public Vector3? FindFlare(int helicopterId)
+    {
+        var flare = flares.FindLast(f => f.HelicopterId == helicopterId);
+        return flare != null ? flare.Position : (Vector3?)null;
     }
 
     private void Awake()
@@ -42,6 +53,7 @@ public class IRCMManager : MonoBehaviour
 
     private class Flare
     {
+        public int HelicopterId;
         public Vector3 Position;
         public Vector3 Velocity;
         public float Age;

@@ -105,6 +105,12 @@ public class MissionTutorialEvasion : MissionStateBase
             return;
         }
 
+        // "N" passes to the next training stage, as the lesson's text tells.
+        if (Input.GetKeyDown(KeyCode.N))
+        {
+            _state = 4;
+        }
+
         _bot.Model.SetCrossHairPoint(PlayerFactory.GetMineHelicopter().Transform.position);
 
         _aTimer += Time.deltaTime;

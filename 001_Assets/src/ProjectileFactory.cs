@@ -97,10 +97,24 @@ public class ProjectileFactory : MonoBehaviour
         {
             if (projectile.Type == ProjectileType.RocketWithAutoAiming)
             {
-                var target = PlayerFactory.GetHelicopter(projectile.FireTargetUserId);
-                if (target != null)
+                // A flare that its target has burning draws it off: it goes for the flare and bursts
+                // where this frame's way takes it within HitRadius of it (the shooter's device tells
+                // the others).
+                Vector3? flare = IRCMManager.Instance.FindFlare(projectile.FireTargetUserId);
+                if (flare != null && (flare.Value - projectile.Position).magnitude <= projectile.Speed * Time.deltaTime + HitRadius)
                 {
-                    projectile.Forward = (target.transform.position - projectile.Position).normalized;
+                    projectiles.Remove(projectile);
+                    var firedBy = PlayerFactory.GetHelicopter(projectile.PlayerId);
+                    if (firedBy != null && firedBy.IsLocal)
+                    {
+                        PhotonRpcFunctions.ShowAutoAimingRockerExplosion(projectile.UniqueId, flare.Value);
+                    }
+                    continue;
+                }
+                var target = PlayerFactory.GetHelicopter(projectile.FireTargetUserId);
+                if (flare != null || target != null)
+                {
+                    projectile.Forward = ((flare ?? target.transform.position) - projectile.Position).normalized;
                 }
             }
             var start = projectile.Position;
