@@ -105,6 +105,8 @@ namespace Tests
         public virtual void Dispose()
         {
             Engine.Reset();
+            StoreKitBinding.PaymentsEnabled = false;
+            StoreKitManager.CleareCanMakePayments();
             Environment.SetEnvironmentVariable("GAME_DATA_PATH", null);
             try
             {

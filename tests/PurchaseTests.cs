@@ -27,6 +27,7 @@ namespace Tests
         [Fact]
         public void ABoostIsBoughtForADayOnlyWithGoldEnoughAndAfterTheConfirmation()
         {
+            StoreKitBinding.PaymentsEnabled = true;
             int price = UpgradeBonusHelper.GetPriceInGoldForUpgradeBonusForOneDay(UpgradeBonus.Xp);
             pilot.Gold = price - 1;
 
@@ -67,9 +68,8 @@ namespace Tests
         }
 
         [Fact]
-        public void WithoutStorePaymentsTheScreenExchangesSilverForGoldInWholeStepsOf10000()
+        public void OffIosTheScreenExchangesSilverForGoldInWholeStepsOf10000AndNotMoreThanThePilotHas()
         {
-            StoreKitBinding.PaymentsDisabled = true;
             pilot.Money = 100000;
             pilot.Gold = 0;
             GuiMenuCommon.Click.OnNextDialogClick(GameDialog.Purchase, 0.5f);
@@ -82,7 +82,9 @@ namespace Tests
             Engine.Frames(20);
 
             // The alert's Ok comes up over this button in the frame of the click: the click is Confirm's alone.
-            ClickButtonOf(LocalizationManager.ToLocalizedString(LocalizationKey.Confirm), 0.5f);
+            string confirmText = LocalizationManager.ToLocalizedString(LocalizationKey.Confirm);
+            Rect confirm = Engine.Screen.Last(e => e.Kind == "Label" && e.Text == confirmText).Rect;
+            ClickButtonOf(confirmText, 0.5f);
             Assert.True(AlertHelper.IsActive);
             Assert.Contains("30 000", AlertHelper.CurrentAlert.Text);
             Assert.Equal(100000, pilot.Money);
@@ -90,13 +92,14 @@ namespace Tests
 
             Assert.Equal(70000, pilot.Money);
             Assert.Equal(3, pilot.Gold);
-        }
 
-        public override void Dispose()
-        {
-            StoreKitBinding.PaymentsDisabled = false;
-            StoreKitManager.CleareCanMakePayments();
-            base.Dispose();
+            // Short of the least the slider asks (10 000): Confirm takes no click, nothing is exchanged.
+            pilot.Money = 5000;
+            Engine.Frames(20);
+            Click(confirm);
+            Assert.False(AlertHelper.IsActive);
+            Assert.Equal(5000, pilot.Money);
+            Assert.Equal(3, pilot.Gold);
         }
 
         private static void ClickTexture(string text)

@@ -38,8 +38,9 @@ namespace Tests
             Assert.Equal(new[] { HelicopterModelType.Md500 }, pilot.HelicopterModelTypes);
             Assert.Equal(HelicopterModelType.Md500, pilot.HelicopterModelType);
 
-            // A Corporal's helicopter is refused to a recruit, one of 99 000 to the pilot's 5 000: the OK of
-            // that message leads to the purchase screen.
+            // A Corporal's helicopter is refused to a recruit, one of 99 000 to the pilot's 5 000: where the
+            // store takes payments, the OK of that message leads to the purchase screen.
+            StoreKitBinding.PaymentsEnabled = true;
             ChooseAndClickDropUp(HelicopterModelType.Mi8);
             Assert.Contains(AlertHelper.Notifications, n => n.Contains(RankHelper.GetRankString(Rank.Corporal)));
             ChooseAndClickDropUp(HelicopterModelType.Uh1);

@@ -35,8 +35,9 @@ namespace Tests
             StoreKitManager.PurchaseCancelled += OnFailed;
             var store = new GameObject("store");
             store.AddComponent<StoreKitManager>();
-            // Awake turns the store off on a desktop; on a phone it stays on: play a phone.
+            // Awake turns the store off on a desktop; on a phone it stays on and takes payments: play a phone.
             store.active = true;
+            StoreKitBinding.PaymentsEnabled = true;
             Engine.Frames(1);
         }
 

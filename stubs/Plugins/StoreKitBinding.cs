@@ -2,8 +2,8 @@
 // logs go to the engine log; payments may be asked for, but this store is never paid: a purchase ends
 // cancelled. The store answers as the native side does, by a message to the object named
 // StoreKitManager. Only a test's own call (ReportPurchasePaid) reports a purchase as paid. The store
-// knows no products, so a product request fails. The device is jailbroken, and its payments are
-// turned off, only when a test says so.
+// knows no products, so a product request fails. StoreKit takes payments on iOS alone, so off iOS
+// payments can't be made unless a test turns them on. The device is jailbroken only when a test says so.
 using System;
 using UnityEngine;
 
@@ -19,12 +19,12 @@ public static partial class StoreKitBinding
         Debug.Log("StoreKit event: " + eventName);
     }
 
-    /// <summary>Set by a test to play a device whose in-app purchases are turned off.</summary>
-    public static bool PaymentsDisabled { get; set; }
+    /// <summary>Set by a test to play a device whose in-app purchases are turned on.</summary>
+    public static bool PaymentsEnabled { get; set; }
 
     public static bool CanMakePayments()
     {
-        return !PaymentsDisabled;
+        return Application.platform == RuntimePlatform.IPhonePlayer || PaymentsEnabled;
     }
 
     public static bool IsDeviceJailbroken()
