@@ -1,10 +1,12 @@
 // Part of the web-services stand-in: the game backend's LastVersion.ashx (the ping: SUCCESS, NEWS,
 // PRICES, BLOCKED, CHATBLOCKED from what was seeded), SaveInGamePurchaseInfo.ashx and
-// ComplaintChat.ashx, which keep what they receive.
+// ComplaintChat.ashx, which keep what they receive, and the promo list GetPromoActionItems.ashx (the
+// offers seeded, as a JSON list).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Text;
+using System.Text.Json;
 
 namespace Services
 {
@@ -15,6 +17,7 @@ namespace Services
         private readonly HashSet<string> chatBlockedUsers = new HashSet<string>();
         private readonly List<string> purchases = new List<string>();
         private readonly List<string> complaints = new List<string>();
+        private readonly List<Dictionary<string, object>> offers = new List<Dictionary<string, object>>();
 
         /// <summary>The price list sent on ?GetPrices: items productId,money,isGold,price,bonus separated by '|'.</summary>
         public string Prices { get; set; }
@@ -52,6 +55,15 @@ namespace Services
             }
         }
 
+        /// <summary>Adds a promotion offer (the fields of the game's ActionItem) to the promo list.</summary>
+        public void AddOffer(Dictionary<string, object> offer)
+        {
+            lock (sync)
+            {
+                offers.Add(offer);
+            }
+        }
+
         internal string Answer(string path, NameValueCollection q, string body)
         {
             lock (sync)
@@ -67,6 +79,8 @@ namespace Services
                     case "/ComplaintChat.ashx":
                         complaints.Add(body);
                         return "success";
+                    case "/GetPromoActionItems.ashx":
+                        return JsonSerializer.Serialize(offers);
                     default:
                         return null;
                 }

@@ -2,9 +2,10 @@
 // free port chosen at start, answering the paths the game's code calls from in-memory state:
 // UserService.svc (users, friends, messages and commands, search, the sign-in accounts), the leaderboard
 // (GetTopScores.ashx, SnapshotService.svc) and the backend (LastVersion.ashx,
-// SaveInGamePurchaseInfo.ashx, ComplaintChat.ashx) and TournamentService.svc. Point GAME_SERVICES_URL at BaseUrl.
-// Started with a seed file (SeedFile: seed.json beside the program), it begins with the news, the prices,
-// other players, their scores and open tournaments that the file holds.
+// SaveInGamePurchaseInfo.ashx, ComplaintChat.ashx, GetPromoActionItems.ashx) and TournamentService.svc.
+// Point GAME_SERVICES_URL at BaseUrl. Started with a seed file (SeedFile: seed.json beside the program), it
+// begins with the news, the prices, other players, their scores, open tournaments and promotion offers
+// (each valid for its ValidForHours from the start) that the file holds.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -99,6 +100,18 @@ namespace Services
                 Tournaments.AddTournament(cup.GetProperty("Name").GetString(), cup.GetProperty("Description").GetString(),
                     DateTime.UtcNow.AddHours(cup.GetProperty("StartsInHours").GetDouble()),
                     new Dictionary<string, object> { { "Price", cup.GetProperty("Price").GetDecimal() } }, maxPlayers: cup.GetProperty("MaxPlayers").GetInt32());
+            }
+
+            foreach (JsonElement offer in seed.GetProperty("Offers").EnumerateArray())
+            {
+                var fields = new Dictionary<string, object>();
+                foreach (JsonProperty field in offer.EnumerateObject())
+                {
+                    fields[field.Name] = field.Value;
+                }
+
+                fields["ValidTillDate"] = DateTime.UtcNow.AddHours(offer.GetProperty("ValidForHours").GetDouble());
+                Backend.AddOffer(fields);
             }
         }
 
