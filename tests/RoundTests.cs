@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Utils.Network;
 using Assets.Scripts.World.Players.PilotData;
+using Assets.Scripts.World.Players.PilotData.UpgradeBonus;
 using Irrelevant.Assets.Resources.Objects.Helicopters.Scripts;
 using Irrelevant.Assets.Scripts.GuiMenu;
 using Irrelevant.Assets.Scripts.World.Projectile;
@@ -101,6 +102,33 @@ namespace Tests
             Assert.Equal(new[] { new KeyValuePair<string, string>("Ace", "hello"), new KeyValuePair<string, string>("Red", "gg") }, Chat.Messages.ToArray());
             Assert.Contains("Ace: hello", GuiManager.Instance.Messages);
             Assert.Contains("Red: gg", GuiManager.Instance.Messages);
+        }
+
+        [Fact]
+        public void TheHudRanksThePilotsAsTheRoundGoesAndWithTheRadarBoostMarksTheBotWhereItIs()
+        {
+            NetworkManager.JoinGame(ServerType.General, null);
+            Engine.Frames(60);
+            Helicopter mine = Helicopter.MineHelicopter;
+            HelicopterAI bot = PlayerFactory.HelicoptersInScene.OfType<HelicopterAI>().Single();
+            bot.SetBotState(HelicopterBotState.Wait);
+            bot.transform.position = mine.transform.position + mine.transform.forward * 500;
+            Engine.Frames(10);
+            Assert.Contains(Engine.Screen, e => e.Text == "1. Ace: 0, Frags: 0, Deaths: 0");
+            Assert.DoesNotContain(Engine.Screen, e => e.Kind == "Box" && e.Rect.width == e.Rect.height);
+
+            pilot.Gold = 5;
+            UpgradeBonusHelper.BuyUpgradeBonusForOneDay(UpgradeBonus.Radar, false);
+            PhotonRpcFunctions.AddScore(mine.UserId, bot.UserId, 1);
+            Engine.Frames(10);
+
+            Assert.Contains(Engine.Screen, e => e.Text == "1. Ace: 1, Frags: 1, Deaths: 0");
+            Assert.Contains(Engine.Screen, e => e.Text == "2. Bot: -0.5, Frags: 0, Deaths: 1");
+            // The own helicopter at the radar's centre, ahead up: the bot 500 m ahead half way to the rim.
+            Rect radar = Engine.Screen.Single(e => e.Kind == "Box" && e.Rect.width == e.Rect.height && e.Rect.width > 100).Rect;
+            Rect mark = Engine.Screen.Single(e => e.Kind == "Box" && e.Rect.width < 10).Rect;
+            Assert.Equal(radar.x + radar.width / 2, mark.x + mark.width / 2, 1f);
+            Assert.Equal(radar.y + radar.height / 4, mark.y + mark.height / 2, 1f);
         }
 
         /// <summary>A player of another device, as his helicopter stands in this scene.</summary>

@@ -109,6 +109,7 @@ public partial class GameContent
 		bot.Model = new HelicopterModel(Helicopter.MineHelicopter.Model.Type);
 		bot.HelicopterInfo = HelicopterInfoHelper.GetHelicopterInfoForBot(bot, 50);
 		PlayerFactory.HelicopterCreated(bot);
+		PlayerFactory.UpdateUserName(bot.UserId, bot.UserName);
 	}
 
 	public void DestroyBot()

@@ -88,6 +88,10 @@ public partial class GuiManager : MonoBehaviour
     {
         Instance = this;
         Messages = new List<string>();
+        RatingTable = new List<KeyValuePair<int, RatingRecord>>();
+        EnemyIndicators = new List<Helicopter>();
+        RadarHelicopters = new List<Helicopter>();
+        RadarActors = new List<MActor>();
     }
 
     /// <summary>

@@ -735,7 +735,7 @@ public class PlayerFactory : UnityBehaviour
         {
             GuiManager.Instance.UpdateEnemyIndicators(GetVisibleHelicopters());
             // The radar gets every other helicopter, whether visible or not.
-            var actors = GetHelicoptersList().Where(h => h.UserId != UserId).ToList();
+            var actors = HelicoptersInScene.Where(h => h.UserId != UserId).ToList();
             GuiManager.Instance.UpdateRadar(actors);
             // Each tick is followed by a reset, so indicators refresh at most once per 0.1 s
             // interval.
