@@ -124,11 +124,5 @@ namespace Tests
             Rect label = Engine.Screen.Last(e => e.Text == text && e.Kind != "Button").Rect;
             Click(Engine.Screen.First(e => e.Kind == "Button" && e.Rect.xMin < label.xMax && label.xMin < e.Rect.xMax && e.Rect.yMin < label.yMax && label.yMin < e.Rect.yMax).Rect);
         }
-
-        private static void Click(Rect rect)
-        {
-            Engine.Click(rect.x + rect.width / 2, rect.y + rect.height / 2);
-            Engine.Frames(20);
-        }
     }
 }

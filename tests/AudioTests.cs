@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -31,22 +29,5 @@ namespace Tests
             Assert.False(AudioManager.IsPlayingLoopedClip(AudioEvent.MoneyCounter));
         }
 
-        [Fact]
-        public void EveryClipPathTheSoundsUseGivesItsClipThroughResources()
-        {
-            Host.Scenes.Register();
-            Engine.LoadScene(Host.Scenes.Menu);
-
-            Type paths = typeof(AudioSources).Assembly.GetType("Assets.Scripts.AudioManager.AudioSrc");
-            FieldInfo[] fields = paths.GetFields(BindingFlags.Public | BindingFlags.Static);
-            Assert.Equal(41, fields.Length);
-            foreach (FieldInfo field in fields)
-            {
-                var path = (string)field.GetValue(null);
-                AudioClip clip = AudioSources.Instance.Sources[path];
-                Assert.True(clip, field.Name);
-                Assert.Equal(path, clip.name);
-            }
-        }
     }
 }

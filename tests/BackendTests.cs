@@ -17,9 +17,7 @@ namespace Tests
         public BackendTests()
         {
             new GameObject("Network").AddComponent<NetworkManager>();
-            var pilot = new PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(new PilotData("Ace"));
             Profile.UserId = 7;
         }
 

@@ -56,29 +56,6 @@ namespace Tests
         }
 
         [Fact]
-        public void HelicopterIsBoughtWithMoneyAndRankAndSoldBackForHalf()
-        {
-            Player.AllPilots.AddNewPilot("Ace");
-            Player.CurrentPilot.BuyHelicopterModel(HelicopterModelType.Md500);
-            Assert.Equal(5000, Player.CurrentPilot.Money);
-
-            Player.CurrentPilot.BuyHelicopterModel(HelicopterModelType.Uh1);
-            Player.CurrentPilot.Money = 2000000;
-            Player.CurrentPilot.BuyHelicopterModel(HelicopterModelType.Mi24);
-            Assert.Equal(new[] { HelicopterModelType.Md500 }, Profile.Pilot.HelicopterModelTypes);
-
-            Profile.Pilot.AddExperience(3000);
-            Player.CurrentPilot.BuyHelicopterModel(HelicopterModelType.Mi24);
-            Assert.Equal(new[] { HelicopterModelType.Md500, HelicopterModelType.Mi24 }, Profile.Pilot.HelicopterModelTypes);
-            Assert.Equal(HelicopterModelType.Mi24, Profile.Pilot.HelicopterModelType);
-            Assert.Equal(1260000, Profile.Pilot.Money);
-
-            Player.CurrentPilot.SellCurrentHelicopterModel();
-            Assert.Equal(1260000 + 370000, Profile.Pilot.Money);
-            Assert.Equal(HelicopterModelType.Md500, Profile.Pilot.HelicopterModelType);
-        }
-
-        [Fact]
         public void BoughtUpgradeLevelRaisesTheHelicopterStats()
         {
             Player.AllPilots.AddNewPilot("Ace");

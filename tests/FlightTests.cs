@@ -1,5 +1,6 @@
 using System.Linq;
 using Assets.Scripts.Localization;
+using Assets.Scripts.World.Players.PilotData;
 using UnityEngine;
 using Xunit;
 
@@ -16,9 +17,7 @@ namespace Tests
 
         public FlightTests()
         {
-            var pilot = new Assets.Scripts.World.Players.PilotData.PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(new PilotData("Ace"));
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Boot);
             for (int i = 0; i < 300 && Engine.LoadedScene != Host.Scenes.Menu; i++)

@@ -93,10 +93,5 @@ namespace Tests
                 return client.GetStringAsync(services.BaseUrl + "/UserService.svc/" + pathAndQuery).Result;
             }
         }
-
-        private static string Text(LocalizationKey key)
-        {
-            return LocalizationManager.ToLocalizedString(key);
-        }
     }
 }

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using Assets.Scripts.Localization;
+using Assets.Scripts.World.Players.PilotData;
 using UnityEngine;
 using Xunit;
 
@@ -90,6 +92,27 @@ namespace Tests
             }
         }
 
+        /// <summary>The pilot put first in the profile and selected, as the profile screen leaves a pilot it made.</summary>
+        protected static PilotData UsePilot(PilotData pilot)
+        {
+            Profile.Pilots.Insert(0, pilot);
+            Profile.Pilot = pilot;
+            return pilot;
+        }
+
+        /// <summary>The key's text in the game's language.</summary>
+        protected static string Text(LocalizationKey key)
+        {
+            return LocalizationManager.ToLocalizedString(key);
+        }
+
+        /// <summary>A click at the middle of the rect, then the frames that follow it.</summary>
+        protected static void Click(Rect rect, int frames = 20)
+        {
+            Engine.Click(rect.x + rect.width / 2, rect.y + rect.height / 2);
+            Engine.Frames(frames);
+        }
+
         /// <summary>Clicks the button that holds the last label with the text (for an icon's label, the icon's
         /// button after it), then runs 20 frames.</summary>
         protected static void ClickLabelledButton(string label)
@@ -98,8 +121,7 @@ namespace Tests
             Rect text = Engine.Screen[index].Rect;
             GuiEntry button = Engine.Screen.LastOrDefault(e => e.Kind == "Button" && e.Rect.Contains(new Vector2(text.x, text.y)))
                 ?? Engine.Screen.Skip(index).First(e => e.Kind == "Button");
-            Engine.Click(button.Rect.x + button.Rect.width / 2, button.Rect.y + button.Rect.height / 2);
-            Engine.Frames(20);
+            Click(button.Rect);
         }
 
         public virtual void Dispose()

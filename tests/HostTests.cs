@@ -24,15 +24,5 @@ namespace Tests
             Assert.NotNull(GameObject.Find("PlayerFactory"));
         }
 
-        [Fact]
-        public void HostAnswersBadAndUnknownCommands()
-        {
-            var output = new StringWriter();
-            Host.Program.Run(new StringReader("frames x\nfly\nkey NoSuchKey\nquit\n"), output);
-
-            Assert.Contains("bad command: frames x", output.ToString());
-            Assert.Contains("unknown command: fly", output.ToString());
-            Assert.Contains("no key: NoSuchKey", output.ToString());
-        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using Assets.Scripts.Localization;
+using Assets.Scripts.World.Players.PilotData;
 using UnityEngine;
 using Xunit;
 
@@ -14,9 +15,7 @@ namespace Tests
         [Fact]
         public void EscPausesTheFreeFlightWithTheOptionsScreenAndResumeGoesOn()
         {
-            var pilot = new Assets.Scripts.World.Players.PilotData.PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(new PilotData("Ace"));
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Boot);
             Engine.Frames(100);

@@ -52,9 +52,7 @@ namespace Tests
         [Fact]
         public void TheDailyBonusComesOnEachNewDayThePlayerComesBack()
         {
-            var pilot = new PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            var pilot = UsePilot(new PilotData("Ace"));
             int money = pilot.Money;
             Engine.LoadScene(Host.Scenes.Menu);
             Engine.Frames(2);

@@ -270,61 +270,6 @@ namespace Tests
             Assert.Single(constructor.transform.Find("Instances").GetComponentsInChildren<Transform>(), t => t.name == "Vehicle1(Clone)");
         }
 
-        [Fact]
-        public void RescueMissionIsWonOnceAllTheStaffAreFlownToTheSafePlace()
-        {
-            MissionManager manager = StartMission();
-            var mission = new MissionDescriptionSave();
-            bool won = false;
-            mission.MissionWin += (o, e) => won = true;
-            Assert.Empty(mission.GetMissionStates(manager));
-            Assert.True(GuiManager.Instance.IsLivesShown);
-            Assert.Equal("3", GuiManager.Instance.LivesText);
-            Assert.Equal("0/12", GuiManager.Instance.SaveStatistics);
-
-            // Three trips of four: down beside the factory, then down at the safe place.
-            for (int trip = 1; trip <= 3; trip++)
-            {
-                Fly(mission, new Vector3(0, 200, 0));
-                Fly(mission, MissionSaveMain.FactoryPosition + new Vector3(10, 5, 0));
-                Fly(mission, MissionSaveMain.SafePlacePosition + new Vector3(0, 5, 10));
-                Assert.Equal(trip == 3 ? null : (4 * trip) + "/12", GuiManager.Instance.SaveStatistics);
-            }
-
-            Assert.True(won);
-            Assert.Equal(12000f, mission.GetMissionEarning());
-            Assert.Equal(0, mission.Bonus1Value);
-            Assert.Equal(30000f, mission.GetMissionExperience());
-            Assert.True(mission.UseCastomRespawnPoint);
-        }
-
-        [Fact]
-        public void RescueMissionIsLostWhenThePlayerIsShotDownThreeTimes()
-        {
-            MissionManager manager = StartMission();
-            var mission = new MissionDescriptionSave();
-            bool lost = false;
-            mission.MissionLose += (o, e) => lost = true;
-            mission.GetMissionStates(manager);
-            Fly(mission, MissionSaveMain.FactoryPosition);
-            Fly(mission, MissionSaveMain.SafePlacePosition);
-
-            for (int life = 2; life >= 0; life--)
-            {
-                Assert.False(lost);
-                player.QueueRespawn();
-                Fly(mission, MissionSaveMain.SafePlacePosition);
-                Assert.Equal(life.ToString(), GuiManager.Instance.LivesText);
-                Respawn();
-                Fly(mission, MissionSaveMain.SafePlacePosition);
-            }
-
-            Assert.True(lost);
-            Assert.Null(GuiManager.Instance.SaveStatistics);
-            Assert.Equal(4000f, mission.GetMissionEarning());
-            Assert.Equal(-6000, mission.Bonus1Value);
-        }
-
         public override void Dispose()
         {
             if (player != null)
@@ -355,14 +300,6 @@ namespace Tests
             new GameObject("AudioSources").AddComponent<AudioSources>();
         }
 
-        private void Respawn()
-        {
-            PlayerFactory.HelicopterDestroyed(player);
-            UnityEngine.Object.Destroy(player.gameObject);
-            Engine.Frame();
-            StartPlayer();
-        }
-
         private void StartPlayer()
         {
             player = new GameObject("Player").AddComponent<Helicopter>();
@@ -371,13 +308,6 @@ namespace Tests
             player.Model = new HelicopterModel(HelicopterModelType.Md500);
             PlayerFactory.HelicopterCreated(player);
             Helicopter.MineHelicopter = player;
-        }
-
-        private void Fly(MissionDescriptionBase mission, Vector3 position)
-        {
-            player.transform.position = position;
-            Engine.Frame();
-            mission.OnUpdate();
         }
 
         /// <summary>An anti-air turret's model: body/base with the radar and the weapon's two ends.</summary>

@@ -22,7 +22,7 @@ namespace Tests
             int experience = pilot.Experience;
 
             Trip();
-            Assert.Contains(Engine.Screen, e => e.Text == Loc(LocalizationKey.Saved) + ": 4/12");
+            Assert.Contains(Engine.Screen, e => e.Text == Text(LocalizationKey.Saved) + ": 4/12");
             ShootDown();
             Assert.Contains(Engine.Screen, e => e.Text == "2");
             Trip();
@@ -30,7 +30,7 @@ namespace Tests
 
             // The Air Medal of the first completed mission, then the mission's results.
             Assert.Contains(Engine.Screen, e => e.Text == "Air Medal");
-            ClickIcon(Loc(LocalizationKey.Next).ToUpper());
+            ClickIcon(Text(LocalizationKey.Next).ToUpper());
             Engine.Frames(60);
             Assert.Contains(Engine.Screen, e => e.Text == "$ 12 000");
             Assert.Contains(Engine.Screen, e => e.Text == "$ -2 000");
@@ -39,9 +39,9 @@ namespace Tests
             Assert.Equal(experience + 30000, pilot.Experience);
 
             // Played again from the start: the experience is given once only.
-            ClickIcon(Loc(LocalizationKey.Restart).ToUpper());
+            ClickIcon(Text(LocalizationKey.Restart).ToUpper());
             Engine.Frames(5);
-            Assert.Contains(Engine.Screen, e => e.Text == Loc(LocalizationKey.Saved) + ": 0/12");
+            Assert.Contains(Engine.Screen, e => e.Text == Text(LocalizationKey.Saved) + ": 0/12");
             Assert.Equal("3", GuiManager.Instance.LivesText);
             Trip();
             Trip();
@@ -65,10 +65,10 @@ namespace Tests
             Helicopter.MineHelicopter.HelicopterInfo.HitPoints = 0;
             Engine.Frame();
 
-            Assert.Contains(Engine.Screen, e => e.Text == Loc(LocalizationKey.Mission) + " " + Loc(LocalizationKey.Failed).ToLower());
+            Assert.Contains(Engine.Screen, e => e.Text == Text(LocalizationKey.Mission) + " " + Text(LocalizationKey.Failed).ToLower());
             Assert.Equal(money, pilot.Money);
             Assert.Empty(pilot.Rewards);
-            ClickIcon(Loc(LocalizationKey.Missions).ToUpper());
+            ClickIcon(Text(LocalizationKey.Missions).ToUpper());
             Engine.Frames(5);
             Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);
             Assert.Equal(GameDialog.ChooseMission, DialogsHelper.CurrentDialog);
@@ -78,7 +78,7 @@ namespace Tests
         public void TutorialLessonsFollowOneAnotherAsTheirKeysAreHeldAndShowOnTheHud()
         {
             StartGame(new MissionDescriptionTutorial(), true);
-            string strafe = Loc(LocalizationKey.TutorialKeyboardStrafeLeft).Trim();
+            string strafe = Text(LocalizationKey.TutorialKeyboardStrafeLeft).Trim();
             Assert.Contains(Engine.Screen, e => e.Text != null && e.Text.StartsWith(strafe));
 
             Hold("A", 80);
@@ -88,7 +88,7 @@ namespace Tests
             // The evasion lesson: its bot and its countdown (the bot's fire needs the fire path).
             Assert.DoesNotContain(Engine.Screen, e => e.Text != null && e.Text.StartsWith(strafe));
             Assert.Equal(Irrelevant.Assets.Scripts.GUI.LearningMessageType.EvasionBullet, GuiManager.Instance.LearningMessage);
-            Assert.Contains(Engine.Screen, e => e.Text == Loc(LocalizationKey.Time) + ": 14");
+            Assert.Contains(Engine.Screen, e => e.Text == Text(LocalizationKey.Time) + ": 14");
             Assert.Contains(PlayerFactory.HelicoptersInScene, h => h is HelicopterAI);
             PlayerFactory.GoToMenu();
         }
@@ -101,11 +101,11 @@ namespace Tests
 
             Assert.True(GameContent.Instance.PlayersRating.LeftGameTime > 0);
             Assert.Null(GameContent.Instance.RoundResults);
-            Assert.Contains(Engine.Screen, e => e.Text == Loc(LocalizationKey.Strength) + ": " + GuiManager.Instance.Health);
+            Assert.Contains(Engine.Screen, e => e.Text == Text(LocalizationKey.Strength) + ": " + GuiManager.Instance.Health);
 
             Engine.PressKey("Escape");
             Engine.Frame();
-            ClickIcon(Loc(LocalizationKey.MainMenu).ToUpper());
+            ClickIcon(Text(LocalizationKey.MainMenu).ToUpper());
             Engine.Frames(5);
             Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);
             Assert.Equal(GameDialog.MainMenu, DialogsHelper.CurrentDialog);
@@ -114,8 +114,7 @@ namespace Tests
         private void StartGame(MissionDescriptionBase mission, bool training = false)
         {
             Assets.Scripts.World.Players.Rewards.RewardHelper.ClearRewardsToShow();
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(pilot);
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Boot);
             Engine.Frames(100);
@@ -165,11 +164,6 @@ namespace Tests
             Rect button = Engine.Screen.Skip(index).First(e => e.Kind == "Button").Rect;
             Engine.Click(button.x + button.width / 2, button.y + button.height / 2);
             Engine.Frame();
-        }
-
-        private static string Loc(LocalizationKey key)
-        {
-            return LocalizationManager.ToLocalizedString(key);
         }
     }
 }

@@ -88,11 +88,6 @@ namespace Tests
             Assert.True(Engine.QuitRequested);
         }
 
-        private static string Text(LocalizationKey key)
-        {
-            return LocalizationManager.ToLocalizedString(key);
-        }
-
         /// <summary>Clicks the icon with this label: the icons are drawn last, each button after its label.</summary>
         /// <summary>The main menu's right arrow, until the last icons are in view.</summary>
         private static void SlideIconsToTheEnd()
@@ -120,12 +115,6 @@ namespace Tests
         private static void ClickPlay()
         {
             Click(PlayButton().Rect);
-        }
-
-        private static void Click(Rect rect)
-        {
-            Engine.Click(rect.x + rect.width / 2, rect.y + rect.height / 2);
-            Engine.Frames(3);
         }
     }
 }

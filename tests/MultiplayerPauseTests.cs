@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Localization;
+using Assets.Scripts.Utils.Network;
 using Assets.Scripts.World.Players.PilotData;
-using Assets.Scripts.World.Players.PilotData.UpgradeBonus;
+using Irrelevant.Assets.Resources.Objects.Helicopters.Scripts;
 using UnityEngine;
 using Xunit;
 
@@ -18,9 +19,7 @@ namespace Tests
 
         public MultiplayerPauseTests()
         {
-            pilot = new PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            pilot = UsePilot(new PilotData("Ace"));
             StartFromBoot();
             ClickLabelledButton(Text(LocalizationKey.Multiplayer).ToUpper());
             ClickLabelledButton(Text(LocalizationKey.Play));
@@ -44,7 +43,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AChatLineTypedAndSentShowsWithThePilotsName()
+        public void AChatLineTypedAndSentAndAnotherPlayersLineShowWithTheirSendersNames()
         {
             Engine.PressKey("Escape");
             Engine.Frame();
@@ -52,46 +51,16 @@ namespace Tests
             Engine.Type("hello");
             Engine.Frame();
             ClickLabelledButton(Text(LocalizationKey.Send));
+            // Another player's options come before his lines, as his game sends them on joining.
+            PhotonRpcFunctions.StoreHelicopterOptions(new HelicopterInitialParameters { UserId = 2, UserName = "Red" });
+            PhotonRpcFunctions.AddChatMessage(2, "gg");
 
-            Assert.Equal(new[] { new KeyValuePair<string, string>("Ace", "hello") }, Chat.Messages.ToArray());
+            Assert.Equal(new[] { new KeyValuePair<string, string>("Ace", "hello"), new KeyValuePair<string, string>("Red", "gg") }, Chat.Messages.ToArray());
             Assert.Contains("Ace: hello", GuiManager.Instance.Messages);
+            Assert.Contains("Red: gg", GuiManager.Instance.Messages);
             Assert.Contains(Engine.Screen, e => e.Kind == "Label" && e.Text == "hello");
             PlayerFactory.GoToMenu();
         }
 
-        [Fact]
-        public void ARoundEndedOnItsTimerShowsWhatThePilotWasPaidWithTheBoostOfferAndMainMenuLeaves()
-        {
-            int money = pilot.Money;
-            for (int i = 0; i < 6000 && GameContent.Instance.RoundResults == null; i++)
-            {
-                Engine.Frame();
-            }
-            Engine.Frame();
-
-            var mine = GameContent.Instance.RoundResults[PlayerFactory.UserId];
-            Assert.True(mine.Money > 0);
-            Assert.Equal(money + mine.Money, pilot.Money);
-            Assert.Contains(Engine.Screen, e => e.Text == MoneyHelper.GetFormattedMoneyString(mine.Money));
-            Assert.Contains(Engine.Screen, e => e.Text == "1 / 1");
-
-            // The offer under the silver line buys that boost for a day and adds what it would
-            // have given this round.
-            pilot.Gold = 100;
-            GuiEntry offer = Engine.Screen.First(e => e.Text.EndsWith(Text(LocalizationKey.Silver)) && e.Text.StartsWith(Text(LocalizationKey.Get)));
-            int saved = int.Parse(offer.Text.Split(' ')[1].TrimStart('+'));
-            ClickLabelledButton(offer.Text);
-            ClickLabelledButton(Text(LocalizationKey.Ok));
-            Assert.True(UpgradeBonusHelper.IsUpgradeBonusInstalled(UpgradeBonus.Silver));
-            Assert.Equal(money + mine.Money + saved, pilot.Money);
-
-            ClickLabelledButton(Text(LocalizationKey.MainMenu).ToUpper());
-            Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);
-        }
-
-        private static string Text(LocalizationKey key)
-        {
-            return LocalizationManager.ToLocalizedString(key);
-        }
     }
 }

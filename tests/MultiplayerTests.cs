@@ -1,6 +1,7 @@
 using System.Linq;
 using Assets.Scripts.Localization;
 using Assets.Scripts.Utils.Network;
+using Assets.Scripts.World.Players.PilotData;
 using UnityEngine;
 using Xunit;
 using Hashtable = ExitGames.Client.Photon.Hashtable;
@@ -12,9 +13,7 @@ namespace Tests
     {
         public MultiplayerTests()
         {
-            var pilot = new Assets.Scripts.World.Players.PilotData.PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(new PilotData("Ace"));
             StartFromBoot();
             ClickLabelledButton(Text(LocalizationKey.Multiplayer).ToUpper());
             Assert.Equal(GameDialog.Multiplayer, DialogsHelper.CurrentDialog);
@@ -76,11 +75,6 @@ namespace Tests
             Assert.Equal("room9", PhotonNetwork.room.name);
             Assert.False(PhotonNetwork.isMasterClient);
             Assert.Equal(Level.HongKong.ToString(), Engine.LoadedScene);
-        }
-
-        private static string Text(LocalizationKey key)
-        {
-            return LocalizationManager.ToLocalizedString(key);
         }
     }
 }

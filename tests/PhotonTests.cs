@@ -48,19 +48,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ServerTimeShowsHowFarTheServersClockIsFromThisMachines()
-        {
-            JoinRoom();
-            new GameObject("ServerTime").AddComponent<ServerTime>();
-
-            Engine.Frames(30);
-            int expected = (int)(PhotonNetwork.time * 1000) - Environment.TickCount;
-
-            GuiEntry label = Engine.Screen.Single(e => e.Text != null && e.Text.StartsWith("Time Offset: "));
-            Assert.InRange(int.Parse(label.Text.Substring("Time Offset: ".Length)), expected - 200, expected + 200);
-        }
-
-        [Fact]
         public void CheckBestServerKeepsTheRegionItReachedAndLetsTheGameLoad()
         {
             PcLoader.CanLoadGame = false;
@@ -88,28 +75,6 @@ namespace Tests
             Assert.True(common.activeSelf);
             Assert.True(loader.GetComponent<CheckBestServer>() == null);
             Assert.DoesNotContain(Engine.Screen, e => e.Text == "Testing internet connection speed...");
-        }
-
-        [Fact]
-        public void AHandAllocatedViewIsInstantiatedAboveThePointedPosition()
-        {
-            JoinRoom();
-            var prefab = new GameObject("Box");
-            prefab.AddComponent<PhotonView>();
-            prefab.AddComponent<OnClickDestroy>();
-            var allocatorObject = new GameObject("Allocator");
-            allocatorObject.AddComponent<PhotonView>();
-            var allocator = allocatorObject.AddComponent<ManualPhotonViewAllocator>();
-            allocator.Prefab = prefab;
-
-            allocator.AllocateManualPhotonView();
-            allocator.AllocateManualPhotonView();
-
-            PhotonView[] made = UnityEngine.Object.FindObjectsOfType(typeof(PhotonView)).Cast<PhotonView>().Where(v => v.gameObject.name == "Box(Clone)").ToArray();
-            Assert.Equal(2, made.Length);
-            Assert.True(made[0].viewID > 0 && made[1].viewID > 0 && made[0].viewID != made[1].viewID);
-            Assert.All(made, v => Assert.Equal(new Vector3(0f, 5f, 0f), v.transform.position));
-            Assert.All(made, v => Assert.True(v.GetComponent<OnClickDestroy>().DestroyByRpc));
         }
 
         private static void JoinRoom()

@@ -71,11 +71,5 @@ namespace Tests
         {
             Click(Engine.Screen.Last(e => e.Kind == "Texture" && e.Text == text).Rect);
         }
-
-        private static void Click(Rect rect)
-        {
-            Engine.Click(rect.x + rect.width / 2, rect.y + rect.height / 2);
-            Engine.Frames(20);
-        }
     }
 }

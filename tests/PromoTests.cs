@@ -21,9 +21,7 @@ namespace Tests
                 { "HelicopterModelType", (int)HelicopterModelType.As332 }, { "Price", 10 }, { "ValidTillDate", DateTime.UtcNow.AddHours(5) },
                 { "SettedBoost1", (int)HelicopterUpgradeType.Speed }, { "TextEn", "Puma deal" }
             });
-            var pilot = new PilotData("Ace") { Gold = 9 };
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            var pilot = UsePilot(new PilotData("Ace") { Gold = 9 });
             StoreKitBinding.PaymentsEnabled = true;
             new GameObject("Network").AddComponent<NetworkManager>();
             Host.Scenes.Register();

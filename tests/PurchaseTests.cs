@@ -17,8 +17,7 @@ namespace Tests
 
         public PurchaseTests()
         {
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(pilot);
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Menu);
             Engine.Frame();
@@ -121,13 +120,6 @@ namespace Tests
             int index = Engine.Screen.FindLastIndex(e => e.Kind == "Label" && e.Text == label);
             Rect rect = Engine.Screen.Take(index).Last(e => e.Kind == "Button").Rect;
             Engine.Click(rect.x + rect.width * at, rect.y + rect.height * at);
-            Engine.Frames(20);
-        }
-
-        /// <summary>A click, then frames enough for the screen's slider to settle after it.</summary>
-        private static void Click(Rect rect)
-        {
-            Engine.Click(rect.x + rect.width / 2, rect.y + rect.height / 2);
             Engine.Frames(20);
         }
     }

@@ -21,9 +21,7 @@ namespace Tests
 
         public RatingTests()
         {
-            pilot = new PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            pilot = UsePilot(new PilotData("Ace"));
             PlayerFactory.ClearGameData();
             Options.GameType = GameType.Standart;
             Options.RoundStake = 10;
@@ -71,28 +69,6 @@ namespace Tests
             content.RpcSynkRating(wire, 30.5f);
             Assert.Equal(wire, content.PlayersRating.GetRatingString());
             Assert.Equal(30, GuiManager.Instance.Timer);
-        }
-
-        [Fact]
-        public void TheTimerEndsTheRoundAndPaysTheLocalPilotItsResult()
-        {
-            PhotonRpcFunctions.HitHelicopter(OpponentId, mine.UserId, 100, ProjectileType.Bullet);
-            PhotonRpcFunctions.AddScore(mine.UserId, OpponentId, 1);
-            int money = pilot.Money;
-            int experience = pilot.Experience;
-
-            Engine.Frames(30 * 59);
-            Assert.Null(content.RoundResults);
-            Engine.Frames(60);
-
-            var results = content.RoundResults;
-            Assert.NotNull(results);
-            var own = results[mine.UserId];
-            Assert.True(own.Money > 0);
-            Assert.True(own.Experience > results[OpponentId].Experience);
-            Assert.Equal(money + own.Money, pilot.Money);
-            Assert.Equal(experience + Mathf.RoundToInt(own.Experience), pilot.Experience);
-            Assert.Equal(0, GuiManager.Instance.Timer);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Assets.Scripts.Localization;
 using Assets.Scripts.Utils.Network;
 using Assets.Scripts.World.Players.PilotData;
 using Assets.Scripts.World.Players.PilotData.UpgradeBonus;
@@ -22,9 +23,7 @@ namespace Tests
 
         public RoundTests()
         {
-            pilot = new PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            pilot = UsePilot(new PilotData("Ace"));
             StartFromBoot();
         }
 
@@ -67,6 +66,19 @@ namespace Tests
             Assert.Equal(money + own.Money, pilot.Money);
             Assert.Equal(1, pilot.DeathMatchWonNotOnlyBot);
             Assert.DoesNotContain(Engine.TakeLog(), line => line.StartsWith("Exception"));
+
+            // The results show what was paid; the offer under the silver line buys that boost for a day
+            // and adds what it would have given this round.
+            Assert.Contains(Engine.Screen, e => e.Text == MoneyHelper.GetFormattedMoneyString(own.Money));
+            pilot.Gold = 100;
+            GuiEntry offer = Engine.Screen.First(e => e.Text.EndsWith(Text(LocalizationKey.Silver)) && e.Text.StartsWith(Text(LocalizationKey.Get)));
+            ClickLabelledButton(offer.Text);
+            ClickLabelledButton(Text(LocalizationKey.Ok));
+            Assert.True(UpgradeBonusHelper.IsUpgradeBonusInstalled(UpgradeBonus.Silver));
+            Assert.Equal(money + own.Money + int.Parse(offer.Text.Split(' ')[1].TrimStart('+')), pilot.Money);
+
+            ClickLabelledButton(Text(LocalizationKey.MainMenu).ToUpper());
+            Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);
         }
 
         [Fact]
@@ -86,22 +98,6 @@ namespace Tests
 
             Assert.NotNull(GameContent.Instance.RoundResults);
             Assert.Equal(0, pilot.DeathMatchWonNotOnlyBot);
-        }
-
-        [Fact]
-        public void AChatLineShowsInTheChatAndOnTheHudWithItsSendersName()
-        {
-            NetworkManager.JoinGame(ServerType.General, null);
-            Engine.Frames(60);
-            // Another player's options come before his lines, as his game sends them on joining.
-            PhotonRpcFunctions.StoreHelicopterOptions(new HelicopterInitialParameters { UserId = OpponentId, UserName = "Red" });
-
-            PlayerFactory.SendChatMessage("hello");
-            PhotonRpcFunctions.AddChatMessage(OpponentId, "gg");
-
-            Assert.Equal(new[] { new KeyValuePair<string, string>("Ace", "hello"), new KeyValuePair<string, string>("Red", "gg") }, Chat.Messages.ToArray());
-            Assert.Contains("Ace: hello", GuiManager.Instance.Messages);
-            Assert.Contains("Red: gg", GuiManager.Instance.Messages);
         }
 
         [Fact]

@@ -2,74 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Assets.Scripts.Utils.Price;
 using Assets.Scripts.World.Players.PilotData;
-using GameCenterUtils.Models;
 using Plugins.GameCenter;
 using Plugins.GameCenter.Web;
-using Services;
 using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>The web-service clients over real HTTP to the stand-in server (stubs/Services).</summary>
-    public class ServicesTests : GameTest
+    public class ServicesTests : ServicesTest
     {
-        private readonly GameServices services = GameServices.Start();
-
         public ServicesTests()
         {
-            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", services.BaseUrl);
             new GameObject("Network").AddComponent<NetworkManager>();
-        }
-
-        public override void Dispose()
-        {
-            services.Dispose();
-            Environment.SetEnvironmentVariable("GAME_SERVICES_URL", null);
-            base.Dispose();
-        }
-
-        [Fact]
-        public void GameCenterMakesFriendsAndDeliversAPrivateMessage()
-        {
-            LorroBexCenterManager.Initialize("Ace", 11, "Ace,Bee", "Other", string.Empty, 0, "game");
-            Run();
-            User ace = LorroBexCenterManager.MineUser;
-            Assert.Equal("Ace", ace.Name);
-
-            SwitchTo("Bolt");
-            int bolt = LorroBexCenterManager.MineUser.Id;
-            LorroBexCenterManager.AddToFrends(ace.Id);
-            Run();
-            Assert.True(LorroBexCenterManager.IsFrendRequestSent(ace.Id));
-
-            SwitchTo("Ace");
-            Assert.True(LorroBexCenterManager.IsFrendRequestSentToMe(bolt));
-            LorroBexCenterManager.AcceptFrend(bolt);
-            Run();
-            Assert.True(LorroBexCenterManager.IsFrendOfMine(bolt));
-
-            SwitchTo("Bolt");
-            Assert.True(LorroBexCenterManager.IsFrendOfMine(ace.Id));
-            LorroBexCenterManager.SendMessage(new Message { SentUserId = bolt, ToUserId = ace.Id, Title = "Hi", Text = "Fly with me" });
-            Run();
-
-            SwitchTo("Ace");
-            Assert.Equal(1, LorroBexCenterManager.MineUser.UnreadMessagesCount);
-            LorroBexCenterManager.LoadPrivateMessages();
-            Run();
-            Message received = LorroBexCenterManager.UserMessages.Single();
-            Assert.Equal("Fly with me", received.Text);
-            Assert.Equal(bolt, received.SentUserId);
-
-            LorroBexCenterManager.MarkMessagesAsDelivered(LorroBexCenterManager.UserMessages);
-            Run();
-            Assert.Equal(0, LorroBexCenterManager.MineUser.UnreadMessagesCount);
-            LorroBexCenterManager.LoadPrivateMessages();
-            Run();
-            Assert.Empty(LorroBexCenterManager.UserMessages);
         }
 
         [Fact]
@@ -108,18 +54,6 @@ namespace Tests
             int frame = Time.frameCount;
             Engine.Frames(3);
             Assert.Equal(frame + 3, Time.frameCount);
-        }
-
-        [Fact]
-        public void PricesGiveTheServerSettingsUntilAReloadIsQueued()
-        {
-            PriceManager.SetPrices("190,250,0,0,0|372,3,0,0,0|300,100,1,0.99,10");
-
-            Assert.True(PriceManager.IsPricesSettedUp);
-            Assert.Equal(250, PriceManager.GetBadPing());
-            Assert.Equal(3, PriceManager.GetHangarObjectVersion());
-            PriceManager.QueuePricesReloading();
-            Assert.False(PriceManager.IsPricesSettedUp);
         }
 
         [Fact]
@@ -177,9 +111,7 @@ namespace Tests
         /// <summary>The player plays as a pilot of that name under that profile id; no leaderboard is loaded yet.</summary>
         private static void SetPilot(string name, int userId)
         {
-            var pilot = new PilotData(name);
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(new PilotData(name));
             Profile.UserId = userId;
             TopScoresManager.ClearCashe();
         }

@@ -28,7 +28,7 @@ namespace Tests
             ClickIcon("[GUI/Textures/Menu3/MenuIconHangar]");
             Engine.Type("Ace");
             Engine.Frames(2);
-            Click(Engine.Screen.Last(e => e.Kind == "Box" && e.Text == LocalizationManager.ToLocalizedString(LocalizationKey.Ok)).Rect);
+            ClickNearTopLeft(Engine.Screen.Last(e => e.Kind == "Box" && e.Text == LocalizationManager.ToLocalizedString(LocalizationKey.Ok)).Rect);
             Assert.Equal(GameDialog.Shop, DialogsHelper.CurrentDialog);
             PilotData pilot = Profile.Pilot;
 
@@ -134,23 +134,23 @@ namespace Tests
         /// <summary>The button of an icon, drawn after its picture.</summary>
         private static void ClickIcon(string text)
         {
-            Click(Engine.Screen.SkipWhile(e => e.Text != text).First(e => e.Kind == "Button").Rect);
+            ClickNearTopLeft(Engine.Screen.SkipWhile(e => e.Text != text).First(e => e.Kind == "Button").Rect);
         }
 
         private static void ClickTexture(string text, int index = 0)
         {
-            Click(Engine.Screen.Where(e => e.Kind == "Texture" && e.Text == text).ElementAt(index).Rect);
+            ClickNearTopLeft(Engine.Screen.Where(e => e.Kind == "Texture" && e.Text == text).ElementAt(index).Rect);
         }
 
         /// <summary>The button drawn just before the last label with the text.</summary>
         private static void ClickButtonOf(string label)
         {
             int index = Engine.Screen.FindLastIndex(e => e.Kind == "Label" && e.Text == label);
-            Click(Engine.Screen.Take(index).Last(e => e.Kind == "Button").Rect);
+            ClickNearTopLeft(Engine.Screen.Take(index).Last(e => e.Kind == "Button").Rect);
         }
 
         /// <summary>A click near the top left corner (the drop-ups stand over the icons), then frames.</summary>
-        private static void Click(Rect rect)
+        private static void ClickNearTopLeft(Rect rect)
         {
             Engine.Click(rect.x + rect.width / 4, rect.y + rect.height / 4);
             Engine.Frames(20);

@@ -27,8 +27,7 @@ namespace Tests
 
         public StoreTests()
         {
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(pilot);
             StoreKitManager.StoreKitProducts.Clear();
             StoreKitManager.StoreKitProducts.Add(product);
             StoreKitManager.PurchaseFailed += OnFailed;

@@ -22,8 +22,7 @@ namespace Tests
         {
             StartOver(typeof(GuiTournamentUpdater));
             StartOver(typeof(GuiMenuTournamentNotification));
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(pilot);
             Profile.UserId = 7;
         }
 
@@ -160,8 +159,7 @@ namespace Tests
             gone.Dispose();
             Environment.SetEnvironmentVariable("GAME_SERVICES_URL", gone.BaseUrl);
             Engine.TakeLog();
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(pilot);
 
             Pump(() => MessageGui.Instance.GuiCamera.gameObject.activeSelf);
             Engine.Frames(5);
@@ -201,17 +199,6 @@ namespace Tests
             Vector2 point = Center(text);
             Engine.Click(point.x, point.y);
             Engine.Frames(2);
-        }
-
-        private static void Click(Rect rect)
-        {
-            Engine.Click(rect.x + rect.width / 2, rect.y + rect.height / 2);
-            Engine.Frames(2);
-        }
-
-        private static string Text(LocalizationKey key)
-        {
-            return LocalizationManager.ToLocalizedString(key);
         }
 
         private static Dictionary<string, object> Price(decimal price)

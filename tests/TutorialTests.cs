@@ -1,4 +1,5 @@
 using System;
+using Assets.Scripts.World.Players.PilotData;
 using Irrelevant.Assets.Scripts.GUI;
 using UnityEngine;
 using Xunit;
@@ -42,9 +43,7 @@ namespace Tests
         [Fact]
         public void FlaresDrawTheBotsGuidedMissileOffAndNEndsTheEvasionLesson()
         {
-            var pilot = new Assets.Scripts.World.Players.PilotData.PilotData("Ace");
-            Profile.Pilots.Insert(0, pilot);
-            Profile.Pilot = pilot;
+            UsePilot(new PilotData("Ace"));
             Host.Scenes.Register();
             Engine.LoadScene(Host.Scenes.Boot);
             Engine.Frames(100);

@@ -162,19 +162,6 @@ namespace Tests
             Assert.True(rocket == null);
         }
 
-        [Fact]
-        public void ParkingSensorHidesWithNothingBehindTheHelicopter()
-        {
-            new GameObject("Gui").AddComponent<GuiManager>();
-            var helicopter = new GameObject("Helicopter").AddComponent<Helicopter>();
-            helicopter.IsDrivingBack = true;
-            GuiManager.Instance.SetParktronicDistance(0.5f);
-
-            ParkingManager.Update(helicopter);
-
-            Assert.False(GuiManager.Instance.IsParktronicShown);
-        }
-
         /// <summary>The model's prefab with the parts the replay helicopter looks for.</summary>
         private static void BuildHelicopterPrefab()
         {
