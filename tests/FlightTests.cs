@@ -91,6 +91,29 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFlightsShotsHitsTimeAndKillStayOnTheProfileAfterARestart()
+        {
+            Hold("E", 1);
+            Hold("F", 1);
+            for (int i = 0; i < 300 && bot.IsActive; i++)
+            {
+                Hold("Space", 1);
+            }
+            Engine.Frames(10);
+            PlayerFactory.GoToMenu();
+
+            Restart();
+            StartFromBoot();
+            ClickLabelledButton(LocalizationManager.ToLocalizedString(LocalizationKey.Profile).ToUpper());
+            string Value(LocalizationKey key) => Engine.Screen[Engine.Screen.FindIndex(e => e.Text == LocalizationManager.ToLocalizedString(key)) + 1].Text;
+            Assert.Equal("1", Value(LocalizationKey.Frags));
+            Assert.Equal("100.00%", Value(LocalizationKey.BulletAccuracy));
+            Assert.Equal("100.00%", Value(LocalizationKey.MissileAccuracy));
+            Assert.Equal("100.00%", Value(LocalizationKey.GuidedAccuracy));
+            Assert.True(Profile.Pilot.FlightSeconds > 0);
+        }
+
+        [Fact]
         public void ATeachingBotIsHitButNotDamaged()
         {
             bot.IsGod = true;

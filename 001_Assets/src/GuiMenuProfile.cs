@@ -572,7 +572,7 @@ public static class GuiMenuProfile
         var currentLeftOffset = pilotInfoLeftOffset;
 
         var parameterName = LocalizationManager.ToLocalizedString(LocalizationKey.Frags);
-        var parameterValue = Profile.Pilot.Frags.ToString();
+        var parameterValue = (Profile.Pilot.FragsOnPlayers + Profile.Pilot.FragsOnBots).ToString();
         DrawParameterOnTheFirstLine(parameterName, parameterValue, ref currentLeftOffset);
 
         parameterName = LocalizationManager.ToLocalizedString(LocalizationKey.Deaths);

@@ -5,6 +5,7 @@ using UnityEngine;
 /// Helicopter's flight and fire: it moves at the speeds its HelicopterInfo gives (MaxSpeed ahead and
 /// aside, MaxVerticalSpeed up and down, in km/h: the models' own top speeds) and turns at
 /// TurnSpeed; it fires its own ammunition at its HelicopterInfo's damage, speed and rate. A control its ControlAxis locks does nothing.
+/// The own helicopter's time in the air and shots count to the pilot's statistics.
 /// </summary>
 public partial class Helicopter
 {
@@ -23,6 +24,11 @@ public partial class Helicopter
     private float nextAutoAimingRocketTime;
 
     /// <summary>
+    /// Time in the air not yet counted to the pilot's whole FlightSeconds.
+    /// </summary>
+    private float flightTime;
+
+    /// <summary>
     /// One frame of flight; each control from -1 to 1: ahead (back below 0), aside (right above 0),
     /// up (down below 0) and the turn (right above 0).
     /// </summary>
@@ -31,6 +37,12 @@ public partial class Helicopter
         if (HelicopterInfo == null || !IsActive)
         {
             return;
+        }
+        if (IsMine)
+        {
+            flightTime += Time.deltaTime;
+            Profile.Pilot.FlightSeconds += (int)flightTime;
+            flightTime %= 1f;
         }
         if (ControlAxis.IsLocked(HelicopterControlAxis.AxisLock.HorizontalAxis))
         {
@@ -51,6 +63,10 @@ public partial class Helicopter
         if (HelicopterInfo.Bullets > 0 && CanFire(HelicopterControlAxis.AxisLock.FireBulletAxis, ref nextBulletTime, HelicopterInfo.MaxBulletsFrequency))
         {
             HelicopterInfo.Bullets--;
+            if (IsMine)
+            {
+                Profile.Pilot.BulletShotCount++;
+            }
             ProjectileFactory.FireBullet(transform.position, transform.forward, UserId, HelicopterInfo.BulletDamage, HelicopterInfo.BulletSpeed);
         }
     }
@@ -60,6 +76,10 @@ public partial class Helicopter
         if (HelicopterInfo.Rockets > 0 && CanFire(HelicopterControlAxis.AxisLock.FireRocketAxis, ref nextRocketTime, HelicopterInfo.MaxRocketsFrequency))
         {
             HelicopterInfo.Rockets--;
+            if (IsMine)
+            {
+                Profile.Pilot.RocketShotCount++;
+            }
             ProjectileFactory.FireRocket(transform.position, transform.forward, UserId, HelicopterInfo.RocketDamage, HelicopterInfo.RocketSpeed);
         }
     }
@@ -74,6 +94,10 @@ public partial class Helicopter
             && CanFire(HelicopterControlAxis.AxisLock.FireRocketAxis, ref nextAutoAimingRocketTime, HelicopterInfo.MaxAutoAimingRocketsFrequency))
         {
             HelicopterInfo.AutoAimingRockets--;
+            if (IsMine)
+            {
+                Profile.Pilot.AutoRocketShotCount++;
+            }
             ProjectileFactory.FireRocketWithAutoAiming(ProjectileType.RocketWithAutoAiming, transform.position, transform.forward, UserId,
                                                        HelicopterInfo.AutoAimingRocketDamage, HelicopterInfo.AutoAimingRocketSpeed, target.UserId);
         }

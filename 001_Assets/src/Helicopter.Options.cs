@@ -1,9 +1,10 @@
 using Assets.Resources.Objects.Helicopters.Scripts.Info;
 using Assets.Scripts.Utils.Network;
+using Irrelevant.Assets.Scripts.World.Projectile;
 
 /// <summary>
-/// Helicopter's part in the round: the own setup sent to the others, a hit's share in the round,
-/// leaving the scene's helicopters when destroyed.
+/// Helicopter's part in the round: the own setup sent to the others, a hit's share in the round
+/// (the own hits count to the pilot's statistics), leaving the scene's helicopters when destroyed.
 /// </summary>
 public partial class Helicopter
 {
@@ -20,7 +21,7 @@ public partial class Helicopter
         }
     }
 
-    partial void OnHit(int playerId, int damage)
+    partial void OnHit(int playerId, int damage, ProjectileType projectileType)
     {
         if (GameContent.Instance != null && GameContent.Instance.PlayersRating != null)
         {
@@ -29,6 +30,18 @@ public partial class Helicopter
         if (MineHelicopter != null && playerId == MineHelicopter.UserId && this != MineHelicopter)
         {
             RoundRewards.AddDamage(damage);
+            switch (projectileType)
+            {
+                case ProjectileType.Bullet:
+                    Profile.Pilot.BulletHitCount++;
+                    break;
+                case ProjectileType.Rocket:
+                    Profile.Pilot.RocketHitCount++;
+                    break;
+                case ProjectileType.RocketWithAutoAiming:
+                    Profile.Pilot.AutoRocketHitCount++;
+                    break;
+            }
         }
     }
 

@@ -115,7 +115,7 @@ public partial class Helicopter : MonoBehaviour
         {
             HelicopterInfo.SetDamage(damage);
         }
-        OnHit(playerId, damage);
+        OnHit(playerId, damage, (ProjectileType)projectileType);
         if (wasActive && !IsActive)
         {
             OnShotDown(playerId);
@@ -128,9 +128,10 @@ public partial class Helicopter : MonoBehaviour
     }
 
     /// <summary>
-    /// The round's part of a hit (Helicopter.Options.cs): the rating's hit weight, the own damage dealt.
+    /// The round's part of a hit (Helicopter.Options.cs): the rating's hit weight, the own damage dealt
+    /// and the own hit in the pilot's statistics.
     /// </summary>
-    partial void OnHit(int playerId, int damage);
+    partial void OnHit(int playerId, int damage, ProjectileType projectileType);
 
     /// <summary>
     /// The hit that took its last hit points (only its own device sees that): the kill counts once,

@@ -722,6 +722,8 @@ public class PlayerFactory : UnityBehaviour
         CommonGameObject.Instance.IsCalibrated = true;
         CommonGameObject.Instance.ActivateGui();
         CommonGameObject.Instance.MenuToLoadOnAwake = menuToLoadOnAwake;
+        // What the game added to the pilot (frags, deaths, shots, time flown) is saved as it is left.
+        Profile.SynchronizeWithPlayerPrefs(true);
         PhotonNetworkManager.LeaveGame(null);
         LoadMenuLevelForCurrentUser();
         ClearGameData();
