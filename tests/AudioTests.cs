@@ -32,6 +32,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheStoredVolumeAndLanguageTakeEffectAtStart()
+        {
+            PlayerPrefs.SetFloat("SoundVolume", 0f);
+            PlayerPrefs.SetInt("Language", (int)Language.Russian);
+            Restart();
+            StartFromBoot();
+            Engine.TakeLog();
+            Engine.Click(119, 649);
+            Engine.Frames(5);
+
+            Assert.DoesNotContain(Engine.TakeLog(), line => line.StartsWith("Audio:"));
+            Assert.Contains(Engine.Screen, e => e.Text == "НАЗАД");
+            Player.Settings.SoundVolume = 0.5f;
+        }
+
+        [Fact]
         public void EveryClipPathTheSoundsUseGivesItsClipThroughResources()
         {
             Host.Scenes.Register();

@@ -79,6 +79,9 @@ public partial class GuiMenuManager : MonoBehaviour
 
     private void Start()
     {
+        // The stored volumes take effect: the setters apply them to the listener and the camera.
+        Player.Settings.SoundVolume = Player.Settings.SoundVolume;
+        Player.Settings.MusicVolume = Player.Settings.MusicVolume;
         AwakeDialog();
     }
 

@@ -6,7 +6,14 @@ public class ProfileData
 	private const string KeyDownloadedApps = "DownloadedApps";
 	private const string KeyGameCenterName = "GameCenterName";
 
-	public Language Language { get; set; }
+	/// <summary>
+	/// The language of the texts: the one the settings keep (Player.Settings.Language).
+	/// </summary>
+	public Language Language
+	{
+		get { return Player.Settings.Language; }
+		set { Player.Settings.Language = value; }
+	}
 
 	/// <summary>
 	/// The recommended applications whose download bonus was paid, each name between '|'; kept in
