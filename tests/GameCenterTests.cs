@@ -84,6 +84,31 @@ namespace Tests
             Pump(() => Call("Message/GetUserMessages?userId=" + hawk) == "[]");
         }
 
+        [Fact]
+        public void EachFriendsRowShowsWhetherHeIsOnline()
+        {
+            StartFromBoot();
+            ClickLabelledButton(Text(LocalizationKey.Friends).ToUpper());
+            Engine.Type("Hawk");
+            Engine.PressKey("Return");
+            Pump(() => LorroBexCenterManager.MineUser != null);
+            int hawk = LorroBexCenterManager.MineUser.Id;
+            int kite = services.Users.AddUser("Kite");
+            int owl = services.Users.AddUser("Owl");
+            foreach (int friend in new[] { kite, owl })
+            {
+                Call("User/SendAddToFrendsRequest?askUserId=" + hawk + "&requestedUserId=" + friend + "&message=");
+                Call("User/AcceptFrendsRequest?userId=" + friend + "&frendId=" + hawk);
+            }
+
+            // Owl's game is running: it asks for his messages.
+            Call("Message/GetUserMessages?userId=" + owl);
+            ClickLabelledButton(Text(LocalizationKey.Friends));
+            Pump(() => Engine.Screen.Any(e => e.Text == "Owl"));
+
+            Assert.Equal("[GUI/Textures/Menu3/MenuGameCenterOffline]", Engine.Screen[Engine.Screen.FindIndex(e => e.Text == "Kite") + 1].Text);
+            Assert.Equal("[GUI/Textures/Menu3/MenuGameCenterOnline]", Engine.Screen[Engine.Screen.FindIndex(e => e.Text == "Owl") + 1].Text);
+        }
 
         /// <summary>A request to the user service as another player's game makes it.</summary>
         private string Call(string pathAndQuery)

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Assets.Scripts.Localization;
 using GameCenterUtils.Models;
 using Irrelevant.Assets.Scripts.GuiMenu;
+using Irrelevant.Assets.Scripts.Utils;
 using Plugins.GameCenter;
 using UnityEngine;
 
@@ -132,7 +133,8 @@ public partial class GuiMenuManager
         int row = 0;
         for (int i = 0; i < friends.Count && row < GameCenterRowsShown; i++, row++)
         {
-            DrawGameCenterRow(row, friends[i].Name, LocalizationKey.Message, OnMessageToFriendClick, new object[] { friends[i] });
+            DrawGameCenterRow(row, friends[i].Name, LocalizationKey.Message, OnMessageToFriendClick, new object[] { friends[i] },
+                MainMenuTextures[friends[i].IsOnline ? GuiMenuTexture.TextureGameCenterOnline : GuiMenuTexture.TextureGameCenterOffline]);
             DrawGameCenterRowLeftButton(row, LocalizationKey.RemoveFromFriends, OnRemoveFriendClick, new object[] { friends[i].Id });
         }
 
@@ -180,12 +182,13 @@ public partial class GuiMenuManager
     }
 
     /// <summary>
-    /// A row of a tab: its text and, when a button is given, that button on the row's right.
+    /// A row of a tab: its text, the mark after it when one is given (a friend's online or offline
+    /// state) and, when a button is given, that button on the row's right.
     /// </summary>
-    private static void DrawGameCenterRow(int row, string text, LocalizationKey? button, Delegates.DelegateWithManyParameters onClick, object[] parameters)
+    private static void DrawGameCenterRow(int row, string text, LocalizationKey? button, Delegates.DelegateWithManyParameters onClick, object[] parameters, Texture mark = null)
     {
         int top = GameCenterRowsTop + row * GameCenterRowHeight;
-        GuiMenuCommon.Draw.DrawStatisticsParameter(150, top, null, text, Consts.MainWindowLeftNotScaleFrom, Consts.MainWindowTopNotScaleFrom);
+        GuiMenuCommon.Draw.DrawStatisticsParameter(150, top, null, text, Consts.MainWindowLeftNotScaleFrom, Consts.MainWindowTopNotScaleFrom, iconAfterLabel: mark);
         if (button.HasValue)
         {
             GuiMenuCommon.Draw.DrawRightButtonOnAnyWindow(onClick, parameters, LocalizationManager.ToLocalizedString(button.Value), Consts.MainWindowLeft, top,
