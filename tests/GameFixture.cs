@@ -41,6 +41,7 @@ namespace Tests
             Engine.Reset();
             PlayerPrefsHelper.ClearCache();
             StartOver(typeof(Profile));
+            typeof(NetworkManager).GetProperty("IsChatBlocked").SetValue(null, false);
         }
 
         /// <summary>The static state of a class as a new process has it.</summary>

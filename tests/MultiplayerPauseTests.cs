@@ -60,6 +60,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ABlockedPilotsSendShowsTheBanAndSendsNothing()
+        {
+            typeof(NetworkManager).GetProperty("IsChatBlocked").SetValue(null, true);
+            Engine.PressKey("Escape");
+            Engine.Frame();
+            ClickLabelledButton(Text(LocalizationKey.Chat).ToUpper());
+            Engine.Type("hello");
+            Engine.Frame();
+            ClickLabelledButton(Text(LocalizationKey.Send));
+
+            Assert.Empty(Chat.Messages);
+            Assert.Contains(Engine.Screen, e => e.Text == Text(LocalizationKey.ChatBannedMessage));
+            PlayerFactory.GoToMenu();
+        }
+
+        [Fact]
         public void ARoundEndedOnItsTimerShowsWhatThePilotWasPaidWithTheBoostOfferAndMainMenuLeaves()
         {
             int money = pilot.Money;

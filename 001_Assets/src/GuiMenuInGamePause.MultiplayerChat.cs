@@ -4,7 +4,8 @@ using Irrelevant.Assets.Scripts.GuiMenu;
 
 /// <summary>
 /// The in-game pause dialog's part for the round's chat: the last lines with their senders, the
-/// line being typed and Send, which sends it to the room; Back returns to the options.
+/// line being typed and Send, which sends it to the room (a pilot whose chat is blocked is told so
+/// instead); Back returns to the options.
 /// </summary>
 public static partial class GuiMenuInGamePause
 {
@@ -14,7 +15,15 @@ public static partial class GuiMenuInGamePause
 
     public static void OnMultiplayerSendChatClick(object[] parameters)
     {
-        PlayerFactory.SendChatMessage(chatMessage.Trim());
+        if (NetworkManager.IsChatBlocked)
+        {
+            AlertHelper.AddAlertWindow(LocalizationManager.ToLocalizedString(LocalizationKey.Notification), LocalizationManager.ToLocalizedString(LocalizationKey.ChatBannedMessage));
+        }
+        else
+        {
+            PlayerFactory.SendChatMessage(chatMessage.Trim());
+        }
+
         chatMessage = string.Empty;
     }
 
