@@ -24,6 +24,7 @@ namespace Tests
             StartOver(typeof(GuiMenuTournamentNotification));
             Profile.Pilots.Insert(0, pilot);
             Profile.Pilot = pilot;
+            Profile.SynchronizeWithPlayerPrefs();
             Profile.UserId = 7;
         }
 
@@ -63,6 +64,14 @@ namespace Tests
             Assert.Equal(50, pilot.LastTournamentCost);
             Assert.True(Shows(MoneyHelper.GetFormattedMoneyString(30)));
 
+            // A new start keeps the fee taken.
+            Restart();
+            StartOver(typeof(GuiTournamentUpdater));
+            Assert.Equal(30, Profile.Pilot.Gold);
+            StartGame();
+            OpenTournaments();
+            Pump(() => Shows(Text(LocalizationKey.StatusActionGoToTournament)));
+            ClickOn(Text(LocalizationKey.StatusActionGoToTournament));
             ClickOn(Text(LocalizationKey.StatusActionUnregister));
             ClickOn(Text(LocalizationKey.Yes));
             Pump(() => !services.Tournaments.IsRegistered(id, 7, "Ace") && GuiTournamentUpdater.CurrentTournament == null);

@@ -105,8 +105,8 @@ public static class PlayerProfileHelper
     }
 
     /// <summary>
-    /// Each pilot as a keys element: what Player keeps of him (money, experience, frags, the model he
-    /// flies, the models he owns with their upgrade levels, the missions completed) around his own
+    /// Each pilot as a keys element: what Player keeps of him (money, gold, experience, frags, the model
+    /// he flies, the models he owns with their upgrade levels, the missions completed) around his own
     /// pilot element.
     /// </summary>
     private static string SerializeStoredProfile()
@@ -115,7 +115,7 @@ public static class PlayerProfileHelper
         builder.AppendFormat("<stored selected=\"{0}\">", Profile.IndexOfPilot);
         foreach (PilotData pilot in Profile.Pilots)
         {
-            builder.AppendFormat("<keys money=\"{0}\" experience=\"{1}\" frags=\"{2}\" current=\"{3}\">", pilot.Money, pilot.Experience, pilot.Frags, (int)pilot.HelicopterModelType);
+            builder.AppendFormat("<keys money=\"{0}\" gold=\"{1}\" experience=\"{2}\" frags=\"{3}\" current=\"{4}\">", pilot.Money, pilot.Gold, pilot.Experience, pilot.Frags, (int)pilot.HelicopterModelType);
             builder.Append(pilot.Serialize());
             foreach (HelicopterModelType helicopterModelType in pilot.HelicopterModelTypes)
             {
@@ -156,6 +156,7 @@ public static class PlayerProfileHelper
             PilotData pilot = PilotData.Deserialize((XmlElement)keys.SelectSingleNode("pilot"));
             Profile.Pilots.Add(pilot);
             pilot.Money = int.Parse(keys.GetAttribute("money"));
+            pilot.Gold = int.Parse(keys.GetAttribute("gold"));
             pilot.Experience = int.Parse(keys.GetAttribute("experience"));
             pilot.Frags = int.Parse(keys.GetAttribute("frags"));
             foreach (XmlElement owned in keys.SelectNodes("owned"))

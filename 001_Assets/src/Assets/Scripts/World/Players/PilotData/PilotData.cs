@@ -10,8 +10,9 @@ namespace Assets.Scripts.World.Players.PilotData
 {
     /// <summary>
     /// One pilot of the profile. Money, experience, frags and the helicopters the pilot owns live in
-    /// the same per-pilot PlayerPrefs keys that Player uses, so both see one pilot; gold, medals and
-    /// the rest are kept in the profile's own record (Serialize / Deserialize).
+    /// the same per-pilot PlayerPrefs keys that Player uses, so both see one pilot; gold is kept in
+    /// its per-pilot key as money is; medals and the rest are kept in the profile's own record
+    /// (Serialize / Deserialize).
     /// </summary>
     public partial class PilotData
     {
@@ -23,7 +24,6 @@ namespace Assets.Scripts.World.Players.PilotData
         private const string AttributeFragsInMultiplayer = "fragsMp";
         private const string AttributeFragsInSingleplayer = "fragsSp";
         private const string AttributeFragsInTournament = "fragsT";
-        private const string AttributeGold = "gold";
         private const string AttributeName = "name";
         private const string AttributeRewardDegree = "degree";
         private const string AttributeRewardKey = "key";
@@ -42,6 +42,7 @@ namespace Assets.Scripts.World.Players.PilotData
         private const string KeyCurrentHelicopter = "CurrentHelicopterForPilot_";
         private const string KeyExperience = "ExperienceForPilot_";
         private const string KeyFrags = "FragForPilot_";
+        private const string KeyGold = "GoldForPilot_";
         private const string KeyHelicopters = "HelicoptersForPilot_";
         private const string KeyMoney = "MoneyForPilot_";
         private const string HelicoptersSeparator = ",";
@@ -89,7 +90,11 @@ namespace Assets.Scripts.World.Players.PilotData
             set { PlayerPrefsHelper.SetInt(KeyFrags + Name, value); }
         }
 
-        public int Gold { get; set; }
+        public int Gold
+        {
+            get { return PlayerPrefsHelper.GetInt(KeyGold + Name, 0); }
+            set { PlayerPrefsHelper.SetInt(KeyGold + Name, value); }
+        }
 
         public List<RewardData> Rewards { get; private set; }
 
@@ -184,7 +189,7 @@ namespace Assets.Scripts.World.Players.PilotData
         public string Serialize()
         {
             var builder = new StringBuilder(200);
-            builder.AppendFormat("<{0} {1}=\"{2}\" {3}=\"{4}\"", TagPilot, AttributeName, SecurityElementEscape(Name), AttributeGold, Gold);
+            builder.AppendFormat("<{0} {1}=\"{2}\"", TagPilot, AttributeName, SecurityElementEscape(Name));
             builder.AppendFormat(" {0}=\"{1}\" {2}=\"{3}\"", AttributeCrashes, Crashes, AttributeDeaths, Deaths);
             builder.AppendFormat(" {0}=\"{1}\" {2}=\"{3}\"", AttributeDeathMatchWonNotOnlyBot, DeathMatchWonNotOnlyBot, AttributeDeathMatchLost, DeathMatchLost);
             builder.AppendFormat(" {0}=\"{1}\">", AttributeFreeBonusesState, SecurityElementEscape(FreeBonusesState));
@@ -220,7 +225,6 @@ namespace Assets.Scripts.World.Players.PilotData
         {
             var pilotData = new PilotData(pilot.GetAttribute(AttributeName));
 
-            pilotData.Gold = ReadInt(pilot, AttributeGold);
             pilotData.Crashes = ReadInt(pilot, AttributeCrashes);
             pilotData.Deaths = ReadInt(pilot, AttributeDeaths);
             pilotData.DeathMatchWonNotOnlyBot = ReadInt(pilot, AttributeDeathMatchWonNotOnlyBot);
