@@ -148,6 +148,24 @@ namespace Tests
             Assert.Equal(4.5, item.Delta);
         }
 
+        [Fact]
+        public void ANewAccountsOwnScoreIsNoSeededPlayers()
+        {
+            using (GameServices seeded = GameServices.Start(GameServices.SeedFile))
+            {
+                Environment.SetEnvironmentVariable("GAME_SERVICES_URL", seeded.BaseUrl);
+                SetPilot("Ace", 0);
+                PlayerProfileHelper.RegisterProfile("ace@x.org", "secret1", null);
+                Pump(() => Profile.UserId > 0);
+                TopScores top = TopScoresManager.GetBy(OrderBy.FragsOnPlayers);
+                TopScoresManager.GetMineScoreBy(OrderBy.FragsOnPlayers);
+                Pump(() => !top.IsLoading && !TopScoresManager.IsLoadingMineScore);
+
+                Assert.Equal(new[] { "Hawk", "Viper", "Ghost" }, top.ScoresTable.Select(s => s.PilotName));
+                Assert.Equal(0, TopScoresManager.MineScoresCache[OrderBy.FragsOnPlayers].ProfileUserId);
+            }
+        }
+
         /// <summary>Plays as another player: the user is initialized and his friends and requests loaded.</summary>
         private static void SwitchTo(string name)
         {

@@ -4,7 +4,8 @@
 // (GetTopScores.ashx, SnapshotService.svc) and the backend (LastVersion.ashx,
 // SaveInGamePurchaseInfo.ashx, ComplaintChat.ashx) and TournamentService.svc. Point GAME_SERVICES_URL at BaseUrl.
 // Started with a seed file (SeedFile: seed.json beside the program), it begins with the news, the prices,
-// other players, their scores and open tournaments that the file holds.
+// other players (each with an account, by whose id his scores are kept), their scores and open
+// tournaments that the file holds.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -85,7 +86,9 @@ namespace Services
             var ids = new Dictionary<string, int>();
             foreach (JsonElement player in seed.GetProperty("Players").EnumerateArray())
             {
-                ids[player.GetString()] = Users.AddUser(player.GetString());
+                // A seeded player's score is kept by his account's id, the id the game asks by (Profile.UserId).
+                Users.AddUser(player.GetString());
+                ids[player.GetString()] = SignIn.AddAccount();
             }
 
             foreach (JsonElement score in seed.GetProperty("Scores").EnumerateArray())

@@ -38,6 +38,17 @@ namespace Services
             }
         }
 
+        /// <summary>An account that no one signs in to (no e-mail, no Facebook id), as a seeded player has; its id.</summary>
+        public int AddAccount()
+        {
+            lock (sync)
+            {
+                var account = new Account { Id = accounts.Count + 1 };
+                accounts.Add(account);
+                return account.Id;
+            }
+        }
+
         internal string Answer(string path, string body)
         {
             if (!path.StartsWith(Prefix, StringComparison.Ordinal))
