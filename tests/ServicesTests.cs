@@ -5,6 +5,7 @@ using System.Threading;
 using Assets.Scripts.World.Players.PilotData;
 using Plugins.GameCenter;
 using Plugins.GameCenter.Web;
+using Services;
 using UnityEngine;
 using Xunit;
 
@@ -80,6 +81,24 @@ namespace Tests
             UnityUtils.SnapshotItem item = TopScoresManager.GetSnapshots(SnaphotPeriod.Week).Single();
             Assert.Equal("Bee", item.PilotName);
             Assert.Equal(4.5, item.Delta);
+        }
+
+        [Fact]
+        public void ANewAccountsOwnScoreIsNoSeededPlayers()
+        {
+            using (GameServices seeded = GameServices.Start(GameServices.SeedFile))
+            {
+                Environment.SetEnvironmentVariable("GAME_SERVICES_URL", seeded.BaseUrl);
+                SetPilot("Ace", 0);
+                PlayerProfileHelper.RegisterProfile("ace@x.org", "secret1", null);
+                Pump(() => Profile.UserId > 0);
+                TopScores top = TopScoresManager.GetBy(OrderBy.FragsOnPlayers);
+                TopScoresManager.GetMineScoreBy(OrderBy.FragsOnPlayers);
+                Pump(() => !top.IsLoading && !TopScoresManager.IsLoadingMineScore);
+
+                Assert.Equal(new[] { "Hawk", "Viper", "Ghost" }, top.ScoresTable.Select(s => s.PilotName));
+                Assert.Equal(0, TopScoresManager.MineScoresCache[OrderBy.FragsOnPlayers].ProfileUserId);
+            }
         }
 
         /// <summary>Plays as another player: the user is initialized and his friends and requests loaded.</summary>
