@@ -101,7 +101,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheHudRanksThePilotsAsTheRoundGoesAndWithTheRadarBoostMarksTheBotWhereItIs()
+        public void TheHudRanksThePilotsAsTheRoundGoesAndItsRadarMarksTheBotWhereItIs()
         {
             NetworkManager.JoinGame(ServerType.General, null);
             Engine.Frames(60);
@@ -111,10 +111,7 @@ namespace Tests
             bot.transform.position = mine.transform.position + mine.transform.forward * 500;
             Engine.Frames(10);
             Assert.Contains(Engine.Screen, e => e.Text == "1. Ace: 0, Frags: 0, Deaths: 0");
-            Assert.DoesNotContain(Engine.Screen, e => e.Kind == "Box" && e.Rect.width == e.Rect.height);
 
-            pilot.Gold = 5;
-            UpgradeBonusHelper.BuyUpgradeBonusForOneDay(UpgradeBonus.Radar, false);
             PhotonRpcFunctions.AddScore(mine.UserId, bot.UserId, 1);
             Engine.Frames(10);
 

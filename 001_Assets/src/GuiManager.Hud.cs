@@ -7,11 +7,11 @@ using Irrelevant.Assets.Scripts.Utils;
 using UnityEngine;
 
 /// <summary>
-/// The HUD as drawn: the own helicopter's health and ammunition and, with the Radar boost, its
-/// radar, the enemies in sight named where they are on screen, the timer, the lives and the rescue
-/// count while shown, the round's rating table, the mission objects' health, the parking sensor,
-/// the lesson's message in the mission's message box, and the latest game messages (a timed one
-/// until its time is up). What is hidden is not drawn.
+/// The HUD as drawn: the own helicopter's health and ammunition and its radar, the enemies in
+/// sight named where they are on screen, the timer, the lives and the rescue count while shown,
+/// the round's rating table, the mission objects' health, the parking sensor, the lesson's message
+/// in the mission's message box, and the latest game messages (a timed one until its time is up).
+/// What is hidden is not drawn.
 /// </summary>
 public partial class GuiManager
 {
@@ -96,10 +96,7 @@ public partial class GuiManager
             DrawLabel(10, 40, Label(LocalizationKey.Bullet, BulletsCount.ToString()));
             DrawLabel(10, 70, Label(LocalizationKey.Rocket, RocketsCount.ToString()));
             DrawLabel(10, 100, Label(LocalizationKey.AutoLock, AutoAimingRocketsCount.ToString()));
-            if (UpgradeBonusHelper.IsUpgradeBonusInstalled(UpgradeBonus.Radar))
-            {
-                DrawRadar(Helicopter.MineHelicopter.transform);
-            }
+            DrawRadar(Helicopter.MineHelicopter.transform);
         }
 
         foreach (Helicopter helicopter in EnemyIndicators)
