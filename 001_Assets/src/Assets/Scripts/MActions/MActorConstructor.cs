@@ -106,7 +106,7 @@ namespace Assets.Scripts.MActions
                     Quaternion.identity) as GameObject;
 
                 instance._example.transform.parent = this.gameObject.transform.Find("Instances");
-                instance._example = spawn._gameobject;
+                spawn._gameobject = instance._example;
             }
 
             _meditor_controller = GameObject.Find("MEditorController") != null ? 
@@ -159,7 +159,7 @@ namespace Assets.Scripts.MActions
                     actor._rotation) as GameObject;
 
                 instance._example.transform.parent = this.gameObject.transform.Find("Instances");
-                instance._example = actor._gameobject;
+                actor._gameobject = instance._example;
             }
             
             actor._gameobject = instance.gameObject;
