@@ -215,12 +215,11 @@ namespace Assets.Scripts.MActions
         private Transform temp;
 
         /// <summary>
-        /// Walks up to the topmost parent; needs the collider to have a parent, since inner.parent
-        /// is read without a check.
+        /// Walks up to the topmost parent; a collider without a parent is its own root.
         /// </summary>
         private void FindParentToTemp(Transform inner)
         {
-            temp = inner.parent;
+            temp = inner;
             while (temp.parent != null)
             {
                 temp = temp.transform.parent;
