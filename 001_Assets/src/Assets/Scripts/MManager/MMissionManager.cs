@@ -204,10 +204,10 @@ namespace Assets.Scripts.MManager
 			for (i=0;i<_mission.TRIGGERS.Count;i++) 
 			{
 				_trigger = _mission.TRIGGERS[i];
-				// This condition holds for every status, so every trigger is updated every frame.
+				// Only triggers that have not completed, failed or fired are updated.
 				if (_trigger._status != MReference.TriggerStatus.COMPLETE 
-				    || _trigger._status != MReference.TriggerStatus.FAIL 
-				    || _trigger._status != MReference.TriggerStatus.TRIGGERED)
+				    && _trigger._status != MReference.TriggerStatus.FAIL 
+				    && _trigger._status != MReference.TriggerStatus.TRIGGERED)
 					_trigger.Update(_time);
 			}
 
@@ -216,9 +216,9 @@ namespace Assets.Scripts.MManager
 				for (i=0;i<_mission.TASKS.Count;i++) 
 				{
 					_task = _mission.TASKS[i];
-					// Likewise true for every status, so finished tasks keep receiving Update.
+					// Likewise, finished tasks no longer receive Update.
 					if (_task._status != MReference.TaskStatus.COMPLETE 
-					    || _task._status != MReference.TaskStatus.FAIL)
+					    && _task._status != MReference.TaskStatus.FAIL)
 						_task.Update(_time);
 					if (_task._status == MReference.TaskStatus.ACTIVE)
 						camera_enabled = true;
