@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 #if UNITY_EDITOR
 using UnityEditor;
 #endif
@@ -247,9 +248,9 @@ namespace Assets.Scripts.MManager
 
             _third_optimizer = (Dictionary<string, object>)input;
            
-            temp.x = float.Parse(_third_optimizer["x"] as string);
-            temp.y = float.Parse(_third_optimizer["y"] as string);
-            temp.z = float.Parse(_third_optimizer["z"] as string);
+            temp.x = float.Parse(_third_optimizer["x"] as string, CultureInfo.InvariantCulture);
+            temp.y = float.Parse(_third_optimizer["y"] as string, CultureInfo.InvariantCulture);
+            temp.z = float.Parse(_third_optimizer["z"] as string, CultureInfo.InvariantCulture);
             
             Parsed();
             return temp;
@@ -272,7 +273,7 @@ namespace Assets.Scripts.MManager
 
             _optimizer.TryGetValue("die", out _optobject);
             if (_optobject != null)
-                float.TryParse(_optobject as string, out actor._die);
+                float.TryParse(_optobject as string, NumberStyles.Float, CultureInfo.InvariantCulture, out actor._die);
 
             actor._type = (MReference.ActorType)Enum.Parse(typeof(MReference.ActorType), System.Text.RegularExpressions.Regex.Replace(actor._name, @"[\d-]", string.Empty));
 
@@ -513,7 +514,9 @@ namespace Assets.Scripts.MManager
             //collect them
             foreach (KeyValuePair<string, object> tempouple in input)
             {
-                 output[temp++]._rotation = getQuaternion(tempouple.Value as string);
+                 if (temp < output.Count)
+                     output[temp]._rotation = getQuaternion(tempouple.Value as string);
+                 temp++;
             }
            
 
@@ -720,7 +723,7 @@ namespace Assets.Scripts.MManager
 
                 _optimizer.TryGetValue("time", out _optobject);
                 if (_optobject != null)
-                    float.TryParse(_optobject as string, out trigger._time);
+                    float.TryParse(_optobject as string, NumberStyles.Float, CultureInfo.InvariantCulture, out trigger._time);
 
                 _optimizer.TryGetValue("position", out _optobject);
                 if (_optobject != null)
@@ -728,7 +731,7 @@ namespace Assets.Scripts.MManager
 
                 _optimizer.TryGetValue("radius", out _optobject);
                 if (_optobject != null)
-                    trigger._radius = float.Parse(_optobject as string);
+                    trigger._radius = float.Parse(_optobject as string, CultureInfo.InvariantCulture);
 
                 _optimizer.TryGetValue("task", out _optobject);
                 if (_optobject != null)
@@ -784,7 +787,7 @@ namespace Assets.Scripts.MManager
             task._name = _optobject as string;
 
             _optimizer.TryGetValue("time", out _optobject);
-            float.TryParse(_optobject as string, out task._time);
+            float.TryParse(_optobject as string, NumberStyles.Float, CultureInfo.InvariantCulture, out task._time);
 
             _optimizer.TryGetValue("rules", out _optobject);
             task._rule_name = _optobject as string;
@@ -880,9 +883,9 @@ namespace Assets.Scripts.MManager
             if (_optimizer != null)
             {
                 _optimizer.TryGetValue("lives", out _optobject);
+                if (_optobject != null)
+                    int.TryParse(_optobject as string, out settings.lives);
             }
-            if (_optobject != null)
-                int.TryParse(_optobject as string, out settings.lives);
 
             return settings;
         }
@@ -905,7 +908,7 @@ namespace Assets.Scripts.MManager
             rule._type = (MReference.RuleType)Enum.Parse(typeof(MReference.RuleType), _optobject as string);
 
             _optimizer.TryGetValue("value", out _optobject);
-            float.TryParse(_optobject as string, out rule._value);
+            float.TryParse(_optobject as string, NumberStyles.Float, CultureInfo.InvariantCulture, out rule._value);
 
             return rule;
         }
@@ -1014,7 +1017,7 @@ namespace Assets.Scripts.MManager
             float[] result = new float[input.Length];
             for (int i = 0; i < result.Length; i++)
             {
-                float.TryParse(input[i], out result[i]);
+                float.TryParse(input[i], NumberStyles.Float, CultureInfo.InvariantCulture, out result[i]);
             }
 
             return result;
@@ -1052,9 +1055,9 @@ namespace Assets.Scripts.MManager
         public static Vector3 getVector3(string rString)
         {
             string[] temp = rString.Substring(1, rString.Length - 2).Split(',');
-            float x = float.Parse(temp[0]);
-            float y = float.Parse(temp[1]);
-            float z = float.Parse(temp[2]);
+            float x = float.Parse(temp[0], CultureInfo.InvariantCulture);
+            float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
+            float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
             Vector3 rValue = new Vector3(x, y, z);
             return rValue;
         }
@@ -1067,10 +1070,10 @@ namespace Assets.Scripts.MManager
         public static Quaternion getQuaternion(string rString)
         {
             string[] temp = rString.Substring(1, rString.Length - 2).Split(',');
-            float x = float.Parse(temp[0]);
-            float y = float.Parse(temp[1]);
-            float z = float.Parse(temp[2]);
-            float w = float.Parse(temp[3]);
+            float x = float.Parse(temp[0], CultureInfo.InvariantCulture);
+            float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
+            float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
+            float w = float.Parse(temp[3], CultureInfo.InvariantCulture);
             Quaternion rValue = new Quaternion(x, y, z, w);
             return rValue;
         }
