@@ -87,11 +87,11 @@ namespace Assets.Scripts.MManager
             {
                 textAreaTimeStyle = new GUIStyle();
 
-                textAreaStyle.normal.background = textAreaStyle.hover.background = null;
+                textAreaTimeStyle.normal.background = textAreaTimeStyle.hover.background = null;
                 textAreaTimeStyle.alignment = TextAnchor.MiddleCenter;
 
 
-                textAreaTimeStyle.normal.textColor = textAreaStyle.focused.textColor = textAreaStyle.hover.textColor = textAreaTimeStyle.active.textColor = Color.white;
+                textAreaTimeStyle.normal.textColor = textAreaTimeStyle.focused.textColor = textAreaTimeStyle.hover.textColor = textAreaTimeStyle.active.textColor = Color.white;
             }
 
             // The face sits in a 100-unit column directly left of the message box, at the same top
@@ -396,6 +396,9 @@ namespace Assets.Scripts.MManager
         /// </summary>
         public bool StartDialog(int id)
         {
+            if (_dialog == null)
+                return false;
+
             if (_dialog._current_group > id)
             {
                 return false;
