@@ -131,6 +131,11 @@ namespace Assets.Scripts.World.Players.PilotData
 		/// </summary>
 		private static Dictionary<SnaphotPeriod, List<UnityUtils.SnapshotItem>> snapshotsCache;
 
+		/// <summary>
+		/// Guards snapshotsCache, which is also written from a background thread.
+		/// </summary>
+		private static readonly object snapshotsLock = new object();
+
 		static TopScoresManager()
 		{
 			ClearCashe();
@@ -178,15 +183,18 @@ namespace Assets.Scripts.World.Players.PilotData
 		/// </summary>
 		public static List<UnityUtils.SnapshotItem> GetSnapshots(SnaphotPeriod snaphotPeriod)
 		{
-			if (!snapshotsCache.ContainsKey(snaphotPeriod))
+			lock (snapshotsLock)
 			{
-				LoadSnapshots(snaphotPeriod);
-				// Returns an empty list while the first load for this period is still pending, so
-				// callers must poll again later; a cached period is never reloaded here.
-				return new List<UnityUtils.SnapshotItem>();
-			}
+				if (!snapshotsCache.ContainsKey(snaphotPeriod))
+				{
+					LoadSnapshots(snaphotPeriod);
+					// Returns an empty list while the first load for this period is still pending, so
+					// callers must poll again later; a cached period is never reloaded here.
+					return new List<UnityUtils.SnapshotItem>();
+				}
 
-			return snapshotsCache[snaphotPeriod];
+				return snapshotsCache[snaphotPeriod];
+			}
 		}
 
 		/// <summary>
@@ -196,7 +204,10 @@ namespace Assets.Scripts.World.Players.PilotData
 		{
 			// Only one snapshot request runs at a time, because its handler reads the single
 			// shared loadingSnaphotPeriod; a second call during loading is dropped, not queued.
-			if (snaphotPeriod == SnaphotPeriod.NoData || IsLoadingSnapshots || snapshotsCache.ContainsKey(snaphotPeriod)) return;
+			lock (snapshotsLock)
+			{
+				if (snaphotPeriod == SnaphotPeriod.NoData || IsLoadingSnapshots || snapshotsCache.ContainsKey(snaphotPeriod)) return;
+			}
 
 			IsLoadingSnapshots = true;
 			loadingSnaphotPeriod = snaphotPeriod;
@@ -209,7 +220,7 @@ namespace Assets.Scripts.World.Players.PilotData
 		{
 			TopScoresCache = new Dictionary<OrderBy, TopScores>();
 			// Capacity 3 is only a size hint; more periods can still be added.
-			snapshotsCache = new Dictionary<SnaphotPeriod, List<UnityUtils.SnapshotItem>>(3);
+			lock (snapshotsLock) snapshotsCache = new Dictionary<SnaphotPeriod, List<UnityUtils.SnapshotItem>>(3);
 			ClearUserDataCashe();
 		}
 
@@ -271,7 +282,8 @@ namespace Assets.Scripts.World.Players.PilotData
 					{
 						// Stored under the period captured when the request started; this runs on
 						// a background thread and writes the shared dictionary.
-						snapshotsCache[loadingSnaphotPeriod] = JsonUtils.DeserializeJsonList<UnityUtils.SnapshotItem>(result);
+						var items = JsonUtils.DeserializeJsonList<UnityUtils.SnapshotItem>(result);
+						lock (snapshotsLock) snapshotsCache[loadingSnaphotPeriod] = items;
 					}
 					catch
 					{
