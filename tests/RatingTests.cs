@@ -1,3 +1,4 @@
+using System.Globalization;
 using Assets.Scripts.Utils.Network;
 using Assets.Scripts.World.Players.PilotData;
 using Assets.Scripts.World.Players.Rewards;
@@ -65,9 +66,20 @@ namespace Tests
             // The attacker's reward: rating 1 x 500 x 2.51 for equal models.
             Assert.Equal(experience + 1255, pilot.Experience);
 
-            string wire = content.PlayersRating.GetRatingString();
-            content.RpcSynkRating(wire, 30.5f);
-            Assert.Equal(wire, content.PlayersRating.GetRatingString());
+            // Also on a device whose numbers take a decimal comma, as a Russian player's do.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
+            try
+            {
+                string wire = content.PlayersRating.GetRatingString();
+                content.RpcSynkRating(wire, 30.5f);
+                Assert.Equal(wire, content.PlayersRating.GetRatingString());
+                Assert.Equal(-0.5f, GuiManager.Instance.RatingTable[1].Value.Rating);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
             Assert.Equal(30, GuiManager.Instance.Timer);
         }
 

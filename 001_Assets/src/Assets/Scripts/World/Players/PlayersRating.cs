@@ -408,9 +408,9 @@ namespace Assets.Scripts.World.Players
                 var isFirst = true;
                 foreach (var recordPair in players)
                 {
-                    // The rating and counts are written with the current culture's number format,
-                    // the same one Convert uses when parsing.
-                    sb.AppendFormat("{0}{1}{2}{3}{4}{5}{4}{6}{4}{7}",
+                    // The rating and counts are written with the invariant number format,
+                    // the same one used when parsing.
+                    sb.AppendFormat(CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{5}{4}{6}{4}{7}",
                                     isFirst ? string.Empty : ItemsDelimiter.ToString(CultureInfo.InvariantCulture),
                                     recordPair.Key,
                                     ValuesDelimiter,
@@ -653,7 +653,7 @@ namespace Assets.Scripts.World.Players
 
         private void ClearDisconnectedPlayers(IEnumerable<Helicopter> helicopters)
         {
-            var currentPlayers = helicopters.Select(h => h.UserId).ToList();
+            var currentPlayers = helicopters.Where(h => h != null).Select(h => h.UserId).ToList();
             var ratingPlayers = players.Keys.ToList();
             foreach (var playerId in ratingPlayers)
             {
@@ -770,7 +770,7 @@ namespace Assets.Scripts.World.Players
                             players.Add(playerId,
                                         new RatingRecord
                                             {
-                                                Rating = Convert.ToSingle(values[0]),
+                                                Rating = Convert.ToSingle(values[0], CultureInfo.InvariantCulture),
                                                 HitCount = Convert.ToInt32(values[1]),
                                                 DeathCount = Convert.ToInt32(values[2]),
                                                 IsAvailable = values.Length >= 4 && values[3].To(false)
