@@ -436,8 +436,9 @@ namespace Assets.Scripts.World.Players.Rewards
 
         /// <summary>
         /// Orders rewards by whether the enum name ends in "Gold". A gold x compared with a
-        /// non-gold y sorts first. Every other pair returns 1, so the result never returns 0 and is
-        /// not symmetric. Because of that, the order within each group is not defined.
+        /// non-gold y sorts first, a non-gold x compared with a gold y sorts last, and two rewards of
+        /// the same group compare equal. The sort is not stable, so the order within each group is
+        /// not defined.
         /// </summary>
         public class SortRewardHelper : IComparer<RewardBase>
         {
@@ -448,11 +449,11 @@ namespace Assets.Scripts.World.Players.Rewards
                 {
                     if (y.Reward.ToString().EndsWith("Gold"))
                     {
-                        return 1;
+                        return 0;
                     }
                     return -1;
                 }
-                return 1;
+                return y.Reward.ToString().EndsWith("Gold") ? 1 : 0;
             }
             #endregion
         }
