@@ -419,8 +419,10 @@ public class FacebookBinding
 
     public static void PostRoundResultOnFacebook()
     {
-        CommonGameObject.Instance.StartCoroutine(FacebookBinding.PostCurrentScreenOnFacebook(
-            LocalizationManager.ToLocalizedString(LocalizationKey.WhatABattle)));
+        var postRoutine = FacebookBinding.PostCurrentScreenOnFacebook(
+            LocalizationManager.ToLocalizedString(LocalizationKey.WhatABattle));
+        if (postRoutine != null)
+            CommonGameObject.Instance.StartCoroutine(postRoutine);
     }
 
     /// <summary>
@@ -516,14 +518,30 @@ public class FacebookBinding
         else
         {
             var arrayOfRequiredPermissions = requiredPermissions.Split(',');
+            var notGrantedPermissions = new List<string>();
+            var responseObject = result.Text.dictionaryFromJson();
+            if (responseObject != null && responseObject.ContainsKey("data"))
+            {
+                var entries = responseObject["data"] as List<object>;
+                if (entries != null)
+                {
+                    foreach (var e in entries)
+                    {
+                        var entry = e as Dictionary<string, object>;
+                        if (entry != null && entry.ContainsKey("permission") && entry.ContainsKey("status")
+                            && entry["status"] != null && entry["status"].ToString() != "granted")
+                            notGrantedPermissions.Add(entry["permission"].ToString());
+                    }
+                }
+            }
             foreach (var requiredPermission in arrayOfRequiredPermissions)
             {
-                if (!result.Text.Contains(requiredPermission))
+                if (!result.Text.Contains(requiredPermission) || notGrantedPermissions.Contains(requiredPermission))
                 {
                     // Builds a comma-separated list of missing permissions. For example, required
                     // "publish_actions,user_friends" with a response naming only user_friends
                     // returns "publish_actions". A permission counts as granted when its name
-                    // appears anywhere in the raw response text.
+                    // appears in the response text and it is not listed with a non-granted status.
                     ungrantedPermissions = string.Format("{0}{1}{2}", ungrantedPermissions, string.IsNullOrEmpty(ungrantedPermissions) ? string.Empty : ",", requiredPermission);
                 }
             }
