@@ -227,7 +227,7 @@ public static class GuiMenuCameraHelper
     {
         // During the delay the rotation is left as is. The start rotation is applied only when the
         // slerp begins.
-        if (IsDelayCompleted && !IsCompleted &&
+        if (IsDelayCompleted &&
             GuiMenuManager.Instance.CameraObject != null)
         {
             GuiMenuManager.Instance.CameraObject.transform.rotation = 
@@ -239,7 +239,7 @@ public static class GuiMenuCameraHelper
     {
         // The delay is counted first, then the animation. Progress is clamped so the percentage
         // never exceeds 1. The animation flag is cleared on the first Update after completion.
-        if (!IsCompleted)
+        if (!IsCompleted || !IsDelayCompleted)
         {
             if (IsDelayCompleted)
             {
