@@ -18,7 +18,7 @@ namespace Tests
         {
             services.Backend.AddOffer(new Dictionary<string, object>
             {
-                { "HelicopterModelType", (int)HelicopterModelType.As332 }, { "Price", 10 }, { "ValidTillDate", DateTime.UtcNow.AddHours(5) },
+                { "HelicopterModelType", (int)HelicopterModelType.As332 }, { "Price", 10 }, { "ValidTillDate", DateTime.UtcNow.AddHours(30) },
                 { "SettedBoost1", (int)HelicopterUpgradeType.Speed }, { "TextEn", "Puma deal" }
             });
             var pilot = UsePilot(new PilotData("Ace") { Gold = 9 });
@@ -32,6 +32,8 @@ namespace Tests
 
             Click("[GUI/Textures/Menu3/MenuButtonShopLeftLight]");
             Pump(() => Engine.Screen.Any(e => e.Text == "Puma deal"));
+            // The clock counts the whole hours left, days included.
+            Assert.Contains(Engine.Screen, e => e.Text != null && e.Text.StartsWith("29:59:"));
 
             // Short of gold: told so, nothing taken.
             Click("[GUI/Textures/Menu3/MenuPromoButton]");

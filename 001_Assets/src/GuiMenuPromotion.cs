@@ -541,7 +541,7 @@ public static class GuiMenuPromotion
 
         if (timeLeft.TotalHours < 100)
         {
-            result = string.Format("{0}:{1}:{2}", timeLeft.Hours, timeLeft.Minutes, timeLeft.Seconds);
+            result = string.Format("{0}:{1}:{2}", (int) timeLeft.TotalHours, timeLeft.Minutes, timeLeft.Seconds);
         }
         else
         {
@@ -758,9 +758,9 @@ public static class GuiMenuPromotion
         // 1440.
         Slider.MoveToHorizontalPosition((int) (ItemFullWidth * (index + (difference < 0 ? -0.45f : (difference > 0 ? 0.45f : 0)))));
         touchSpeedX = 0;
-        // Drag input stays blocked until UpdateSlider sees the magnet time run out, so a drag
-        // cannot cancel the page change.
-        isUpdate = false;
+        // When the page changes, drag input stays blocked until UpdateSlider sees the magnet time
+        // run out, so a drag cannot cancel the page change.
+        isUpdate = difference == 0;
         positionXStartedMagnet = Slider.ScrollPositionXNotScaled;
         timeAfterSliderMagnetingStarted = 0;
     }
