@@ -338,10 +338,11 @@ public class GuiTournamentUpdater : MonoBehaviour
                 return;
             }
 
+            Tournament tournament = null;
             WebRequestManager.InvokeInBackgroundThread(
                 delegate
                 {
-                    var tournament = JsonUtils.DeserializeJsonBase<Tournament>(result);
+                    tournament = JsonUtils.DeserializeJsonBase<Tournament>(result);
                     if (IsInstanceNull || !ReferenceEquals(GameContent.Instance, null))
                     {
                         return;
@@ -351,7 +352,6 @@ public class GuiTournamentUpdater : MonoBehaviour
                     {
                         Instance.SelectedTournament = tournament;
                         Instance.timerSelectedTournament = GetRefreshTime(Instance.SelectedTournament);
-                        AddToCache(tournament);
                     }
                     else
                     {
@@ -363,6 +363,10 @@ public class GuiTournamentUpdater : MonoBehaviour
                     if (IsInstanceNull || GameContent.Instance != null)
                     {
                         return;
+                    }
+                    if (tournament != null && !tournament.HasError)
+                    {
+                        AddToCache(tournament);
                     }
                     Instance.InvokeSelectedTournamentLoaded();
                 });
