@@ -213,7 +213,7 @@ public class GuiTournamentWin : MonoBehaviour
 	}
 	private void ProcessTournament(TournamentUtils.Models.Tournament tournament)
 	{
-		if (Profile.Pilot == null || tournament.Games == null)
+		if (Profile.Pilot == null || tournament.Games == null || lastGame == null || gameResult == null)
 		{
 			return;
 		}
