@@ -72,10 +72,15 @@ public static class HelicopterInfoHelper
         if (isBotRussian)
         {
             // Buckets difficulty by tens, so 0–9% maps to 0 and 100% maps to 10. Buckets with no
-            // case, including 0, 1, 3–5 and anything above 9, fall through to Ka58.
+            // case, including anything above 9, fall through to Ka58.
             switch (difficultnessInPercentage / 10)
             {
+                case 0:
+                case 1:
                 case 2:
+                case 3:
+                case 4:
+                case 5:
                     helicopterModelType = HelicopterModelType.Mi24;
                     break;
                 case 6:
@@ -97,11 +102,15 @@ public static class HelicopterInfoHelper
         }
         else
         {
-            // Buckets with no case, including 0, 2–4 and 10, fall through to Rah66. Only exactly
-            // 10–19% gives Uh1.
+            // Buckets with no case, including 10, fall through to Rah66. 0–49% gives
+            // Uh1.
             switch (difficultnessInPercentage / 10)
             {
+                case 0:
                 case 1:
+                case 2:
+                case 3:
+                case 4:
                     helicopterModelType = HelicopterModelType.Uh1;
                     break;
                 case 5:
