@@ -58,7 +58,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 
                 if (!drawBonusXp && rawEarnedXp > 0) {
                     //вычисляем сколько сэкономят, если купят
-                    int xpSavedIfUpgradeBonuesWasBought = Mathf.RoundToInt(rawEarnedXp * (HelicopterBoosts.GetMoneyPercentage(false) - 1));
+                    int xpSavedIfUpgradeBonuesWasBought = Mathf.RoundToInt(rawEarnedXp * (HelicopterBoosts.GetExperiencePercentage(false) - 1));
                     Draw.DrawBuyBonusButtonInMissionAndRound(false, left, top + topLineOffset - 4, new object[] { UpgradeBonus.Xp, xpSavedIfUpgradeBonuesWasBought, earnedXp }, 0, 0, false, 700);
 
                 }
