@@ -49,7 +49,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                 {
                     // A disabled button creates no click area, so onClick never fires. The click
                     // state still reaches the private draw so it can show the pressed look.
-                    isClicked = ButtonHelper.Button(buttonRect, onClick);
+                    isClicked = ButtonHelper.Button(buttonRect, onClick, objects);
                 }
                 // The label is always shown upper case.
                 DrawMainTopButtonPrivate(isClicked, label.ToUpper(), isEnabled);
