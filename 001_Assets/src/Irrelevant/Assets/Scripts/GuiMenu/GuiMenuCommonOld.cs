@@ -316,6 +316,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 					t.Apply();
 					rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, pLeft + 2 + (int)(lineWidth * valueInPercentage), top + 2, (int)(lineWidth * additionalValueInPercentage), weaponIcon.height, pLeft, top);
 					GUI.DrawTexture(rect, t);
+					UnityEngine.Object.Destroy(t);
 					ColorHelper.SetOpacity(1f);
 				}
 			}
