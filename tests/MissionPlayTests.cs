@@ -109,6 +109,8 @@ namespace Tests
             Engine.Frames(5);
             Assert.Equal(Host.Scenes.Menu, Engine.LoadedScene);
             Assert.Equal(GameDialog.MainMenu, DialogsHelper.CurrentDialog);
+            // The shared dialog kept through the game is the only one; the menu scene's new copy goes.
+            Assert.Single(Object.FindObjectsOfType(typeof(MessageGui)));
         }
 
         private void StartGame(MissionDescriptionBase mission, bool training = false)

@@ -31,11 +31,16 @@ public class MessageGui : MonoBehaviour
 
 	protected void Awake()
 	{
-		// Only the first instance becomes Instance. The static button handlers below always act on
-		// Instance, whichever copy's button was clicked.
+		// Only the first instance becomes Instance; a copy from a scene loaded again destroys
+		// itself.
 		if (Instance == null)
 		{
 			Instance = this;
+		}
+		else if (Instance != this)
+		{
+			Destroy(this.gameObject);
+			return;
 		}
 		Instance.Hide();
 		ButtonYes.GetComponent<ButtonBehavior>().ButtonClickEvent += OnYesButtonClick;
