@@ -36,7 +36,7 @@ public abstract class MissionDescriptionBase
         {
             // Adding a handler removes every previous one, including the initial no-op, so only
             // the newest subscriber receives the event.
-            Delegate[] delegates = this.missionLose.GetInvocationList();
+            Delegate[] delegates = this.missionLose == null ? new Delegate[0] : this.missionLose.GetInvocationList();
 
             for (int i = 0; i < delegates.Length; i++)
             {
@@ -44,7 +44,7 @@ public abstract class MissionDescriptionBase
             }
 
             // If the removal loop emptied the field to null, += with a null value would leave it
-            // null. Later adds would then fail on GetInvocationList.
+            // null. Later adds then treat the null field as having no handlers.
             this.missionLose += value;
         }
 
@@ -58,7 +58,7 @@ public abstract class MissionDescriptionBase
     {
         add
         {
-            Delegate[] delegates = this.missionWin.GetInvocationList();
+            Delegate[] delegates = this.missionWin == null ? new Delegate[0] : this.missionWin.GetInvocationList();
 
             for (int i = 0; i < delegates.Length; i++)
             {
