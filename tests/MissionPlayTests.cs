@@ -90,6 +90,16 @@ namespace Tests
             Assert.Equal(Irrelevant.Assets.Scripts.GUI.LearningMessageType.EvasionBullet, GuiManager.Instance.LearningMessage);
             Assert.Contains(Engine.Screen, e => e.Text == Text(LocalizationKey.Time) + ": 14");
             Assert.Contains(PlayerFactory.HelicoptersInScene, h => h is HelicopterAI);
+
+            // Strafing through the burst passes it; the rocket stage's volley is paced at one
+            // rocket per 0.4 s over its 2 s, so a pilot standing still takes a handful of hits.
+            Engine.Frames(400);
+            Hold("D", 150);
+            Assert.Equal(Irrelevant.Assets.Scripts.GUI.LearningMessageType.EvasionRocket, GuiManager.Instance.LearningMessage);
+            int hits = 0;
+            Helicopter.MineHelicopter.HelicopterHit += (o, e) => hits++;
+            Engine.Frames(30 * 20);
+            Assert.InRange(hits, 1, 6);
             PlayerFactory.GoToMenu();
         }
 

@@ -159,10 +159,6 @@ public class MissionTutorialEvasion : MissionStateBase
 
             if (_aTimer > _rTimeOut)
             {
-                // An extra rocket is fired every frame while the timer is past the countdown, on
-                // top of the paced shots below.
-                _bot.FireRocket();
-
                 if ((_aTimer - _rTimeOut) < _rFireTime)
                 {
                     if (_delayTimer > _rFireTimeDelay)
