@@ -97,7 +97,7 @@ public abstract class UpgradeBonusBase
     {
         get 
         {
-            return Degree == UpgradeBonusDegree.None;
+            return Degree != UpgradeBonusDegree.None;
         }
     }
     
