@@ -104,8 +104,8 @@ public class WaterHightDetailRenderTexture : UnityBehaviour
 
     private void InitReflectionCamera()
     {
-        // The camera object is static, so only the first instance builds the camera and texture
-        // and subscribes to level changes.
+        // The camera object is static, so only the first instance builds the camera and texture;
+        // later instances reuse them. Every instance subscribes to level changes.
         if (waterCameraObject == null)
         {
 
@@ -145,8 +145,16 @@ public class WaterHightDetailRenderTexture : UnityBehaviour
                 lSkybox.material = skybox.material;
             }
 
-            WaterReflectionHelper.ReflectionLevelChanged += ReflectionLevelChanged;
         }
+        else
+        {
+            waterCameraTrans = waterCameraObject.transform;
+            mainCameraTrans = Camera.mainCamera.transform;
+            waterCamera = waterCameraObject.GetComponent<Camera>();
+            rt = waterCamera.targetTexture;
+        }
+
+        WaterReflectionHelper.ReflectionLevelChanged += ReflectionLevelChanged;
     }
 
     private void InitWithSeaShore()
