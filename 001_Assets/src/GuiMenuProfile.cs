@@ -225,7 +225,7 @@ public static class GuiMenuProfile
         if (extended)
         {
             rowIndex++;
-            var linianalyparuparna = rowIndex;
+            var digitsFirstRow = rowIndex;
             columnIndex = 0;
 
             // Digits 0–7 fill a block two keys wide in columns 0–1, rows 2–5.
@@ -244,7 +244,7 @@ public static class GuiMenuProfile
             }
 
             // The special keys start on the same first row as the digits, in columns 11–12.
-            rowIndex = linianalyparuparna;
+            rowIndex = digitsFirstRow;
             columnIndex = 11;
 
             // 'b' and 's' here are markers for the Del and Shift keys, not letters to type.
