@@ -131,8 +131,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 				{
 					DrawNewIcon(rect, newFutureName);
 				}
-				string futureName = newFutureName;
-				ButtonHelper.Button(rect, onClick, new object[] { skin }, null, null, true, false, futureName);
+				ButtonHelper.Button(rect, onClick, new object[] { skin }, null, null, true, false, newFutureName);
 				GUIStyle labelStyle = StyleHelper.LabelStyle;
 				if (needToDrawIcon)
 				{
@@ -203,18 +202,18 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 			}
 			public static void DrawFacebookButton(bool createButtonAnyway = false, int topOffset = 0, bool isRight = false)
 			{
-				Texture texture2D = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuButtonFacebook"];
+				Texture buttonTexture = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuButtonFacebook"];
 				// isRight moves the button 187 units right, into the slot the FAQ button otherwise
 				// uses at 195.
-				Rect rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, 195 + (isRight? 187 : 0), 63 + Consts.MainWindowRightButtonTopOffset + topOffset, texture2D.width, texture2D.height, Consts.MainWindowLeftNotScaleFrom, Consts.MainWindowTopNotScaleFrom);
-				GUI.DrawTexture(rect, texture2D);
+				Rect rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, 195 + (isRight? 187 : 0), 63 + Consts.MainWindowRightButtonTopOffset + topOffset, buttonTexture.width, buttonTexture.height, Consts.MainWindowLeftNotScaleFrom, Consts.MainWindowTopNotScaleFrom);
+				GUI.DrawTexture(rect, buttonTexture);
 				ButtonHelper.Button(rect, Click.GoToFacebookGroup, null, null, null, true, createButtonAnyway);
 			}
 			public static void DrawFaqButton(bool createButtonAnyway = false, int topOffset = 0)
 			{
-				Texture texture2D = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuButtonFaq"];
-				Rect rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, 195, 63 + Consts.MainWindowRightButtonTopOffset + topOffset, texture2D.width, texture2D.height, Consts.MainWindowLeftNotScaleFrom, Consts.MainWindowTopNotScaleFrom);
-				GUI.DrawTexture(rect, texture2D);
+				Texture buttonTexture = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuButtonFaq"];
+				Rect rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, 195, 63 + Consts.MainWindowRightButtonTopOffset + topOffset, buttonTexture.width, buttonTexture.height, Consts.MainWindowLeftNotScaleFrom, Consts.MainWindowTopNotScaleFrom);
+				GUI.DrawTexture(rect, buttonTexture);
 				ButtonHelper.Button(rect, Click.GoToChaosSiteFaq, null, null, null, true, createButtonAnyway);
 			}
 			public static void DrawHelicopterName(HelicopterModelType helicopterModelType, int paddingLeft = 0)
@@ -342,8 +341,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 				}
 				if (isClickable)
 				{
-					string futureName = newFeatureName;
-					ButtonHelper.Button(rect, onClick, parameters, null, null, true, false, futureName);
+					ButtonHelper.Button(rect, onClick, parameters, null, null, true, false, newFeatureName);
 				}
 			}
 			public static void DrawNewIcon(Rect rect, string newFeatureName)
@@ -406,9 +404,9 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 					DrawIconHighlight(rect);
 					if (fillWhite)
 					{
-						Texture texture2D = CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuUpgradeLineFore"];
+						Texture fillTexture = CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuUpgradeLineFore"];
 						ColorHelper.SetOpacity(0.5f);
-						GUI.DrawTexture(rect, texture2D);
+						GUI.DrawTexture(rect, fillTexture);
 						ColorHelper.SetOpacity(opacity);
 					}
 				}
@@ -421,30 +419,27 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 				{
 					texture = CommonGameObject.Instance.MenuAndGameTextures["GUI/Textures/Menu3/MenuCorners"];
 				}
-				Rect rect2 = RectHelper.CreateScaledRect(ScaleType.ScalePosition, x, top, texture.width, texture.height);
+				Rect frameRect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, x, top, texture.width, texture.height);
 				// A selected icon's frame is always fully opaque, even when the icon itself was
 				// drawn faded.
-				float opacity2 = (isSelected) ? 1f : opacity;
-				ColorHelper.SetOpacity(opacity2);
+				float frameOpacity = (isSelected) ? 1f : opacity;
+				ColorHelper.SetOpacity(frameOpacity);
 				// When iconString is set, the text replaces the corner frame. This rect is also
 				// scaled in height and moved 57 units down, and it becomes the returned click
 				// area.
 				if (!string.IsNullOrEmpty(iconString))
 				{
 					FontHelper.SetFontSize(FontSize.Pt24);
-					GUIStyle guistyle = StyleHelper.LabelStyle;
-					guistyle.normal.textColor = isGold ? ColorHelper.OrangeColor : ColorHelper.LightGreyColor;
-					guistyle.alignment = TextAnchor.UpperCenter;
-					rect2 = RectHelper.CreateScaledRect(ScaleType.ScalePositionAndHeight, x, top + 57, width, height - 4, x, top);
-					LabelHelper.GuiLabel(rect2, iconString, guistyle);
+					GUIStyle iconStringStyle = StyleHelper.LabelStyle;
+					iconStringStyle.normal.textColor = isGold ? ColorHelper.OrangeColor : ColorHelper.LightGreyColor;
+					iconStringStyle.alignment = TextAnchor.UpperCenter;
+					frameRect = RectHelper.CreateScaledRect(ScaleType.ScalePositionAndHeight, x, top + 57, width, height - 4, x, top);
+					LabelHelper.GuiLabel(frameRect, iconString, iconStringStyle);
 				}
 				else
 				{
-					GUI.DrawTexture(rect2, texture);
+					GUI.DrawTexture(frameRect, texture);
 				}
-				// The returned rect is the frame or text rect, not the icon rect, because callers
-				// attach the button and the "new" badge to it.
-				Rect result = rect2;
 				if (isDrawingStars)
 				{
 					// The cast truncates, so 2.7 gives two fully lit stars; the remaining 0.7 is
@@ -456,10 +451,10 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 					{
 						bool isGoldStar = i == 2;
 						texture = ((i < numStarsFilled) ? (isGoldStar ? GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuGoldStarOn"] : GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuSilverStarOn"]) : (isGoldStar ? GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuGoldStarOff"] : GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuSilverStarOff"]));
-						int width2 = 29;
-						int num2 = 34;
+						int starStep = 29;
+						int starsLeft = 34;
 						int heightShiftStar = isGoldStar ? 57 : 62;
-						Rect rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, x + num2 + i * width2, top + heightShiftStar, texture.width, texture.height, x, top);
+						Rect rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, x + starsLeft + i * starStep, top + heightShiftStar, texture.width, texture.height, x, top);
 						GUI.DrawTexture(rect, texture);
 						// Only the star whose index matches the whole part of a fractional count
 						// gets a partial overlay. For example, 1.5 fills star 0 fully and half of
@@ -470,10 +465,10 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 							// The overlay is clipped by BeginGroup to a width of texture.width
 							// times the fractional part, so the "on" texture shows only that share
 							// of the star.
-							rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, x + num2 + i * width2, top + heightShiftStar, (int)(texture.width * (starsCount - numStarsFilled)), texture.height, x, top);
+							rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, x + starsLeft + i * starStep, top + heightShiftStar, (int)(texture.width * (starsCount - numStarsFilled)), texture.height, x, top);
 							GUI.BeginGroup(rect);
-							Rect rect3 = RectHelper.CreateScaledRect(ScaleType.ScalePosition, 0, 0, texture.width, texture.height);
-							GUI.DrawTexture(rect3, texture);
+							Rect starRect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, 0, 0, texture.width, texture.height);
+							GUI.DrawTexture(starRect, texture);
 							GUI.EndGroup();
 						}
 					}
@@ -482,7 +477,9 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 				// otherwise tint everything drawn afterwards.
 				ColorHelper.SetOpacity(1f);
 
-				return result;
+				// The returned rect is the frame or text rect, not the icon rect, because callers
+				// attach the button and the "new" badge to it.
+				return frameRect;
 			}
 			public static void DrawLeftButtonOnAnyWindow(Delegates.DelegateWithManyParameters onClick, object[] parameters, string label, int windowLeft, int windowTop, int containerLeftNotScaleFrom, int containerTopNotScaleFrom, int buttonLeftOffset, int buttonTopOffset, TextAnchor textAnchor, bool isOrangeLabel = false, bool isCentralButton = false, bool isEnabled = true, bool createButtonAnyway = false, bool invertEnabledColor = false, bool isMarked = false)
 			{
