@@ -460,12 +460,12 @@ public static class AudioManager
         // object still goes into the pool, so the pool can grow past the cap.
         Debug.LogError("Incorrect GetAudioObject() behavior!!!");
 
-        var obj2 = new GameObject("AudioObject_ERROR_" + WholePlayingObjects.Count);
-        obj2.transform.position = position;
-        var audioSrc2 = obj2.AddComponent<AudioSource>();
-        audioSrc2.rolloffMode = AudioRolloffMode.Linear;
-        WholePlayingObjects.Add(obj2);
-        return obj2;
+        var extraObject = new GameObject("AudioObject_ERROR_" + WholePlayingObjects.Count);
+        extraObject.transform.position = position;
+        var extraSource = extraObject.AddComponent<AudioSource>();
+        extraSource.rolloffMode = AudioRolloffMode.Linear;
+        WholePlayingObjects.Add(extraObject);
+        return extraObject;
     }
 
     /// <summary>

@@ -227,9 +227,9 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                 labelStyle.normal.textColor = ColorHelper.OrangeColor;
                 LabelHelper.GuiLabel(rect, parameterName, labelStyle);
                
-                int leftTemp2 = leftTemp + parameterNameWidth + spacing;
+                int valueLeft = leftTemp + parameterNameWidth + spacing;
                 returnLeftOffset += parameterValueWidth + spacing; 
-                rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, leftTemp2, top, widthForCentred, 100, containerLeft, containerTop);
+                rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, valueLeft, top, widthForCentred, 100, containerLeft, containerTop);
                 labelStyle.normal.textColor = ColorHelper.AlmostWhiteColor;
                 if (drawValue) {
                     LabelHelper.GuiLabel(rect, parameterValue, labelStyle);
@@ -240,7 +240,7 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
                 if (iconAfterLabel != null) {
                     returnLeftOffset += iconPaddingLeft + iconAfterLabel.width;
 
-                    rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, leftTemp2 + parameterValueWidth + iconPaddingLeft, top + 17 - iconAfterLabel.height / 2, iconAfterLabel.width, iconAfterLabel.height, containerLeft, containerTop);
+                    rect = RectHelper.CreateScaledRect(ScaleType.ScalePosition, valueLeft + parameterValueWidth + iconPaddingLeft, top + 17 - iconAfterLabel.height / 2, iconAfterLabel.width, iconAfterLabel.height, containerLeft, containerTop);
                     GUI.DrawTexture(rect, iconAfterLabel);
                 }
 
