@@ -34,7 +34,7 @@ public partial class GuiMenuManager : MonoBehaviour
         {
             Destroy(hangar);
         }
-        hangar = (GameObject)Instantiate(hangarObject);
+        hangar = Instantiate(hangarObject);
     }
 
     public void AwakeDialog()

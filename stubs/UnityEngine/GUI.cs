@@ -190,8 +190,7 @@ namespace UnityEngine
 
         public static string PasswordField(Rect position, string password, char maskChar, int maxLength, GUIStyle style)
         {
-            string result = Field("PasswordField", position, password, maxLength, maskChar);
-            return result;
+            return Field("PasswordField", position, password, maxLength, maskChar);
         }
 
         private static string Field(string kind, Rect position, string text, int maxLength, char mask = '\0')

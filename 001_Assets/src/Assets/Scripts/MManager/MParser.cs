@@ -1058,8 +1058,7 @@ namespace Assets.Scripts.MManager
             float x = float.Parse(temp[0], CultureInfo.InvariantCulture);
             float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
             float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
-            Vector3 rValue = new Vector3(x, y, z);
-            return rValue;
+            return new Vector3(x, y, z);
         }
 
         /// <summary>
@@ -1074,8 +1073,7 @@ namespace Assets.Scripts.MManager
             float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
             float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
             float w = float.Parse(temp[3], CultureInfo.InvariantCulture);
-            Quaternion rValue = new Quaternion(x, y, z, w);
-            return rValue;
+            return new Quaternion(x, y, z, w);
         }
         
         private static void Parsed()

@@ -711,8 +711,7 @@ namespace Assets.Scripts.World.Players
 
         private Team GetWinTeam()
         {
-            var winTeam = Team.Undefined;
-            return winTeam;
+            return Team.Undefined;
         }
 
         private void InitializePlayer(int playerId)
