@@ -1,7 +1,7 @@
 // Namespaces that the game's files import and use nothing from: declared empty so that their using
 // directives resolve. Each group names the files that import it.
 
-// GuiMenuCommon's files (GuiMenuCommon.cs, .2, .3, .Draw, GuiMenuCommonOld.cs)
+// GuiMenuCommon's files (GuiMenuCommon.cs, .ButtonsAndStatistics, .ResultsAndCaptions, .Draw, .DropUpsAndIcons)
 namespace Assets.Resources.Objects.Helicopters.Scripts.SpecialItems
 {
 }
