@@ -446,7 +446,7 @@ public static class GuiMenuShopHelicopters
         var diff = GetCurrentPageIndex() - index;
         Slider.MoveToHorizontalPosition((int)(ItemFullWidth * (index + (diff < 0 ? -0.45f : (diff > 0 ? 0.45f : 0f)))));
         touchSpeedX = 0;
-        isUpdate = false;
+        isUpdate = diff == 0;
         positionXStartedMagnet = Slider.ScrollPositionXNotScaled;
         timeAfterSliderMagnetingStarted = 0;
     }

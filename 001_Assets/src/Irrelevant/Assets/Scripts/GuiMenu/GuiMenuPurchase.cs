@@ -1810,9 +1810,9 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 			Slider.MoveToHorizontalPosition((int)(ItemFullWidth * (changeToIndex + (direction < 0 ? -0.45f : (direction > 0 ? 0.45f : 0)))));
 			// Clearing the speed makes the target the nearest page rather than a floor or ceiling.
 			touchSpeedX = 0.0f;
-			// Blocks swipe and mouse input until UpdateSlider sees the magnet time run out, so a
-			// drag cannot fight the animated page change.
-			isUpdate = false;
+			// When the page changes, blocks swipe and mouse input until UpdateSlider sees the magnet
+			// time run out, so a drag cannot fight the animated page change.
+			isUpdate = direction == 0;
 			// Restarts the magnet from the jumped-to position, so the lerp runs the full
 			// TimeToMagnet from here.
 			positionXStartedMagnet = Slider.ScrollPositionXNotScaled;
