@@ -783,7 +783,7 @@ namespace Assets.Scripts.World.Players
 
         private void PenaltyForUnavalability(IEnumerable<Helicopter> helicopters)
         {
-            var runningPlayers = helicopters.Where(h => h.UserId > 0).Select(h => h.UserId).ToList();
+            var runningPlayers = helicopters.Where(h => h != null && h.UserId > 0).Select(h => h.UserId).ToList();
             var ratingPlayers = players.Keys.ToList();
             foreach (var playerId in ratingPlayers)
             {
