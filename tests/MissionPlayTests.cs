@@ -1,6 +1,7 @@
 using System.Linq;
 using Assets.Scripts.Localization;
 using Assets.Scripts.World.Players.PilotData;
+using Assets.Scripts.World.Players.PilotData.UpgradeBonus;
 using UnityEngine;
 using Xunit;
 
@@ -38,6 +39,13 @@ namespace Tests
             Assert.Equal(money + 10000, pilot.Money);
             Assert.Equal(experience + 30000, pilot.Experience);
 
+            // The Silver boost offered there adds its 30 % of the pay once bought; the new rank stays shown.
+            pilot.Gold = UpgradeBonusHelper.GetPriceInGoldForUpgradeBonusForOneDay(UpgradeBonus.Silver);
+            Click(Engine.Screen.Last(e => e.Text == "[GUI/Textures/Menu3/BuyBonusInMissionButton]").Rect);
+            ClickLabelledButton(Text(LocalizationKey.Ok));
+            Assert.Equal(money + 13000, pilot.Money);
+            Assert.Contains(Engine.Screen, e => e.Text == Text(LocalizationKey.NewRankAchieved) + ":");
+
             // Played again from the start: the experience is given once only.
             ClickIcon(Text(LocalizationKey.Restart).ToUpper());
             Engine.Frames(5);
@@ -48,7 +56,7 @@ namespace Tests
             Trip();
             Engine.Frames(60);
             Assert.Contains(Engine.Screen, e => e.Text == "$ 12 000   XP 0");
-            Assert.Equal(money + 22000, pilot.Money);
+            Assert.Equal(money + 13000 + 15600, pilot.Money);
             Assert.Equal(experience + 30000, pilot.Experience);
             PlayerFactory.GoToMenu();
         }

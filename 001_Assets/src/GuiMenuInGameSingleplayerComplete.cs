@@ -382,9 +382,6 @@ public static class GuiMenuInGameSingleplayerComplete
             Profile.Pilot.Experience += price;
         }
 
-        // Resetting oldRank before the comparison makes the call below compare the rank with
-        // itself.
-        oldRank = Profile.Pilot.Rank;
         PostFacebookNewRank();
     }
 
