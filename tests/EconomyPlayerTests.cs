@@ -88,6 +88,13 @@ namespace Tests
             Assert.Equal((int)(info.HitPoints + 0.5), hud.Health);
             Assert.False(helicopter.IsRespawnQueued);
 
+            // Low on health, the warning sounds and fades away.
+            new GameObject("Audio").AddComponent<AudioSources>();
+            CommonGameObject.Instance.AudioListenerObject = new GameObject("Listener");
+            info.HitPoints = 10;
+            Engine.Frame();
+            Assert.True(CommonGameObject.Instance.AudioListenerObject.GetComponent<AudioSource>().volume < 1f);
+
             info.SetDamage(10000);
             Assert.Equal(0, hud.Health);
             Assert.True(helicopter.IsRespawnQueued);

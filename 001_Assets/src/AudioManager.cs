@@ -122,8 +122,8 @@ public static class AudioManager
     }
 
     /// <summary>
-    /// Call once per frame. It fades looped sources and returns finished positional emitters to the
-    /// pool.
+    /// CommonGameObject calls it once per frame. It fades looped sources and returns finished
+    /// positional emitters to the pool.
     /// </summary>
     public static void Update()
     {

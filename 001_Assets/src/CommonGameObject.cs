@@ -88,6 +88,14 @@ public class CommonGameObject : MonoBehaviour
     }
 
     /// <summary>
+    /// Fades the looped sounds and frees the finished positional ones, in every scene.
+    /// </summary>
+    private void Update()
+    {
+        AudioManager.Update();
+    }
+
+    /// <summary>
     /// Lets go of what nothing uses any more, before a level loads.
     /// </summary>
     public void FreeMemory()
