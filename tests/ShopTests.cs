@@ -93,6 +93,8 @@ namespace Tests
             pilot.Gold = 1;
 
             ClickIcon("[GUI/Textures/Menu3/MenuIconSkin]");
+            // The last skin's tile stands over the SKIN icon, the others to its left.
+            Assert.Equal(Engine.Screen.Last(e => e.Text == "[GUI/Textures/Menu3/MenuIconSkin]").Rect.x, Engine.Screen.Last(e => e.Text == "[GUI/Textures/Menu3/MenuDropUpButtonNo]").Rect.x);
             ClickTexture("[GUI/Textures/Menu3/MenuDropUpButtonNo]", 1);
             Assert.Equal(Skin.Ah64Sand, pilot.Helicopter.SelectedSkin);
             Assert.Equal(0, pilot.Gold);

@@ -86,7 +86,7 @@ public partial class GuiMenuManager
             Skin skin = skins[i];
             bool isInstalled = skin == installed;
             string icon = skin == Skin.Default ? GuiMenuTexture.TextureSkinStock : GuiMenuTexture.TextureSkinCustom;
-            GuiMenuCommon.Draw.DrawDropUpBuySkin(OnHangarSkinClick, skin, MainMenuTextures[icon], SkinHelper.GetNameForSkin(skin), SkinHelper.GetPriceForSkin(skin), i, skins.Count, true, skin != Skin.Default && !isInstalled, false, isInstalled, isInstalled);
+            GuiMenuCommon.Draw.DrawDropUpBuySkin(OnHangarSkinClick, skin, MainMenuTextures[icon], SkinHelper.GetNameForSkin(skin), SkinHelper.GetPriceForSkin(skin), i + 1, skins.Count, true, skin != Skin.Default && !isInstalled, false, isInstalled, isInstalled);
         }
     }
 
