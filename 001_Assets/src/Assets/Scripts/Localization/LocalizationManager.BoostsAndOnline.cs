@@ -301,7 +301,7 @@ namespace Assets.Scripts.Localization
                 "Do you really want to turn off {0} boost Auto-Renew?",
                 "당신은 정말 자동 갱신{0} 부스트 해제 할 수 있습니까?",
                 "Вы действительно хотите выключить автоматическое продление улучшения {0}?",
-                "Voulez-vous vraiment désactiver amélioration  de renouvellement automatique?",
+                "Voulez-vous vraiment désactiver amélioration {0} de renouvellement automatique?",
                 "Möchten Sie {0} Boost Auto-Renew ausschalten?",
                 "¿Realmente desea desactivar aumentorenovación {0} automática?",
                 "你确定要使自动 延长 {0} 切断吗？",
@@ -382,7 +382,7 @@ namespace Assets.Scripts.Localization
             // player sees the same product name whatever language is chosen.
             Dictionary.Add(LocalizationKey.ChaosName, new LocalizedString(
                               "CHAOS (Combat helicopter assault operational simulator)",
-                              "CHAOS (Combat helicopter assault operational simulator))",
+                              "CHAOS (Combat helicopter assault operational simulator)",
                               "CHAOS (Combat helicopter assault operational simulator)",
                               "CHAOS (Combat helicopter assault operational simulator)",
                               "CHAOS (Combat helicopter assault operational simulator)",
