@@ -74,10 +74,8 @@ public class SimpleShipObject : MissionObject
 
 
 
-        // Health is lowered here before base.Hit runs, so the label and the destroyed check below
-        // see the reduced value.
-        Health -= damage;
-
+        // base.Hit lowers Health, so the label and the destroyed check below see the reduced
+        // value.
         base.Hit(playerId, damage);
         if (NeedShowHealth)
         {
