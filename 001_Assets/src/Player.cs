@@ -946,6 +946,7 @@ public class Player
 			// We are corruptred a bit, let's correct it
 			if(realLength < helicopterModelsInts.Length)
 			{
+				Array.Resize(ref helicopterModelsInts, realLength);
 				SetHelicopterModelsForPilot(helicopterModelsInts, pilotName);
 			}
 			
