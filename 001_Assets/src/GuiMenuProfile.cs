@@ -1116,7 +1116,7 @@ public static class GuiMenuProfile
             {
                 if (!StringHelper.IsValidPassword(password))
                 {
-                    AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.EnterCorrectEmail));
+                    AlertHelper.AddNotification(LocalizationManager.ToLocalizedString(LocalizationKey.EnterCorrectPassword));
                 }
             }
         }
