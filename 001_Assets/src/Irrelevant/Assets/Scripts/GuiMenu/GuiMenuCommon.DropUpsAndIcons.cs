@@ -352,10 +352,9 @@ namespace Irrelevant.Assets.Scripts.GuiMenu
 				    Consts.NewFeaturesInGameDictionary[newFeatureName] > 0)
 				{
 					Texture newIconTexture = GuiMenuManager.Instance.MainMenuTextures["GUI/Textures/Menu3/MenuTournamentIconNew"];
-					// Integer division: the width-to-height ratio is truncated, so a texture 90
-					// wide and 40 high gives 2, not 2.25, and a texture narrower than it is tall
-					// gives 0, which makes the badge zero width.
-					int iconWidthMltiplierByIconHeight = newIconTexture.width/newIconTexture.height;
+					// The badge keeps the texture's width-to-height ratio: 90 wide and 40 high
+					// gives 2.25.
+					float iconWidthMltiplierByIconHeight = (float)newIconTexture.width/newIconTexture.height;
 					// The badge is half the button's height and sits flush with its top edge, one
 					// pixel in from the right edge.
 					float smallIconHeight = rect.height/2;
