@@ -99,10 +99,10 @@ public static class AppleControllerInstruction
                     isInputButtonPressed = true;
                 }
 
-                // Escape closes on key down. Return closes only on release while Y is held. Keypad
+                // Escape closes on key down. Return closes on release, Y whenever held. Keypad
                 // Enter closes on release. X closes whenever held.
                 if (Input.GetKeyDown(KeyCode.Escape)
-                    || (GameControllerApple.IsButtonY && Input.GetKeyUp(KeyCode.Return))
+                    || (GameControllerApple.IsButtonY || Input.GetKeyUp(KeyCode.Return))
                     || (Input.GetKeyUp(KeyCode.KeypadEnter))
                     || (GameControllerApple.IsButtonX))
                 {
