@@ -9,7 +9,7 @@ namespace Plugins.GameCenter
     public static class GameCenterRequests
     {
         internal const int RequestTimeoutSeconds = 60;
-        internal const string Server = "http://api.example/UserService.svc";
+        internal const string Server = "https://api.example/UserService.svc";
         private static int loadingsCount;
 
         public static void AcceptAllFrendRequests(int userId, EndWwwRequestHandler endWebRequestHandler)

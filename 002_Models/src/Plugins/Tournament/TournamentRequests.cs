@@ -9,7 +9,7 @@ namespace Plugins.Tournament
     {
         private const int GameVersion = 1;
         private const int RequestTimeoutSeconds = 60;
-        private const string Server = "http://server.example/TournamentService.svc";
+        private const string Server = "https://server.example/TournamentService.svc";
         private static int loadingsCount;
 
         #region Properties
