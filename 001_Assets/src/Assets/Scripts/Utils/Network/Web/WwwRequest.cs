@@ -124,11 +124,12 @@ namespace Plugins.GameCenter.Web
         /// <returns>Request result.</returns>
         public string WaitResult()
         {
-            // Polls from the calling thread until result is filled in; this only ends if another
-            // thread calls CheckProgress, and it never ends if the response body is empty.
-            while (string.IsNullOrEmpty(result))
+            // Polls from the calling thread, checking the request itself (nothing else checks one made
+            // by these constructors), until it is done, failed or timed out; an empty body is a result.
+            while (www != null)
             {
                 Thread.Sleep(100);
+                CheckProgress();
             }
 
             return result;
