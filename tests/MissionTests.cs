@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using Assets.Scripts.MActions;
 using Assets.Scripts.MManager;
 using UnityEngine;
 using Xunit;
@@ -28,6 +30,16 @@ namespace Tests
             Assert.Equal(new[] { "kill_convoy" }, trigger._task_names);
             Assert.Equal(new Vector3(300, 0, 200), mission.ROUTES.Single()._waypoints[1]._position);
             Assert.Equal(new[] { 1, 2 }, mission.DIALOGES.Select(s => s._group));
+
+            // Waypoints 0 and 1 lie closer than 5 m and are merged: rotations and events still go by the file's ids.
+            MRouteData route = MParser.ParseRouteText(new Dictionary<string, object>
+            {
+                { "waypoints", new Dictionary<string, object> { { "0", "(0, 0, 0)" }, { "1", "(1, 0, 0)" }, { "2", "(100, 0, 0)" } } },
+                { "rotations", new Dictionary<string, object> { { "0", "(0, 0, 0, 1)" }, { "1", "(0, 0, 0, 1)" }, { "2", "(0, 1, 0, 0)" } } },
+                { "events", new List<object> { new Dictionary<string, object> { { "id", "2" }, { "event", "drop" } } } }
+            });
+            Assert.Equal(new Quaternion(0, 1, 0, 0), route._waypoints[1]._rotation);
+            Assert.Equal("drop", route._waypoints[1]._event);
         }
 
         [Fact]

@@ -514,8 +514,9 @@ namespace Assets.Scripts.MManager
             //collect them
             foreach (KeyValuePair<string, object> tempouple in input)
             {
-                 if (temp < output.Count)
-                     output[temp]._rotation = getQuaternion(tempouple.Value as string);
+                 MWaypointData waypoint = output.Find(w => w._id == temp);
+                 if (waypoint != null)
+                     waypoint._rotation = getQuaternion(tempouple.Value as string);
                  temp++;
             }
            
@@ -534,7 +535,7 @@ namespace Assets.Scripts.MManager
                 for (int b = 0; b < route._waypoints.Count; b++)
                 {
                     _third_optimizer.TryGetValue("id", out _optobject);
-                    if (b == System.Int32.Parse(_optobject as string))
+                    if (route._waypoints[b]._id == System.Int32.Parse(_optobject as string))
                     {                                    
                         _third_optimizer.TryGetValue("event", out _optobject);
                         route._waypoints[b]._event = _optobject as string;
