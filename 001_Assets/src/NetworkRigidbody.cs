@@ -128,7 +128,7 @@ public class NetworkRigidbody : Assets.Scripts.Utils.PhotonUnityBehaviour
 
         return new NetworkData
         {
-            Timestamp = (float)info.timestamp,
+            Timestamp = info.timestamp,
             Position = position,
             Rotation = rotation,
             BodyRotation = bodyRotation,

@@ -45,7 +45,7 @@ namespace Irrelevant.Assets.Resources.Objects.Helicopters.Scripts.Network
 		/// <summary>
 		/// Временная отметка данных
 		/// </summary>
-		public float Timestamp;
+		public double Timestamp;
 
 		/// <summary>
 		/// Порядковый номер юзера
